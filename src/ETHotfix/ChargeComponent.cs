@@ -5,7 +5,7 @@ namespace ETHotfix
     using UnityEngine;
     using UnityEngine.Networking;
     using System;
-    using Game;
+    using global::Game;
     using System.Security.Cryptography;
     using System.Text;
     using ETModel;
@@ -27,8 +27,8 @@ namespace ETHotfix
         bool IsServerConfigGet = false;
         bool IsUserChargeDetailsGet = false;
         public List<MonsterConfigData> Monsters;
-        private string ListAddress = "http://203.0.113.10:8020/Product/list";
-        private string OrderAddress = "http://203.0.113.10:8020/mOrder/UnifiedOrder";
+        private string ListAddress = GameSettings.Instance.ListAddress;
+        private string OrderAddress = GameSettings.Instance.OrderAddress;
 
         private int ChannelId = 1000;
         private string SignKey = "YOUR_SIGN_KEY";

@@ -11,7 +11,7 @@ namespace ETHotfix
     using BDFramework.UFlux;
     using BDFramework;
     using BDFramework.ResourceMgr;
-    using Game;
+    using global::Game;
     using BDFramework.UI;
 
     [ObjectSystem]
@@ -166,7 +166,7 @@ namespace ETHotfix
 
         public void Fire(long UserId, Transform PlayerTransform,bool IsQiShe = false)
         {
-            if (!ManagerBase<ScreenViewManager, ScreenViewAttribute>.Inst.MainLayer.CheckCurrentView(Game.ScreenViewEnum.Map))
+            if (!ManagerBase<ScreenViewManager, ScreenViewAttribute>.Inst.MainLayer.CheckCurrentView(global::Game.ScreenViewEnum.Map))
             {
                 return;
             }

@@ -1,0 +1,53 @@
+namespace ETHotfix
+{
+    using System;
+    using System.IO;
+    using BDFramework.UFlux;
+    using BDFramework.ScreenView;
+    using UnityEngine;
+
+    /// <summary>
+    /// 热更层入口: the player calls Start once, then Update every frame.
+    /// </summary>
+    public static class Init
+    {
+        public static void Start(GameSettings settings = null)
+        {
+            GameSettings.Instance = settings ?? GameSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
+            Game.EventSystem.Add(typeof(Init).Assembly);
+            ETModel.Game.Scene.AddComponent<ETModel.SoundComponent>();
+            ETModel.Game.Scene.AddComponent<ETModel.EffectComponent>();
+
+            Game.Scene.AddComponent<SessionComponent>().Session = Session.Connect(GameSettings.Instance.ServerHost, GameSettings.Instance.ServerPort);
+            // Awake 依赖顺序: 数据监听 -> 用户 -> 界面辅助 -> 充值 -> 背包等 -> 战斗
+            Game.Scene.AddComponent<DataListenerComponent>();
+            Game.Scene.AddComponent<UserComponent>();
+            Game.Scene.AddComponent<NoviceComponent>();
+            Game.Scene.AddComponent<FlyingComponent>();
+            Game.Scene.AddComponent<ItemGetComponent>();
+            Game.Scene.AddComponent<GameBackgroundComponent>();
+            Game.Scene.AddComponent<ChargeComponent>();
+            PackageConfigComponent.Instance.Init();
+            Game.Scene.AddComponent<BagComponent>();
+            Game.Scene.AddComponent<ExchangeComponent>();
+            Game.Scene.AddComponent<SkinComponent>();
+            Game.Scene.AddComponent<RedPacketComponent>();
+            Game.Scene.AddComponent<WorldBossComponent>();
+            Game.Scene.AddComponent<DBComponent>();
+            Game.Scene.AddComponent<PlayerComponent>();
+            Game.Scene.AddComponent<FireComponent>();
+            Game.Scene.AddComponent<LeanTouchComponent>();
+            Game.Scene.AddComponent<PlaneComponent>();
+
+            UIManager.Inst.LoadWindows(typeof(Init).Assembly);
+            ScreenViewManager.Inst.MainLayer.RegisterScreens(typeof(Init).Assembly);
+            ScreenViewManager.Inst.MainLayer.BeginNavTo(global::Game.ScreenViewEnum.Login);
+        }
+
+        public static void Update(float deltaTime)
+        {
+            Game.EventSystem.Update();
+            EngineLoop.Tick(deltaTime);
+        }
+    }
+}
