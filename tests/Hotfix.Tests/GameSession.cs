@@ -17,9 +17,11 @@ namespace Hotfix.Tests
         public readonly GameServer.Server Server = new GameServer.Server();
         public readonly PlayerHost Player = new PlayerHost();
 
+        /// <param name="scenario">a file in Scenarios/, or the scenario's text</param>
         public GameSession(string scenario, bool login = true)
         {
-            Server.Start(scenario);
+            string file = System.IO.Path.Combine(AppContext.BaseDirectory, "Scenarios", scenario);
+            Server.Start(System.IO.File.Exists(file) ? file : scenario);
             Player.Start(new GameSettings()
             {
                 ServerHost = "127.0.0.1",
@@ -29,8 +31,31 @@ namespace Hotfix.Tests
             });
             if (login)
             {
-                Player.Wait(1);
+                WaitFor(() => UserComponent.Instance.IsGameStart);
+                Player.Wait(0.5f);
             }
+        }
+
+        /// <summary>Runs frames until the condition holds, for ten seconds of real time at most.</summary>
+        public bool WaitFor(Func<bool> condition)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (clock.ElapsedMilliseconds > 10000)
+                {
+                    return false;
+                }
+                Player.Wait(PlayerHost.FrameTime);
+            }
+            return true;
+        }
+
+        /// <summary>Runs frames until the server has received a message of that type; its JSON.</summary>
+        public string WaitReceived(string type)
+        {
+            WaitFor(() => Received(type).Length > 0);
+            return Received(type).LastOrDefault() ?? "";
         }
 
         public string Run(params string[] lines)

@@ -1,0 +1,34 @@
+using ETHotfix;
+using Xunit;
+
+namespace Hotfix.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void LoginAsTouristShowsTheLobbyWithTheServersUser()
+        {
+            using var game = new GameSession("start.json");
+
+            Assert.Single(game.Received("Actor_Login"));
+            Assert.Contains("\"LoginType\":2", game.Received("Actor_Login")[0]);
+            Assert.Contains("Window_LobbyMenu/TaskButton [Button]", game.Show("Window_LobbyMenu"));
+            Assert.True(UserComponent.Instance.IsGameStart);
+            Assert.Equal(10001, UserComponent.Instance.User.UserId);
+            Assert.Equal(50000, UserComponent.Instance.User.Gold);
+            Assert.Equal("游客10001", UserComponent.Instance.User.NickName);
+        }
+
+        [Fact]
+        public void BagReplyGivesEachItemsCount()
+        {
+            using var game = new GameSession("start.json");
+            SessionComponent.Instance.Session.Send(new Actor_BagInfo());
+            game.WaitFor(() => BagComponent.Instance.GetItemNumByItemId(101) != 0);
+
+            Assert.Equal(3, BagComponent.Instance.GetItemNumByItemId(101));
+            Assert.Equal(1, BagComponent.Instance.GetItemNumByItemId(102));
+            Assert.Equal(0, BagComponent.Instance.GetItemNumByItemId(104));
+        }
+    }
+}
