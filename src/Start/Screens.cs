@@ -29,6 +29,7 @@ namespace ETHotfix
                     UserComponent.Instance.User = p.User;
                     UserComponent.Instance.IsGameStart = true;
                     LoginHelper.IsInLogin = true;
+                    ScreenView_Lobby.IsFirstEntry = true;
                     ScreenViewManager.Inst.MainLayer.BeginNavTo(ScreenViewEnum.Lobby);
                 });
             }
@@ -41,14 +42,25 @@ namespace ETHotfix
     }
 
     /// <summary>
-    /// 大厅
+    /// 大厅: the first entry after a login queues the first-time pop-ups and shows the first; each one's close shows the next
     /// </summary>
     [ScreenView((int)ScreenViewEnum.Lobby)]
     public class ScreenView_Lobby : IScreenView
     {
+        public static bool IsFirstEntry;
+
         public void BeginInit()
         {
             UIManager.Inst.ShowWindow(WinEnum.Win_LobbyMenu);
+            if (IsFirstEntry)
+            {
+                IsFirstEntry = false;
+                var queue = NoviceComponent.Instance.FirPoputUpQueue;
+                queue.Enqueue(WinEnum.Win_FanLi);
+                queue.Enqueue(WinEnum.Win_LeiChong);
+                queue.Enqueue(WinEnum.DianShiChengJin);
+                UIManager.Inst.ShowWindow(queue.Dequeue(), true);
+            }
         }
 
         public void BeginExit()

@@ -34,7 +34,7 @@ namespace GameServer
         public int HttpPort { get; private set; }
 
         /// <summary>
-        /// A copy of every message received so far, in order: (type name, JSON of its public properties).
+        /// A copy of every message received so far, in order: (type name, JSON of its public properties); an HTTP request as ("http", request line and body).
         /// </summary>
         public IReadOnlyList<(string Type, string Json)> Received
         {
@@ -222,8 +222,14 @@ namespace GameServer
                             length = int.Parse(line.Substring(15).Trim());
                         }
                     }
-                    stream.ReadExactly(new byte[length], 0, length);
-                    Console.WriteLine($"http {head.Split("\r\n")[0]}");
+                    byte[] body = new byte[length];
+                    stream.ReadExactly(body, 0, length);
+                    string request = head.Split("\r\n")[0] + " " + Encoding.UTF8.GetString(body);
+                    lock (this.received)
+                    {
+                        this.received.Add(("http", request));
+                    }
+                    Console.WriteLine($"http {request}");
                     byte[] answer = Encoding.ASCII.GetBytes($"HTTP/1.1 200 OK\r\nContent-Type: application/json; charset=utf-8\r\nContent-Length: {this.catalogue.Length}\r\nConnection: close\r\n\r\n");
                     stream.Write(answer, 0, answer.Length);
                     stream.Write(this.catalogue, 0, this.catalogue.Length);
@@ -304,7 +310,7 @@ namespace GameServer
                 {
                     loop();
                 }
-                catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+                catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is InvalidOperationException)
                 {
                 }
             }) { IsBackground = true }.Start();

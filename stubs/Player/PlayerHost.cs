@@ -51,16 +51,18 @@ namespace Player
             {
                 return "";
             }
+            // A click or show PATH may hold spaces (e.g. "Down/Scroll View/...").
+            string path = words.Length > 2 ? words[1] + " " + words[2] : words.Length > 1 ? words[1] : null;
             switch (words[0])
             {
                 case "wait":
                     Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
                     return "";
                 case "click":
-                    Button button = Visible(words[1])?.GetComponent<Button>();
+                    Button button = Visible(path)?.GetComponent<Button>();
                     if (button == null)
                     {
-                        return "not clickable: " + words[1] + "\n";
+                        return "not clickable: " + path + "\n";
                     }
                     button.onClick.Invoke();
                     return "";
@@ -91,11 +93,11 @@ namespace Player
                     }
                     return "";
                 case "show":
-                    Transform root = words.Length > 1 ? UIManager.Inst.UIRoot.Find(words[1]) : UIManager.Inst.UIRoot;
+                    Transform root = path != null ? UIManager.Inst.UIRoot.Find(path) : UIManager.Inst.UIRoot;
                     StringBuilder sb = new StringBuilder();
                     if (root != null)
                     {
-                        Show(root, words.Length > 1 ? words[1] : "", sb);
+                        Show(root, path ?? "", sb);
                     }
                     return sb.ToString();
                 default:

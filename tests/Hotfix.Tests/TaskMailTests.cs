@@ -1,0 +1,163 @@
+using BDFramework.UFlux;
+using ETHotfix;
+using Xunit;
+
+namespace Hotfix.Tests
+{
+    public class TaskMailTests
+    {
+        private const string Row = "Window_Task/ScrollView/Viewport/Content/ItemPrefab_";
+        private const string Mail = "Window_Email/ScrollView/Viewport/Content/ItemPrefab_";
+
+        /// <summary>Whether the object at PATH is shown (dots, boxes and bars are images, which show does not print).</summary>
+        private static bool Shown(string path)
+        {
+            return UIManager.Inst.UIRoot.Find(path)?.gameObject.activeInHierarchy == true;
+        }
+
+        private static GameSession Open(string button)
+        {
+            var game = new GameSession("taskmail.json");
+            game.Run("click Window_LobbyMenu/" + button, "wait 0.5");
+            return game;
+        }
+
+        [Fact]
+        public void OpeningTasksFillsTheRowsTheLivenessAndTheBoxes()
+        {
+            using var game = Open("TaskButton");
+            string shown = game.Show("Window_Task");
+
+            Assert.Single(game.Received("Actor_GetUserTask"));
+            Assert.Contains(Row + "0/Title: 击落敌机", shown);
+            Assert.Contains(Row + "0/Count: 4 / 10", shown);
+            Assert.Contains(Row + "0/BtnGotoFinish [Button]", shown);
+            Assert.Contains(Row + "1/BtnGet [Button]", shown);
+            Assert.DoesNotContain(Row + "2/BtnGet", shown);
+            Assert.True(Shown(Row + "2/HasFinished"));
+            Assert.Contains("Window_Task/Up/Day/DayLiveness: 60", shown);
+            Assert.Equal(0.4f, UIManager.Inst.UIRoot.Find("Window_Task/Up/Day/LivenessScrollbar/Handle").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+            Assert.Contains("Window_Task/Up/Day/Boxs/3/Liveness: 80", shown);
+            Assert.True(Shown("Window_Task/Up/Day/Boxs/1/OpenedBox") && Shown("Window_Task/Up/Day/Boxs/2/Light"));
+            Assert.False(Shown("Window_Task/Up/Day/Boxs/3/Light"));
+            Assert.Contains("Window_Task/Up/Week/WeekLiveness: 200", shown);
+            Assert.Contains("Window_Task/Up/Week/Reward/2/Text: 600", shown);
+            Assert.True(Shown("Window_Task/Up/Week/Reward/2/IsGet") && !Shown("Window_Task/Up/Week/Reward/1/IsGet"));
+        }
+
+        [Fact]
+        public void BtnGetClaimsTheTaskAndAnErrorReplyTips()
+        {
+            using var game = Open("TaskButton");
+            game.Run("click " + Row + "1/BtnGet", "wait 0.5");
+
+            Assert.Contains("\"TaskId\":2", game.WaitReceived("Actor_FinishTask"));
+            string shown = game.Show();
+            Assert.Contains("ItemGet: 获得 金币x500，活跃度x10", shown);
+            Assert.Contains("Window_Task/Up/Day/DayLiveness: 70", shown);
+            Assert.Contains("Window_Task/Up/Week/WeekLiveness: 210", shown);
+            Assert.DoesNotContain(Row + "1/BtnGet", shown);
+
+            game.Server.Push("Actor_FinishTask", "{\"TaskId\": 1, \"Error\": 1, \"Message\": \"任务尚未完成\"}");
+            game.Run("wait 0.5");
+            Assert.Contains("Tips: 任务尚未完成", game.Show());
+        }
+
+        [Fact]
+        public void BtnOnKeyGetShowsWhatWasGotAndAsksForTheListAgain()
+        {
+            using var game = Open("TaskButton");
+            game.Run("click Window_Task/BtnOnKeyGet", "wait 0.5");
+
+            Assert.Single(game.Received("Actor_OnkeyGetTaskReward"));
+            Assert.Contains("ItemGet: 获得 金币x700，活跃度x20", game.Show());
+            Assert.True(game.WaitFor(() => game.Received("Actor_GetUserTask").Length == 2));
+        }
+
+        [Fact]
+        public void LivenessBoxesAskForTheirRewardAndTheReplyOpensTheBox()
+        {
+            using var game = Open("TaskButton");
+            game.Run("click Window_Task/Up/Week/Reward/1/BtnBaoxiang", "click Window_Task/Up/Day/Boxs/2/LockedBox", "wait 0.5");
+
+            string[] sent = game.Received("Actor_GetLivenessReward");
+            Assert.Contains("\"Index\":1,\"IsWeek\":true", sent[0]);
+            Assert.Contains("\"Index\":2,\"IsWeek\":false", sent[1]);
+            Assert.Contains("ItemGet: 获得 金币x3000", game.Show());
+            Assert.True(Shown("Window_Task/Up/Day/Boxs/2/OpenedBox"));
+            Assert.DoesNotContain("Boxs/2/LockedBox", game.Show());
+        }
+
+        [Fact]
+        public void GotoFinishOpensFuLiOrShopOrGoesToTheMap()
+        {
+            var console = new System.IO.StringWriter();
+            var stdout = System.Console.Out;
+            System.Console.SetOut(console);
+            try
+            {
+                using var game = Open("TaskButton");
+                game.Run("click " + Row + "3/BtnGotoFinish", "click Window_LobbyMenu/TaskButton", "wait 0.5", "click " + Row + "4/BtnGotoFinish");
+                Assert.Contains("no window loaded for Win_FuLi", console.ToString());
+                Assert.Contains("no window loaded for Win_Shop", console.ToString());
+                Assert.Empty(game.Received("Actor_StartMapRefresh"));
+
+                game.Run("click Window_LobbyMenu/TaskButton", "wait 0.5", "click " + Row + "0/BtnGotoFinish", "wait 0.2");
+                Assert.Contains("\"MapType\":2,\"MaxCount\":1", game.WaitReceived("Actor_StartMapRefresh"));
+                Assert.Contains("Window_Game/Down/Gold/Num", game.Show());
+                Assert.DoesNotContain("Window_Task", game.Show());
+            }
+            finally
+            {
+                System.Console.SetOut(stdout);
+            }
+        }
+
+        [Fact]
+        public void OpeningMailListsItTipsTheUnreadAndTheRedPointFollows()
+        {
+            using var game = Open("MailButton");
+            string shown = game.Show();
+
+            Assert.Single(game.Received("Actor_GetUserMail"));
+            Assert.Contains(Mail + "0/TextName: [系统]每日补偿", shown);
+            Assert.Contains(Mail + "0/TextTime: 2024-05-01 10:00", shown);
+            Assert.Contains(Mail + "1/TextName: [玩家]你好", shown);
+            Assert.Contains("Tips: 你有1封未读邮件", shown);
+            Assert.True(Shown("Window_LobbyMenu/MailButton/TipsNotice"));
+
+            game.Server.Push("Actor_GetUserMail", "{\"UserMails\": [ { \"MailId\": 11, \"Title\": \"每日补偿\", \"Gold\": 800, \"IsGet\": true, \"IsRead\": true } ]}");
+            game.Run("wait 0.5");
+            Assert.False(Shown("Window_LobbyMenu/MailButton/TipsNotice"));
+        }
+
+        [Fact]
+        public void ClosingAMailWithAnUnclaimedAttachmentClaimsIt()
+        {
+            using var game = Open("MailButton");
+            game.Run("click " + Mail + "1", "wait 0.1");
+            Assert.Contains("Window_Email/MailDetails/BtnClose/Text: 我知道了", game.Show());
+            game.Run("click Window_Email/MailDetails/BtnClose", "click " + Mail + "0", "wait 0.1");
+            string shown = game.Show("Window_Email/MailDetails");
+            Assert.Contains("Description: <color=#ABF911>[系统]每日补偿</color>   请查收", shown);
+            Assert.Contains("ScrollViewItems/Viewport/Content/ItemPrefab_0/Text: 800", shown);
+            Assert.Contains("Window_Email/MailDetails/BtnClose/Text: 领取奖励", shown);
+            Assert.Empty(game.Received("Actor_GetUserMailReward"));
+
+            game.Run("click Window_Email/MailDetails/BtnClose", "wait 0.5");
+            Assert.Contains("\"MailId\":11", game.WaitReceived("Actor_GetUserMailReward"));
+            Assert.Contains("ItemGet: 获得 金币x800，狂暴卡x2", game.Show());
+            Assert.False(Shown("Window_Email/MailDetails"));
+        }
+
+        [Fact]
+        public void OneKeyGetAndRemoveSendMailIdMinusOne()
+        {
+            using var game = Open("MailButton");
+            game.Run("click Window_Email/BtnOnKeyGet", "click Window_Email/BtnOnKeyRemove", "wait 0.2");
+
+            Assert.Contains("\"MailId\":-1", game.WaitReceived("Actor_GetUserMailReward"));
+            Assert.Contains("\"MailId\":-1", game.WaitReceived("Actor_RemoveUserMail"));
+        }
+    }
+}
