@@ -162,6 +162,7 @@ namespace UnityEngine
                 r.done = true;
             }
             routines.Clear();
+            context.posted.Clear();
             laterDestroys.Clear();
             overlaps = new HashSet<long>();
             OnFrame = null;

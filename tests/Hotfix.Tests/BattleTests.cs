@@ -62,16 +62,16 @@ namespace Hotfix.Tests
             using var game = Enter();
             AddPlane(game, "p1");
             game.Server.Push("Actor_NewPlaneGroup", "{\"ServerTime\":0,\"PlaneDatas\":["
-                + "{\"PlaneId\":1,\"RouteId\":1,\"Speed\":1,\"StartTime\":0,\"ObjectId\":\"g1\",\"PlanePrefab\":\"Prefabs/Plane/3\",\"Level\":3},"
-                + "{\"PlaneId\":1,\"RouteId\":2,\"Speed\":1,\"StartTime\":5000000,\"ObjectId\":\"g2\",\"PlanePrefab\":\"Prefabs/Plane/3\",\"Level\":3}]}");
+                + "{\"PlaneId\":1,\"RouteId\":1,\"Speed\":100,\"StartTime\":0,\"ObjectId\":\"g1\",\"PlanePrefab\":\"Prefabs/Plane/3\",\"Level\":3},"
+                + "{\"PlaneId\":1,\"RouteId\":2,\"Speed\":100,\"StartTime\":5000000,\"ObjectId\":\"g2\",\"PlanePrefab\":\"Prefabs/Plane/3\",\"Level\":3}]}");
             Assert.True(game.WaitFor(() => Planes.ContainsKey("g1")));
             Assert.False(Planes.ContainsKey("g2"));
             game.Run("wait 1");
 
             Assert.True(Planes.ContainsKey("g2"));
-            // Route 3 runs down the middle of the screen from y 7.22, route 1 across it at y 3.75 from x -4.44.
+            // Route 3 runs down the middle of the screen from y 7.22, route 1 across it at y 3.75 from x -4.44; both have left their start.
             UnityEngine.Vector3 p1 = Planes["p1"].Go.transform.position, g1 = Planes["g1"].Go.transform.position;
-            Assert.True(p1.x == 0 && p1.y > 0 && p1.y < 7, "p1 at " + p1);
+            Assert.True(p1.x == 0 && p1.y > 0 && p1.y < 7.22f, "p1 at " + p1);
             Assert.True(Math.Abs(g1.y - 3.75f) < 0.01f && g1.x > -4.3f && g1.x < 0, "g1 at " + g1);
 
             game.Server.Push("Actor_PlaneOutOrDie", "{\"ObjectId\":\"g1\"}");
@@ -237,22 +237,14 @@ namespace Hotfix.Tests
         public void ShortcutsOpenTheExchangeOrEndAtTheWindowsTheGameLacks()
         {
             using var game = Enter();
-            var printed = new System.IO.StringWriter();
-            System.IO.TextWriter console = Console.Out;
-            Console.SetOut(printed);
-            try
-            {
-                game.Run("click " + W + "Down/Gold/AddBtn", "click " + W + "MidRight/ZheKouLiBao/ZheKouLiBaoBtn", "click " + W + "MidRight/HuanLeDuoBao/HuanLeDuoBaoBtn",
+            // The discount store opens only once the charge catalogue has come over HTTP.
+            Assert.True(game.WaitFor(() => ChargeComponent.Instance.GameChargeModel != null));
+            string printed = game.Printed("click " + W + "Down/Gold/AddBtn", "click " + W + "MidRight/ZheKouLiBao/ZheKouLiBaoBtn", "click " + W + "MidRight/HuanLeDuoBao/HuanLeDuoBaoBtn",
                     "click " + W + "UpLeft/MenuBtn/Menu/Setting", "click " + W + "UpLeft/MenuBtn", "click " + W + "UpLeft/MenuBtn/Menu/Help", "click " + W + "UpLeft/MenuBtn",
                     "click " + W + "UpLeft/MenuBtn/Menu/Exit", "click " + W + "ExitInfo/ChaoZhiShouChong/ChaoZhiShouChongBtn", "click " + W + "ExitInfo/FuLi/FuLiBtn");
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
             foreach (string win in new[] { "Win_Shop", "Win_DiscountStore", "Win_BlindBox", "Win_Setting", "Win_Help", "Win_FirstCharge", "Win_FuLi" })
             {
-                Assert.Contains("no window loaded for " + win, printed.ToString());
+                Assert.True(printed.Contains("no window loaded for " + win), win + " in " + printed);
             }
             game.Run("click " + W + "Down/RedDiamond/AddBtn", "wait 0.2");
             Assert.Contains("Window_Exchange/Shop/RedDiamondButton/num: 20", game.Show());

@@ -18,28 +18,11 @@ namespace Hotfix.Tests
             return UIManager.Inst.UIRoot.Find(path)?.gameObject.activeInHierarchy == true;
         }
 
-        /// <summary>What is printed while the action runs (a window missing from the game is logged).</summary>
-        private static string Printed(Action action)
-        {
-            TextWriter console = Console.Out;
-            var printed = new StringWriter();
-            Console.SetOut(printed);
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            return printed.ToString();
-        }
-
         [Fact]
         public void CatalogueIsPostedSignedTheServerConfigAsksAgainAndChargeDetailsGiveTheVipLevel()
         {
             GameSession game = null;
-            string printed = Printed(() => game = new GameSession("charge.json"));
+            string printed = GameSession.Printed(() => game = new GameSession("charge.json"));
             using (game)
             {
                 Assert.Contains("CallJavaFunc SetAliPayData(ALIPAY_APP_ID_DEFAULT, ALIPAY_PID, ALIPAY_PRIVATE_KEY_DEFAULT)", printed);
@@ -86,7 +69,7 @@ namespace Hotfix.Tests
             Assert.Contains(rows + "0/3/Name: 狂暴卡", shown);
             Assert.Contains(rows + "1/Title: 累积充值 <size=36><color=yellow>30</color></size>元", shown);
             Assert.True(Shown(rows + "0/BtnHasGet"));
-            Assert.Contains("no window loaded for Win_DiscountStore", Printed(() => game.Run("click " + rows + "2/BtnBuy")));
+            Assert.Contains("no window loaded for Win_DiscountStore", game.Printed("click " + rows + "2/BtnBuy"));
 
             game.Run("click " + rows + "1/BtnGet");
             Assert.Contains("\"FanLiId\":2,", game.WaitReceived("Actor_GetChargeFanLiReward"));
@@ -117,7 +100,7 @@ namespace Hotfix.Tests
             Assert.Contains("Data/1/BuyBtn/Text: 88元购买", shown);
             Assert.Contains("Data/1/Items/103/Text: x1", shown);
             Assert.Contains("Data/2/LockState/Text: 购买1次后开放", shown);
-            Assert.Contains("no window loaded for Win_Pay", Printed(() => game.Run("click Window_LeiChong/Data/1/BuyBtn")));
+            Assert.Contains("no window loaded for Win_Pay", game.Printed("click Window_LeiChong/Data/1/BuyBtn"));
 
             game.Run("click Window_LeiChong/HelpBtn");
             Assert.Contains("MessageText: 活动规则", game.Show("Window_Popout"));
@@ -138,7 +121,7 @@ namespace Hotfix.Tests
             Assert.Contains(Dsc + "GoldInfo/OldGold/Percent/Label: 160%", shown);
             Assert.Contains("Price_2/Text: 28元", shown);
             Assert.Contains("AddPercent_2/Text: 60%", shown);
-            Assert.Contains("no window loaded for Win_Pay", Printed(() => game.Run("click " + Dsc + "BuyButton")));
+            Assert.Contains("no window loaded for Win_Pay", game.Printed("click " + Dsc + "BuyButton"));
 
             game.Run("click " + Dsc + "ButtonRandom");
             game.WaitReceived("Actor_DianShiChengJinDataRefresh");
@@ -171,7 +154,7 @@ namespace Hotfix.Tests
             Assert.Contains("MessageText: 该礼包为限时出现礼包", send(WinMsg.OnCloseDayLimitGift, null));
             var bank = new Actor_GetUserCunQianBoxInfo() { GoodId = 1400, Gold = 30000, LimitGold = 100000 };
             Assert.Contains("存钱罐还未存满， 是否花费<color=#C92E14>28元</color>砸开存钱罐 领取<color=#C92E14>280000</color>金币？", send(WinMsg.CunQianBoxMessage, bank));
-            Assert.Contains("no window loaded for Win_Pay", Printed(() => game.Run("click Window_Popout/Popout/ON/ONButton")));
+            Assert.Contains("no window loaded for Win_Pay", game.Printed("click Window_Popout/Popout/ON/ONButton"));
 
             int yes = 0;
             var question = new CustomQuestionMsg() { Info = "确定吗？", YesAction = () => yes++ };

@@ -29,22 +29,6 @@ namespace Hotfix.Tests
             return UIManager.Inst.UIRoot.Find(path)?.gameObject.activeInHierarchy == true;
         }
 
-        /// <summary>What the player prints while these commands run (a window missing from the game is logged).</summary>
-        private static string Printed(GameSession game, params string[] lines)
-        {
-            TextWriter console = Console.Out;
-            var printed = new StringWriter();
-            Console.SetOut(printed);
-            try
-            {
-                game.Run(lines);
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            return printed.ToString();
-        }
 
         [Fact]
         public void OpeningFillsTheGoldAndPrizeListsAndTheTabsSwitch()
@@ -90,7 +74,7 @@ namespace Hotfix.Tests
         {
             using var game = Open();
 
-            string printed = Printed(game, "click " + PrizeTab, "click " + Prize + "PayButton");
+            string printed = game.Printed("click " + PrizeTab, "click " + Prize + "PayButton");
 
             Assert.Contains("no window loaded for Win_RealName", printed);
             Assert.Contains("Tips: 根据国家法律法规，请先进行实名认证", game.Show());

@@ -68,6 +68,29 @@ namespace Hotfix.Tests
             return Player.Run(path == null ? "show" : "show " + path);
         }
 
+        /// <summary>What the player prints while these commands run (a window missing from the game is logged).</summary>
+        public string Printed(params string[] lines)
+        {
+            return Printed(() => Run(lines));
+        }
+
+        /// <summary>What is printed while the action runs.</summary>
+        public static string Printed(Action action)
+        {
+            System.IO.TextWriter console = Console.Out;
+            var printed = new System.IO.StringWriter();
+            Console.SetOut(printed);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return printed.ToString();
+        }
+
         /// <summary>The JSON of every message of that type the server received.</summary>
         public string[] Received(string type)
         {

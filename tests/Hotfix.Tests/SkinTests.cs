@@ -19,22 +19,6 @@ namespace Hotfix.Tests
             return game;
         }
 
-        /// <summary>What the player prints while these commands run (a window missing from the game is logged).</summary>
-        private static string Printed(GameSession game, params string[] lines)
-        {
-            TextWriter console = Console.Out;
-            var printed = new StringWriter();
-            Console.SetOut(printed);
-            try
-            {
-                game.Run(lines);
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            return printed.ToString();
-        }
 
         [Fact]
         public void SkinWindowMarksTheEquippedSkinAndEquipSendsTheSkin()
@@ -80,7 +64,7 @@ namespace Hotfix.Tests
             Assert.True(plane.Find("Spine1003").gameObject.activeSelf);
             Assert.False(plane.Find("Spine").gameObject.activeSelf);
             game.WaitFor(() => ChargeComponent.Instance.IsGetDataSuccess); // the catalogue comes over HTTP
-            Assert.Contains("no window loaded for Win_Pay", Printed(game, "click Window_Skin_1001/BuyButton"));
+            Assert.Contains("no window loaded for Win_Pay", game.Printed("click Window_Skin_1001/BuyButton"));
 
             game.Server.Push("Actor_GetUserSkin", "{\"UserSkinDatas\": [ { \"SkinId\": 1001, \"ExpireTime\": \"2099-01-01 00:00:00\" } ]}");
             game.WaitFor(() => game.Show("Window_Skin_1001").Contains("2099"));

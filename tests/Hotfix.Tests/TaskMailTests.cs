@@ -91,26 +91,16 @@ namespace Hotfix.Tests
         [Fact]
         public void GotoFinishOpensFuLiOrShopOrGoesToTheMap()
         {
-            var console = new System.IO.StringWriter();
-            var stdout = System.Console.Out;
-            System.Console.SetOut(console);
-            try
-            {
-                using var game = Open("TaskButton");
-                game.Run("click " + Row + "3/BtnGotoFinish", "click Window_LobbyMenu/TaskButton", "wait 0.5", "click " + Row + "4/BtnGotoFinish");
-                Assert.Contains("no window loaded for Win_FuLi", console.ToString());
-                Assert.Contains("no window loaded for Win_Shop", console.ToString());
-                Assert.Empty(game.Received("Actor_StartMapRefresh"));
+            using var game = Open("TaskButton");
+            string printed = game.Printed("click " + Row + "3/BtnGotoFinish", "click Window_LobbyMenu/TaskButton", "wait 0.5", "click " + Row + "4/BtnGotoFinish");
+            Assert.Contains("no window loaded for Win_FuLi", printed);
+            Assert.Contains("no window loaded for Win_Shop", printed);
+            Assert.Empty(game.Received("Actor_StartMapRefresh"));
 
-                game.Run("click Window_LobbyMenu/TaskButton", "wait 0.5", "click " + Row + "0/BtnGotoFinish", "wait 0.2");
-                Assert.Contains("\"MapType\":2,\"MaxCount\":1", game.WaitReceived("Actor_StartMapRefresh"));
-                Assert.Contains("Window_Game/Down/Gold/Num", game.Show());
-                Assert.DoesNotContain("Window_Task", game.Show());
-            }
-            finally
-            {
-                System.Console.SetOut(stdout);
-            }
+            game.Run("click Window_LobbyMenu/TaskButton", "wait 0.5", "click " + Row + "0/BtnGotoFinish", "wait 0.2");
+            Assert.Contains("\"MapType\":2,\"MaxCount\":1", game.WaitReceived("Actor_StartMapRefresh"));
+            Assert.Contains("Window_Game/Down/Gold/Num", game.Show());
+            Assert.DoesNotContain("Window_Task", game.Show());
         }
 
         [Fact]
