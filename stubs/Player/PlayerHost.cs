@@ -22,12 +22,12 @@ namespace Player
             Init.Start(settings);
         }
 
-        /// <summary>Runs S seconds of game time, pumping the network between frames.</summary>
+        /// <summary>Runs S seconds of game time, pumping the network between frames (a frame lets the network run for 5 ms).</summary>
         public void Wait(float seconds)
         {
             for (float t = 0; t < seconds; t += FrameTime)
             {
-                Thread.Sleep(1);
+                Thread.Sleep(5);
                 Init.Update(FrameTime);
             }
         }
