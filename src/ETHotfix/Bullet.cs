@@ -41,7 +41,7 @@ namespace ETHotfix
 
         private void Awake()
         {
-            this.image = this.transform.Find("Image") ?? this.transform;
+            this.image = this.transform.Find("Image");
             // The Image's collider is solid: only a plane whose collider is a trigger can be hit (a locked boss's is not).
             Collider2D collider = this.image.GetComponent<Collider2D>();
             if (collider != null)

@@ -30,9 +30,7 @@ namespace ETHotfix
         /// <summary>
         /// The object each step points at, and what runs when the player has touched it.
         /// </summary>
-        private readonly Dictionary<int, GameObject> stepGameObjects = new Dictionary<int, GameObject>();
-
-        private readonly Dictionary<int, Action> stepActions = new Dictionary<int, Action>();
+        private readonly Dictionary<int, (GameObject Target, Action Action)> steps = new Dictionary<int, (GameObject Target, Action Action)>();
 
         /// <summary>
         /// Steps already shown; a step guides the player once.
@@ -54,8 +52,7 @@ namespace ETHotfix
         /// </summary>
         public void SetStepGameObjectAndAction(int step, GameObject go, Action action = null)
         {
-            this.stepGameObjects[step] = go;
-            this.stepActions[step] = action;
+            this.steps[step] = (go, action);
         }
 
         /// <summary>
@@ -64,12 +61,12 @@ namespace ETHotfix
         /// </summary>
         public void ShowNoviceStep(int step)
         {
-            if (this.shownSteps.Contains(step) || !this.stepGameObjects.TryGetValue(step, out GameObject target) || target == null)
+            if (this.shownSteps.Contains(step) || !this.steps.TryGetValue(step, out var registered) || registered.Target == null)
             {
                 return;
             }
             this.shownSteps.Add(step);
-            Action action = this.stepActions[step];
+            (GameObject target, Action action) = registered;
             if (this.guide != null)
             {
                 GameObject.Destroy(this.guide);

@@ -51,7 +51,8 @@ namespace ETHotfix
             this.isClear = false;
             this.isEnd = false;
             this.IsOnMove = true;
-            // A bullet hits the plane through the Image's collider.
+            // A bullet hits the plane through the Image's collider. Not dead: while the art is missing, looking the
+            // collider up is what makes it (a placeholder makes the components looked up in it).
             this.GetComponent<Collider2D>();
         }
 

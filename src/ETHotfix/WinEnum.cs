@@ -9,7 +9,6 @@ namespace BDFramework.UI
         Win_LobbyMenu = 4,
         Win_Exchange = 9,
         Win_Popout = 12,
-        Win_Message = 13,
         Win_Email = 14,
         Win_Game = 33,
         Win_PlaneIn = 38,

@@ -6,12 +6,9 @@ namespace BDFramework.UI
     /// </summary>
     public enum WinMsg
     {
-        TestMessage = 0,            // Window_Message
         ExchangeMessage = 6,        // Window_Popout
         ItemInfoMessage = 10,       // Window_Popout
         CunQianBoxMessage = 12,     // Window_Popout
-        OffLineMessage = 14,        // Window_Popout
-        RedPacketMessage = 17,      // Window_Exchange
         CustomMessage = 20,         // Window_Popout
         GameBossHelp = 23,          // Window_Popout
         ExchangeFirstRedPacket = 24,// Window_Exchange
@@ -19,7 +16,6 @@ namespace BDFramework.UI
         SpecialPlaneIn = 30,        // Window_PlaneIn
         OnCloseDayLimitGift = 31,   // Window_Popout
         CloseRichGame = 32,         // Window_Popout
-        ShowScore = 36,             // Window_Game
         CustomQuestionMsg = 38,     // Window_Popout
 
         // handled by windows that are not in this layer

@@ -7,7 +7,7 @@ namespace ETHotfix
     using global::Game;
 
     /// <summary>
-    /// 登录: 游客登录, 回包设置用户后进入大厅
+    /// 登录: 游客登录, 回包设置用户后进入大厅, 再排队首次弹窗并弹出第一个 (每个关闭时弹下一个)
     /// </summary>
     [ScreenView((int)ScreenViewEnum.Login, true)]
     public class ScreenView_Login : IScreenView
@@ -29,8 +29,12 @@ namespace ETHotfix
                     UserComponent.Instance.User = p.User;
                     UserComponent.Instance.IsGameStart = true;
                     LoginHelper.IsInLogin = true;
-                    ScreenView_Lobby.IsFirstEntry = true;
                     ScreenViewManager.Inst.MainLayer.BeginNavTo(ScreenViewEnum.Lobby);
+                    var queue = NoviceComponent.Instance.FirPoputUpQueue;
+                    queue.Enqueue(WinEnum.Win_FanLi);
+                    queue.Enqueue(WinEnum.Win_LeiChong);
+                    queue.Enqueue(WinEnum.DianShiChengJin);
+                    UIManager.Inst.ShowWindow(queue.Dequeue(), true);
                 });
             }
             SessionComponent.Instance.Session.Send(new Actor_Login() { LoginType = LoginType.Tourist });
@@ -42,25 +46,14 @@ namespace ETHotfix
     }
 
     /// <summary>
-    /// 大厅: the first entry after a login queues the first-time pop-ups and shows the first; each one's close shows the next
+    /// 大厅
     /// </summary>
     [ScreenView((int)ScreenViewEnum.Lobby)]
     public class ScreenView_Lobby : IScreenView
     {
-        public static bool IsFirstEntry;
-
         public void BeginInit()
         {
             UIManager.Inst.ShowWindow(WinEnum.Win_LobbyMenu);
-            if (IsFirstEntry)
-            {
-                IsFirstEntry = false;
-                var queue = NoviceComponent.Instance.FirPoputUpQueue;
-                queue.Enqueue(WinEnum.Win_FanLi);
-                queue.Enqueue(WinEnum.Win_LeiChong);
-                queue.Enqueue(WinEnum.DianShiChengJin);
-                UIManager.Inst.ShowWindow(queue.Dequeue(), true);
-            }
         }
 
         public void BeginExit()

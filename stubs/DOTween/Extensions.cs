@@ -5,35 +5,35 @@ namespace DG.Tweening
 {
     public static class ShortcutExtensions
     {
-        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 from = default(Vector3);
             return new Tweener(target, duration, () => from = target.position, t => target.position = Lerp(from, endValue, t));
         }
 
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 from = default(Vector3);
             return new Tweener(target, duration, () => from = target.localPosition, t => target.localPosition = Lerp(from, endValue, t));
         }
 
-        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
+        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration)
         {
             float from = 0;
             return new Tweener(target, duration, () => from = target.localPosition.x, t =>
             {
                 Vector3 p = target.localPosition;
-                target.localPosition = new Vector3(from + (endValue - from) * t, p.y, p.z);
+                target.localPosition = new Vector3(Lerp(from, endValue, t), p.y, p.z);
             });
         }
 
-        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
+        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
         {
             float from = 0;
             return new Tweener(target, duration, () => from = target.localPosition.y, t =>
             {
                 Vector3 p = target.localPosition;
-                target.localPosition = new Vector3(p.x, from + (endValue - from) * t, p.z);
+                target.localPosition = new Vector3(p.x, Lerp(from, endValue, t), p.z);
             });
         }
 
@@ -50,7 +50,7 @@ namespace DG.Tweening
             return new Tweener(target, duration, () => from = target.localScale.x, t =>
             {
                 Vector3 s = target.localScale;
-                target.localScale = new Vector3(from + (endValue - from) * t, s.y, s.z);
+                target.localScale = new Vector3(Lerp(from, endValue, t), s.y, s.z);
             });
         }
 
@@ -58,8 +58,7 @@ namespace DG.Tweening
         /// Moves from the current position through the points in order, each leg taking an equal share of the
         /// duration (so repeated points hold the object still). Orientation (PathMode) is not modelled.
         /// </summary>
-        public static Tweener DOPath(this Transform target, Vector3[] path, float duration, PathType pathType, PathMode pathMode,
-            int resolution = 10, Color? gizmoColor = null)
+        public static Tweener DOPath(this Transform target, Vector3[] path, float duration, PathType pathType, PathMode pathMode)
         {
             Vector3 start = default(Vector3);
             return new Tweener(target, duration, () => start = target.position, t =>
@@ -78,13 +77,17 @@ namespace DG.Tweening
         {
             Color from = default(Color);
             return new Tweener(target, duration, () => from = target.color, t => target.color = new Color(
-                from.r + (endValue.r - from.r) * t, from.g + (endValue.g - from.g) * t,
-                from.b + (endValue.b - from.b) * t, from.a + (endValue.a - from.a) * t));
+                Lerp(from.r, endValue.r, t), Lerp(from.g, endValue.g, t), Lerp(from.b, endValue.b, t), Lerp(from.a, endValue.a, t)));
+        }
+
+        private static float Lerp(float a, float b, float t)
+        {
+            return a + (b - a) * t;
         }
 
         private static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
-            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
+            return new Vector3(Lerp(a.x, b.x, t), Lerp(a.y, b.y, t), Lerp(a.z, b.z, t));
         }
     }
 

@@ -5,13 +5,7 @@ namespace ETModel
 {
     public static class RandomHelper
     {
-        private static Random random = new Random();
-
-        /// <summary>Makes the numbers repeatable (tests).</summary>
-        public static void SetSeed(int seed)
-        {
-            random = new Random(seed);
-        }
+        private static readonly Random random = new Random();
 
         /// <summary>lower inclusive, upper exclusive.</summary>
         public static int RandomNumber(int lower, int upper)

@@ -44,7 +44,7 @@ namespace ETHotfix
 
         public K AddComponent<K>() where K : Component, new()
         {
-            K component = this.Attach(new K());
+            K component = this.Add<K>();
             foreach (object system in Game.EventSystem.AwakeSystems(typeof(K)))
             {
                 (system as AwakeSystem<K>)?.Awake(component);
@@ -52,19 +52,9 @@ namespace ETHotfix
             return component;
         }
 
-        public K AddComponent<K, A>(A a) where K : Component, new()
-        {
-            K component = this.Attach(new K());
-            foreach (object system in Game.EventSystem.AwakeSystems(typeof(K)))
-            {
-                (system as AwakeSystem<K, A>)?.Awake(component, a);
-            }
-            return component;
-        }
-
         public K AddComponent<K, A, B>(A a, B b) where K : Component, new()
         {
-            K component = this.Attach(new K());
+            K component = this.Add<K>();
             foreach (object system in Game.EventSystem.AwakeSystems(typeof(K)))
             {
                 (system as AwakeSystem<K, A, B>)?.Awake(component, a, b);
@@ -72,15 +62,21 @@ namespace ETHotfix
             return component;
         }
 
+        private K Add<K>() where K : Component, new()
+        {
+            if (this.components.ContainsKey(typeof(K)))
+            {
+                throw new InvalidOperationException($"AddComponent: {typeof(K).Name} is already added");
+            }
+            K component = new K { GameObject = new GameObject(typeof(K).Name), Parent = this };
+            this.components.Add(typeof(K), component);
+            return component;
+        }
+
         public K GetComponent<K>() where K : Component
         {
             this.components.TryGetValue(typeof(K), out Component component);
             return (K)component;
-        }
-
-        public void RemoveComponent<K>() where K : Component
-        {
-            this.GetComponent<K>()?.Dispose();
         }
 
         public override void Dispose()
@@ -95,18 +91,6 @@ namespace ETHotfix
             }
             this.components.Clear();
             base.Dispose();
-        }
-
-        private K Attach<K>(K component) where K : Component
-        {
-            if (this.components.ContainsKey(typeof(K)))
-            {
-                throw new InvalidOperationException($"AddComponent: {typeof(K).Name} is already added");
-            }
-            component.GameObject = new GameObject(typeof(K).Name);
-            component.Parent = this;
-            this.components.Add(typeof(K), component);
-            return component;
         }
 
         internal void Forget(Component component)

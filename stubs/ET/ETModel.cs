@@ -1,79 +1,13 @@
-// Stand-in for the ET framework's model-side entities (ETModel.Component, Entity, Game).
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+// Stand-in for the ET framework's model-side entities (ETModel.Component, Entity, Game): the hotfix-side Component
+// and Entity under their model names (one component per type, each with a scene GameObject named after its type).
 namespace ETModel
 {
-    /// <summary>
-    /// A model-side part of an entity; AddComponent gives it a scene GameObject named after its type.
-    /// </summary>
-    public class Component : IDisposable
+    public class Component : ETHotfix.Component
     {
-        public GameObject GameObject { get; internal set; }
-
-        public bool IsDisposed { get; private set; }
-
-        public virtual void Dispose()
-        {
-            if (this.IsDisposed)
-            {
-                return;
-            }
-            this.IsDisposed = true;
-            if (this.GameObject != null)
-            {
-                UnityEngine.Object.Destroy(this.GameObject);
-            }
-        }
     }
 
-    /// <summary>
-    /// Holds components, one per type.
-    /// </summary>
-    public class Entity : Component
+    public class Entity : ETHotfix.Entity
     {
-        private readonly Dictionary<Type, Component> components = new Dictionary<Type, Component>();
-
-        public K AddComponent<K>() where K : Component, new()
-        {
-            if (this.components.ContainsKey(typeof(K)))
-            {
-                throw new InvalidOperationException($"AddComponent: {typeof(K).Name} is already added");
-            }
-            K component = new K();
-            component.GameObject = new GameObject(typeof(K).Name);
-            this.components.Add(typeof(K), component);
-            return component;
-        }
-
-        public K GetComponent<K>() where K : Component
-        {
-            this.components.TryGetValue(typeof(K), out Component component);
-            return (K)component;
-        }
-
-        public void RemoveComponent<K>() where K : Component
-        {
-            if (this.components.Remove(typeof(K), out Component component))
-            {
-                component.Dispose();
-            }
-        }
-
-        public override void Dispose()
-        {
-            if (this.IsDisposed)
-            {
-                return;
-            }
-            foreach (Component component in this.components.Values)
-            {
-                component.Dispose();
-            }
-            this.components.Clear();
-            base.Dispose();
-        }
     }
 
     public static class Game

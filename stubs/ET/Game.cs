@@ -45,7 +45,7 @@ namespace ETHotfix
         private readonly HashSet<Assembly> assemblies = new HashSet<Assembly>();
         private readonly Dictionary<Type, List<object>> awakeSystems = new Dictionary<Type, List<object>>();
         private readonly Dictionary<Type, List<IMHandler>> handlers = new Dictionary<Type, List<IMHandler>>();
-        private readonly ConcurrentDictionary<ushort, Type> opcodeTypes = new ConcurrentDictionary<ushort, Type>();
+        private readonly Dictionary<ushort, Type> opcodeTypes = new Dictionary<ushort, Type>();
         private readonly ConcurrentQueue<(Session Session, ushort Opcode, byte[] Body)> received = new ConcurrentQueue<(Session, ushort, byte[])>();
         private readonly List<Session> sessions = new List<Session>();
 

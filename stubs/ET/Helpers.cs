@@ -8,11 +8,6 @@ namespace ETHotfix
     /// </summary>
     public static class Log
     {
-        public static void Debug(string message)
-        {
-            Console.WriteLine(message);
-        }
-
         public static void Info(string message)
         {
             Console.WriteLine(message);

@@ -39,7 +39,15 @@ namespace ETHotfix
         {
             TcpClient client = new TcpClient();
             client.NoDelay = true;
-            client.Connect(host, port);
+            try
+            {
+                client.Connect(host, port);
+            }
+            catch
+            {
+                client.Dispose();
+                throw;
+            }
             Session session = new Session(client, Game.EventSystem);
             session.eventSystem.Opened(session);
             new Thread(session.ReadLoop) { IsBackground = true, Name = "Session reader" }.Start();
@@ -53,16 +61,7 @@ namespace ETHotfix
                 Log.Error($"send {message.GetType().Name} on a closed session");
                 return;
             }
-            ETModel.MessageAttribute attribute = message.GetType().GetCustomAttribute<ETModel.MessageAttribute>(false);
-            if (attribute == null)
-            {
-                throw new InvalidOperationException($"{message.GetType().Name} has no [ETModel.Message] opcode");
-            }
-            int size = message.CalculateSize();
-            byte[] frame = new byte[6 + size];
-            BinaryPrimitives.WriteInt32LittleEndian(frame, 2 + size);
-            BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(4), attribute.Opcode);
-            message.WriteTo(new Google.Protobuf.CodedOutputStream(frame, 6, size));
+            byte[] frame = Frame(message);
             try
             {
                 lock (this.stream)
@@ -70,7 +69,8 @@ namespace ETHotfix
                     this.stream.Write(frame, 0, frame.Length);
                 }
             }
-            catch (IOException e)
+            // ObjectDisposedException: the reader thread closed the session after the check above.
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
             {
                 Log.Error($"send {message.GetType().Name}: {e.Message}");
                 this.Dispose();
@@ -87,22 +87,49 @@ namespace ETHotfix
             this.client.Close();
         }
 
-        private void ReadLoop()
+        /// <summary>
+        /// The frame of a message. The game server stand-in frames its messages with it too.
+        /// </summary>
+        public static byte[] Frame(Google.Protobuf.IMessage message)
+        {
+            ETModel.MessageAttribute attribute = message.GetType().GetCustomAttribute<ETModel.MessageAttribute>(false);
+            if (attribute == null)
+            {
+                throw new InvalidOperationException($"{message.GetType().Name} has no [ETModel.Message] opcode");
+            }
+            int size = message.CalculateSize();
+            byte[] frame = new byte[6 + size];
+            BinaryPrimitives.WriteInt32LittleEndian(frame, 2 + size);
+            BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(4), attribute.Opcode);
+            message.WriteTo(new Google.Protobuf.CodedOutputStream(frame, 6, size));
+            return frame;
+        }
+
+        /// <summary>
+        /// Reads one frame: its opcode and protobuf body. The game server stand-in reads its frames with it too.
+        /// </summary>
+        public static (ushort Opcode, byte[] Body) ReadFrame(Stream stream)
         {
             byte[] header = new byte[4];
+            stream.ReadExactly(header, 0, 4);
+            int length = BinaryPrimitives.ReadInt32LittleEndian(header);
+            if (length < 2)
+            {
+                throw new IOException($"bad frame length {length}");
+            }
+            byte[] frame = new byte[length];
+            stream.ReadExactly(frame, 0, length);
+            return (BinaryPrimitives.ReadUInt16LittleEndian(frame), frame[2..]);
+        }
+
+        private void ReadLoop()
+        {
             try
             {
                 while (!this.isDisposed)
                 {
-                    this.stream.ReadExactly(header, 0, 4);
-                    int length = BinaryPrimitives.ReadInt32LittleEndian(header);
-                    if (length < 2)
-                    {
-                        throw new IOException($"bad frame length {length}");
-                    }
-                    byte[] frame = new byte[length];
-                    this.stream.ReadExactly(frame, 0, length);
-                    this.eventSystem.Receive(this, BinaryPrimitives.ReadUInt16LittleEndian(frame), frame[2..]);
+                    (ushort opcode, byte[] body) = ReadFrame(this.stream);
+                    this.eventSystem.Receive(this, opcode, body);
                 }
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is SocketException)

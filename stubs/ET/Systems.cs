@@ -42,16 +42,6 @@ namespace ETHotfix
     }
 
     /// <summary>
-    /// Runs when AddComponent&lt;T, A&gt;(a) adds a T.
-    /// </summary>
-    public abstract class AwakeSystem<T, A> : IObjectSystem
-    {
-        Type IObjectSystem.Type => typeof(T);
-
-        public abstract void Awake(T self, A a);
-    }
-
-    /// <summary>
     /// Runs when AddComponent&lt;T, A, B&gt;(a, b) adds a T.
     /// </summary>
     public abstract class AwakeSystem<T, A, B> : IObjectSystem

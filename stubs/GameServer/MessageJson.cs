@@ -77,13 +77,9 @@ namespace GameServer
             {
                 return value.GetBoolean();
             }
-            if (type.IsEnum)
+            if (type == typeof(float))
             {
-                return value.ValueKind == JsonValueKind.String ? Enum.Parse(type, value.GetString()) : Enum.ToObject(type, value.GetInt64());
-            }
-            if (type == typeof(float) || type == typeof(double) || type == typeof(decimal))
-            {
-                return System.Convert.ChangeType(value.GetDouble(), type, CultureInfo.InvariantCulture);
+                return (float)value.GetDouble();
             }
             if (type.IsPrimitive)
             {
@@ -110,10 +106,6 @@ namespace GameServer
                 case float single:
                     writer.WriteNumberValue(single);
                     break;
-                case double number:
-                    writer.WriteNumberValue(number);
-                    break;
-                case Enum:
                 case IConvertible when value.GetType().IsPrimitive:
                     writer.WriteNumberValue(System.Convert.ToInt64(value, CultureInfo.InvariantCulture));
                     break;

@@ -1,6 +1,5 @@
 // Stand-in for the game server: pushes and replies the messages a scenario lists, records what it receives.
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -20,7 +19,6 @@ namespace GameServer
     public sealed class Server
     {
         private readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
-        private readonly Dictionary<Type, ushort> opcodes = new Dictionary<Type, ushort>();
         private readonly Dictionary<ushort, Type> typesByOpcode = new Dictionary<ushort, Type>();
         private readonly List<(string Type, string Json)> received = new List<(string Type, string Json)>();
         private readonly List<NetworkStream> clients = new List<NetworkStream>();
@@ -58,7 +56,6 @@ namespace GameServer
                 if (attribute != null && this.typesByOpcode.TryAdd(attribute.Opcode, type))
                 {
                     this.types[type.Name] = type;
-                    this.opcodes[type] = attribute.Opcode;
                 }
             }
             string text = string.IsNullOrWhiteSpace(scenario) ? "{}" : scenario.TrimStart().StartsWith("{") ? scenario : File.ReadAllText(scenario);
@@ -98,7 +95,7 @@ namespace GameServer
         public void Push(string typeName, string json)
         {
             using JsonDocument data = JsonDocument.Parse(string.IsNullOrWhiteSpace(json) ? "{}" : json);
-            object message = this.Build(typeName, data.RootElement);
+            Google.Protobuf.IMessage message = this.Build(typeName, data.RootElement);
             lock (this.clients)
             {
                 DateTime until = DateTime.UtcNow.AddSeconds(5);
@@ -112,7 +109,7 @@ namespace GameServer
                 }
                 foreach (NetworkStream client in this.clients.ToArray())
                 {
-                    this.Send(client, message);
+                    Send(client, message);
                 }
             }
         }
@@ -143,7 +140,7 @@ namespace GameServer
                     this.clients.Add(stream);
                     foreach (JsonElement entry in this.Entries(this.Section("onConnect")))
                     {
-                        this.Send(stream, this.Build(entry));
+                        Send(stream, this.Build(entry));
                     }
                     Monitor.PulseAll(this.clients);
                 }
@@ -153,22 +150,18 @@ namespace GameServer
 
         private void ReadLoop(NetworkStream stream)
         {
-            byte[] header = new byte[4];
             try
             {
                 while (true)
                 {
-                    stream.ReadExactly(header, 0, 4);
-                    byte[] frame = new byte[BinaryPrimitives.ReadInt32LittleEndian(header)];
-                    stream.ReadExactly(frame, 0, frame.Length);
-                    ushort opcode = BinaryPrimitives.ReadUInt16LittleEndian(frame);
+                    (ushort opcode, byte[] body) = ETHotfix.Session.ReadFrame(stream);
                     if (!this.typesByOpcode.TryGetValue(opcode, out Type type))
                     {
                         Console.WriteLine($"recv unknown opcode {opcode}");
                         continue;
                     }
                     var message = (Google.Protobuf.IMessage)Activator.CreateInstance(type);
-                    message.MergeFrom(new Google.Protobuf.CodedInputStream(frame, 2, frame.Length - 2));
+                    message.MergeFrom(new Google.Protobuf.CodedInputStream(body));
                     string json = MessageJson.ToJson(message);
                     lock (this.received)
                     {
@@ -182,7 +175,7 @@ namespace GameServer
                         {
                             foreach (JsonElement entry in this.Entries(list))
                             {
-                                this.Send(stream, this.Build(entry));
+                                Send(stream, this.Build(entry));
                             }
                         }
                     }
@@ -256,14 +249,9 @@ namespace GameServer
             return head.ToString();
         }
 
-        private void Send(NetworkStream stream, object message)
+        private static void Send(NetworkStream stream, Google.Protobuf.IMessage message)
         {
-            var body = (Google.Protobuf.IMessage)message;
-            int size = body.CalculateSize();
-            byte[] frame = new byte[6 + size];
-            BinaryPrimitives.WriteInt32LittleEndian(frame, 2 + size);
-            BinaryPrimitives.WriteUInt16LittleEndian(frame.AsSpan(4), this.opcodes[message.GetType()]);
-            body.WriteTo(new Google.Protobuf.CodedOutputStream(frame, 6, size));
+            byte[] frame = ETHotfix.Session.Frame(message);
             try
             {
                 stream.Write(frame, 0, frame.Length);
@@ -273,18 +261,18 @@ namespace GameServer
             }
         }
 
-        private object Build(JsonElement entry)
+        private Google.Protobuf.IMessage Build(JsonElement entry)
         {
             return this.Build(entry.GetProperty("type").GetString(), entry.TryGetProperty("data", out JsonElement data) ? data : default);
         }
 
-        private object Build(string typeName, JsonElement data)
+        private Google.Protobuf.IMessage Build(string typeName, JsonElement data)
         {
             if (!this.types.TryGetValue(typeName, out Type type))
             {
                 throw new ArgumentException($"no message type {typeName} with an [ETModel.Message] opcode");
             }
-            object message = Activator.CreateInstance(type);
+            var message = (Google.Protobuf.IMessage)Activator.CreateInstance(type);
             if (data.ValueKind != JsonValueKind.Undefined)
             {
                 MessageJson.Fill(message, data);

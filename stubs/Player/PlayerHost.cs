@@ -114,7 +114,8 @@ namespace Player
 
         private static void Show(Transform t, string path, StringBuilder sb)
         {
-            if (!t.gameObject.activeSelf)
+            // activeInHierarchy: a PATH inside a closed window shows nothing.
+            if (!t.gameObject.activeInHierarchy)
             {
                 return;
             }

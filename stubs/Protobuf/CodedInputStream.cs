@@ -7,7 +7,7 @@ using System.Text;
 namespace Google.Protobuf
 {
     /// <summary>
-    /// Reads from a byte range (a stream is read to its end first). Nested messages and packed
+    /// Reads from a byte range. Nested messages and packed
     /// lists are read inside a limit; ReadTag returns 0 at the limit or at the end of the data.
     /// </summary>
     public sealed class CodedInputStream
@@ -37,10 +37,6 @@ namespace Google.Protobuf
             this.buffer = buffer;
             this.position = offset;
             this.limit = offset + length;
-        }
-
-        public CodedInputStream(Stream input) : this(ReadToEnd(input))
-        {
         }
 
         // ---- calls made by the generated code ----
@@ -77,8 +73,7 @@ namespace Google.Protobuf
 
         public float ReadFloat()
         {
-            float value = BinaryPrimitives.ReadSingleLittleEndian(Take(4));
-            return value;
+            return BinaryPrimitives.ReadSingleLittleEndian(Take(4));
         }
 
         public string ReadString()
@@ -203,13 +198,6 @@ namespace Google.Protobuf
             ReadOnlySpan<byte> span = new ReadOnlySpan<byte>(this.buffer, this.position, count);
             this.position += count;
             return span;
-        }
-
-        private static byte[] ReadToEnd(Stream input)
-        {
-            MemoryStream memory = new MemoryStream();
-            input.CopyTo(memory);
-            return memory.ToArray();
         }
     }
 }

@@ -17,10 +17,6 @@ namespace Google.Protobuf
         private readonly Stream output;
         private int position;
 
-        public CodedOutputStream(byte[] flatArray) : this(flatArray, 0, flatArray.Length)
-        {
-        }
-
         public CodedOutputStream(byte[] buffer, int offset, int length)
         {
             this.buffer = buffer;

@@ -4,24 +4,21 @@ using UnityEngine.UI;
 
 namespace Spine.Unity
 {
-    public class SkeletonRenderer : MonoBehaviour
+    public class SkeletonAnimation : MonoBehaviour
     {
         public Skeleton skeleton = new Skeleton();
 
-        // A clone gets its own skeleton (Instantiate copies fields shallow).
-        internal override void AfterClone()
-        {
-            skeleton = new Skeleton { A = skeleton.A };
-        }
-    }
-
-    public class SkeletonAnimation : SkeletonRenderer
-    {
         public Spine.AnimationState state = new Spine.AnimationState();
 
         public Spine.AnimationState AnimationState
         {
             get { return state; }
+        }
+
+        // A clone gets its own skeleton (Instantiate copies fields shallow).
+        internal override void AfterClone()
+        {
+            skeleton = new Skeleton { A = skeleton.A };
         }
     }
 

@@ -38,9 +38,4 @@ namespace TMPro
     public class TextMeshPro : TMP_Text
     {
     }
-
-    /// <summary>UI text.</summary>
-    public class TextMeshProUGUI : TMP_Text
-    {
-    }
 }

@@ -32,11 +32,6 @@ namespace UnityEngine
             return go.GetComponent(type);
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            return go.GetComponentInChildren<T>();
-        }
-
         // Stand-ins that hold state objects of their own override this to copy them when cloned
         // by Instantiate (fields are copied shallow; Object references into the tree are re-pointed).
         internal virtual void AfterClone()

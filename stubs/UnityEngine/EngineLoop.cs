@@ -114,7 +114,7 @@ namespace UnityEngine
 
             foreach (KeyValuePair<Object, double> later in laterDestroys.ToArray())
             {
-                if (later.Value <= Time.now + 1e-5)
+                if (Reached(later.Value))
                 {
                     laterDestroys.Remove(later);
                     Object.DestroyNow(later.Key);
@@ -223,13 +223,19 @@ namespace UnityEngine
         {
             if (r.wait is WaitForSeconds)
             {
-                return Time.now + 1e-5 >= r.resumeAt;
+                return Reached(r.resumeAt);
             }
             if (r.wait is AsyncOperation op)
             {
                 return op.isDone;
             }
             return true;
+        }
+
+        // Game time has come to the moment, within rounding.
+        static bool Reached(double moment)
+        {
+            return Time.now + 1e-5 >= moment;
         }
 
         internal static void DestroyLater(Object obj, float t)

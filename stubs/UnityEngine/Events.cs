@@ -7,23 +7,22 @@ namespace UnityEngine.Events
 
     public delegate void UnityAction<T0>(T0 arg0);
 
+    // Holds the listeners; each event type adds and invokes its own kind.
     public abstract class UnityEventBase
     {
-        public abstract void RemoveAllListeners();
+        internal readonly List<System.Delegate> calls = new List<System.Delegate>();
+
+        public void RemoveAllListeners()
+        {
+            calls.Clear();
+        }
     }
 
     public class UnityEvent : UnityEventBase
     {
-        readonly List<UnityAction> calls = new List<UnityAction>();
-
         public void AddListener(UnityAction call)
         {
             calls.Add(call);
-        }
-
-        public override void RemoveAllListeners()
-        {
-            calls.Clear();
         }
 
         public void Invoke()
@@ -37,16 +36,9 @@ namespace UnityEngine.Events
 
     public class UnityEvent<T0> : UnityEventBase
     {
-        readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-
         public void AddListener(UnityAction<T0> call)
         {
             calls.Add(call);
-        }
-
-        public override void RemoveAllListeners()
-        {
-            calls.Clear();
         }
 
         public void Invoke(T0 arg0)

@@ -136,40 +136,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            Component found = FindInChildren(typeof(T));
-            if (found == null && isPlaceholder)
-            {
-                found = GetComponent(typeof(T));
-            }
-            return (T)(object)found;
-        }
-
-        Component FindInChildren(Type type)
-        {
-            if (!activeInHierarchy)
-            {
-                return null;
-            }
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    return c;
-                }
-            }
-            foreach (Transform child in tf.children)
-            {
-                Component found = child.go.FindInChildren(type);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));

@@ -104,7 +104,7 @@ namespace UnityEngine.Networking
             return new UnityWebRequest(uri, "POST", formData.data, new DownloadHandler());
         }
 
-        public DownloadHandler downloadHandler { get; set; }
+        public DownloadHandler downloadHandler { get; }
 
         public string error
         {

@@ -96,6 +96,15 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject clone = CloneTree(source, map);
             clone.name = source.name + "(Clone)";
+            // Fields are fixed before the clone enters the scene, since SetParent and Wake run Awake.
+            foreach (Object o in map.Values)
+            {
+                if (o is Component c && !(c is Transform))
+                {
+                    FixClonedFields(c, map);
+                    c.AfterClone();
+                }
+            }
             if (parent != null)
             {
                 clone.transform.SetParent(parent, false);
@@ -104,14 +113,6 @@ namespace UnityEngine
             {
                 clone.transform.localPosition = source.transform.position;
                 clone.transform.eulerAngles = source.transform.eulerAngles;
-            }
-            foreach (Object o in map.Values)
-            {
-                if (o is Component c && !(c is Transform))
-                {
-                    FixClonedFields(c, map);
-                    c.AfterClone();
-                }
             }
             EngineLoop.Wake(clone);
             return (T)map[original];

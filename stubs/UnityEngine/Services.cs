@@ -40,17 +40,12 @@ namespace UnityEngine
         }
     }
 
-    // Data folders next to the running assembly.
+    // The data folder next to the running assembly.
     public static class Application
     {
         public static string streamingAssetsPath
         {
             get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); }
-        }
-
-        public static string persistentDataPath
-        {
-            get { return Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "PersistentData")).FullName; }
         }
     }
 

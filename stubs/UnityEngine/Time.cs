@@ -1,6 +1,4 @@
 // Stand-in for Unity's UnityEngine.Time and yield instructions: the engine is not available here.
-using System.Collections;
-
 namespace UnityEngine
 {
     // Game time, advanced only by EngineLoop.Tick.
@@ -33,26 +31,6 @@ namespace UnityEngine
     // Waits one frame here.
     public sealed class WaitForEndOfFrame : YieldInstruction
     {
-    }
-
-    // Waits while keepWaiting is true (run as a nested enumerator).
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-
-        public object Current
-        {
-            get { return null; }
-        }
-
-        public bool MoveNext()
-        {
-            return keepWaiting;
-        }
-
-        public virtual void Reset()
-        {
-        }
     }
 
     // Waits until isDone.

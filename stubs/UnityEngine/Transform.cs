@@ -9,31 +9,21 @@ namespace UnityEngine
     {
         internal Transform parentTf;
         internal readonly List<Transform> children = new List<Transform>();
-        internal Vector3 localPos;
         internal Vector3 localEuler;
-        Vector3 localScl = Vector3.one;
 
         internal Transform()
         {
         }
 
-        public Vector3 localPosition
-        {
-            get { return localPos; }
-            set { localPos = value; }
-        }
+        public Vector3 localPosition { get; set; }
 
         public Vector3 position
         {
-            get { return parentTf == null ? localPos : parentTf.position + localPos; }
-            set { localPos = parentTf == null ? value : value - parentTf.position; }
+            get { return parentTf == null ? localPosition : parentTf.position + localPosition; }
+            set { localPosition = parentTf == null ? value : value - parentTf.position; }
         }
 
-        public Vector3 localScale
-        {
-            get { return localScl; }
-            set { localScl = value; }
-        }
+        public Vector3 localScale { get; set; } = Vector3.one;
 
         public Vector3 eulerAngles
         {
@@ -44,7 +34,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTf; }
-            set { SetParent(value); }
         }
 
         public int childCount
@@ -74,16 +63,12 @@ namespace UnityEngine
             }
             Vector3 world = position;
             Vector3 worldEuler = eulerAngles;
-            bool wasInScene = go.InScene;
+            // Detach keeps a root's scene or asset side.
             Detach();
             if (p != null)
             {
                 parentTf = p;
                 p.children.Add(this);
-            }
-            else
-            {
-                go.isAsset = !wasInScene;
             }
             if (worldPositionStays)
             {

@@ -1,9 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using BDFramework.UFlux;
 using ETHotfix;
 using Xunit;
+using static Hotfix.Tests.GameSession;
 
 namespace Hotfix.Tests
 {
@@ -34,11 +34,6 @@ namespace Hotfix.Tests
 
         private static bool Count(GameSession game, string type, int n) => game.WaitFor(() => game.Received(type).Length == n);
 
-        private static Dictionary<string, Plane> Planes => ETHotfix.Game.Scene.GetComponent<PlaneComponent>().PlaneETDic;
-
-        /// <summary>Whether a person sees the object at PATH (the art is missing, so it shows no text).</summary>
-        private static bool Seen(string path) => UIManager.Inst.UIRoot.Find(path).gameObject.activeInHierarchy;
-
         private static float Fill(string path) => UIManager.Inst.UIRoot.Find(path).GetComponent<UnityEngine.UI.Image>().fillAmount;
 
         [Fact]
@@ -47,21 +42,23 @@ namespace Hotfix.Tests
             using var game = Enter();
             AddPlane(game, 3, "p1");
 
+            // The freeze's timings count from the use reply, not from the server's receipt of the freeze.
             game.Run("click Window_Game/MidRight/BingDongBtn");
-            Assert.Contains("\"SkillId\":102,\"SkillState\":0,\"Dealy\":3", game.WaitReceived("Actor_AyncSkill"));
+            Assert.True(game.WaitFor(() => !Planes["p1"].PlaneCore.IsOnMove));
             game.Run("wait 0.5");
             Assert.False(Planes["p1"].PlaneCore.IsOnMove);
-            Assert.True(Seen("Window_Game/Skill/BingDong/BingDongAnimation"));
+            Assert.True(Shown("Window_Game/Skill/BingDong/BingDongAnimation"));
             game.Run("wait 1.5");
-            Assert.True(Seen("Window_Game/Skill/BingDong/BingDongImage"));
+            Assert.True(Shown("Window_Game/Skill/BingDong/BingDongImage"));
+            Assert.Contains("\"SkillId\":102,\"SkillState\":0,\"Dealy\":3", game.WaitReceived("Actor_AyncSkill"));
             game.Run("wait 1.2");
             Assert.True(Count(game, "Actor_AyncSkill", 2));
             Assert.Contains("\"SkillId\":102,\"SkillState\":1", game.Received("Actor_AyncSkill").Last());
             Assert.True(Planes["p1"].PlaneCore.IsOnMove);
-            Assert.False(Seen("Window_Game/Skill/BingDong/BingDongImage"));
+            Assert.False(Shown("Window_Game/Skill/BingDong/BingDongImage"));
 
             Push(game, "Actor_AyncSkill", "{\"UserId\":20002,\"SkillId\":102,\"SkillState\":0,\"Dealy\":2}", () => !Planes["p1"].PlaneCore.IsOnMove);
-            Assert.True(Seen("Window_Game/Skill/BingDong/BingDongAnimation"));
+            Assert.True(Shown("Window_Game/Skill/BingDong/BingDongAnimation"));
             game.Run("wait 2.2");
             Assert.True(Count(game, "Actor_AyncSkill", 3));
             Assert.True(Planes["p1"].PlaneCore.IsOnMove);
@@ -69,10 +66,10 @@ namespace Hotfix.Tests
 
         private static void StartBossRound(GameSession game)
         {
-            string end = DateTime.Now.AddHours(1).AddSeconds(3).ToString("yyyy-MM-dd HH:mm:ss");
+            string end = DateTime.Now.AddHours(1).AddSeconds(30).ToString("yyyy-MM-dd HH:mm:ss");
             game.Server.Push("Actor_AttackMonster", "{\"PlaneObjectId\":\"b0\",\"UserId\":20002,\"MonsterId\":1000,\"MonsterHp\":1000,"
                 + $"\"MonsterVariationHp\":800,\"PerTime\":60,\"TotalRunTime\":\"{end}\",\"RedDiamond\":125000}}");
-            Assert.True(game.WaitFor(() => Seen("Window_Game/Boss")));
+            Assert.True(game.WaitFor(() => Shown("Window_Game/Boss")));
         }
 
         [Fact]
@@ -107,7 +104,7 @@ namespace Hotfix.Tests
 
             Push(game, "Actor_AttackMonster", drop(600, 4000), () => game.Show("Window_Game/Boss/Box").Contains("Box/4000"));
             game.Run("wait 2");
-            Push(game, "Actor_PlaneOutOrDie", "{\"ObjectId\":\"boss1\"}", () => !Seen("Window_Game/Boss"));
+            Push(game, "Actor_PlaneOutOrDie", "{\"ObjectId\":\"boss1\"}", () => !Shown("Window_Game/Boss"));
             Assert.False(Planes.ContainsKey("boss1"));
             Assert.Contains("ItemGet: 获得 金币x4000", game.Show());
             Assert.Contains("MidLeft/Btn1 [Button]", game.Show("Window_Game/MidLeft"));
@@ -133,7 +130,7 @@ namespace Hotfix.Tests
             game.Run("click Window_Game/MidLeft/Btn2", "wait 0.2");
 
             Assert.Contains("Tips: 该伙伴需要VIP2才能支援哦！", game.Show());
-            Assert.False(Seen("Window_Popout"));
+            Assert.False(Shown("Window_Popout"));
         }
 
         [Fact]
@@ -144,7 +141,7 @@ namespace Hotfix.Tests
             game.Run("click Window_Game/MidLeft/Btn1", "click Window_Popout/Popout/ON/ONButton");
 
             Assert.Contains("\"BossHelpId\":1", game.WaitReceived("Actor_GameBossHelp"));
-            Assert.True(game.WaitFor(() => game.Show().Contains("ItemGet: 获得 金币x8888")));
+            Assert.True(game.Shows("ItemGet: 获得 金币x8888"));
             Assert.Empty(Planes);
 
             Push(game, "Actor_GameBossHelp", "{\"Error\":200,\"Message\":\"召唤失败\"}", () => game.Show().Contains("Tips: 召唤失败"));
@@ -157,10 +154,10 @@ namespace Hotfix.Tests
             AddPlane(game, 2001, "s1", "Prefabs/Plane/GoldBaoZhu");
             game.Run("wait 6.2");
 
-            Assert.True(Seen("Window_PlaneIn/Plane/2001"));
-            Assert.False(Seen("Window_PlaneIn/Plane/2000"));
+            Assert.True(Shown("Window_PlaneIn/Plane/2001"));
+            Assert.False(Shown("Window_PlaneIn/Plane/2000"));
             game.Run("wait 3");
-            Assert.False(Seen("Window_PlaneIn"));
+            Assert.False(Shown("Window_PlaneIn"));
         }
 
         [Fact]
@@ -174,7 +171,7 @@ namespace Hotfix.Tests
             Assert.Contains("GlobalMessage/Bg/Text(Clone): 玩家甲击落了世界BOSS", ticker);
             Assert.DoesNotContain("翻翻乐", game.Show());
             game.Run("wait 8");
-            Assert.False(Seen("Window_Game/UpLeft/MenuBtn/GlobalMessage"));
+            Assert.False(Shown("Window_Game/UpLeft/MenuBtn/GlobalMessage"));
         }
 
         [Fact]
@@ -186,8 +183,8 @@ namespace Hotfix.Tests
             AddPlane(game, 3, "p1");
             game.Run("touch down");
 
-            Assert.True(game.WaitFor(() => game.Show().Contains("RedPocketProgressBar/Text/Image/Text: 还差1炮")));
-            Assert.True(game.WaitFor(() => game.Show().Contains("RedPocketProgressBar/Text/Image/Text: 可领取红钻")));
+            Assert.True(game.Shows("RedPocketProgressBar/Text/Image/Text: 还差1炮"));
+            Assert.True(game.Shows("RedPocketProgressBar/Text/Image/Text: 可领取红钻"));
             Assert.True(Count(game, "Actor_GetRedPocketProgressEx", 2));
             Assert.Equal(1f, Fill("Window_Game/MidLeft/RedPocketProgressBar/Image"));
         }
@@ -204,7 +201,7 @@ namespace Hotfix.Tests
 
             Push(game, "Actor_NewUserActivityRewardNotify", "{\"HasRedPacket\":true}", () => game.Show().Contains("Tips: 机长,你的活动等级提升啦！"));
             Assert.True(Count(game, "Actor_GetNewUserActivity", 2));
-            Assert.True(Seen("Window_Game/NewUserActivity/Click"));
+            Assert.True(Shown("Window_Game/NewUserActivity/Click"));
         }
 
         [Fact]
@@ -238,9 +235,9 @@ namespace Hotfix.Tests
         {
             using var game = Enter();
             game.Run("click Window_Game/MidRight/AutoAttackBtn", "wait 0.2");
-            Assert.True(Seen("Window_Game/MidRight/AutoAttackBtn/Open"));
+            Assert.True(Shown("Window_Game/MidRight/AutoAttackBtn/Open"));
 
-            Push(game, "Actor_ReliefRewardInfo", "{}", () => !Seen("Window_Game/MidRight/AutoAttackBtn/Open"));
+            Push(game, "Actor_ReliefRewardInfo", "{}", () => !Shown("Window_Game/MidRight/AutoAttackBtn/Open"));
             Assert.True(game.WaitFor(() => game.Received("Actor_AyncUserInfo").Last().Contains("\"UserState\":3")));
         }
     }

@@ -1,9 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using BDFramework.UFlux;
 using ETHotfix;
 using Xunit;
+using static Hotfix.Tests.GameSession;
 
 namespace Hotfix.Tests
 {
@@ -19,15 +18,11 @@ namespace Hotfix.Tests
         {
             var game = new GameSession("battle.json");
             game.Run("click Window_LobbyMenu/HongBaoButton");
-            Assert.True(game.WaitFor(() => !Seen(W + "Loading")));
+            Assert.True(game.WaitFor(() => !Shown(W + "Loading")));
             return game;
         }
 
-        private static Dictionary<string, Plane> Planes => ETHotfix.Game.Scene.GetComponent<PlaneComponent>().PlaneETDic;
-
         private static int Bullets => ETHotfix.Game.Scene.GetComponent<FireComponent>().BulletGameObject.Count;
-
-        private static bool Seen(string path) => UIManager.Inst.UIRoot.Find(path).gameObject.activeInHierarchy;
 
         /// <summary>A plane on route 3 (straight down the middle of the screen), about ten seconds long.</summary>
         private static void AddPlane(GameSession game, string objectId)
@@ -37,8 +32,6 @@ namespace Hotfix.Tests
         }
 
         private static string[] UserStates(GameSession game) => game.Received("Actor_AyncUserInfo").Select(j => j.Split("\"UserState\":")[1].Substring(0, 1)).ToArray();
-
-        private static bool Shows(GameSession game, string text) => game.WaitFor(() => game.Show().Contains(text));
 
         [Fact]
         public void EnteringShowsTheBalancesRunsTheLoadingBarAndAsksForProgress()
@@ -50,8 +43,8 @@ namespace Hotfix.Tests
             Assert.Contains(W + "Down/Gold/Num: 5000", shown);
             Assert.Contains(W + "Down/RedDiamond/Num: 20", shown);
             Assert.Contains(W + "Loading/Slider/Text: 加载资源中...", shown);
-            Assert.True(Shows(game, W + "Loading/Slider/Text: 加载资源中...100%"));
-            Assert.True(game.WaitFor(() => !Seen(W + "Loading")));
+            Assert.True(game.Shows(W + "Loading/Slider/Text: 加载资源中...100%"));
+            Assert.True(game.WaitFor(() => !Shown(W + "Loading")));
             Assert.Single(game.Received("Actor_GetRedPocketProgressEx"));
             Assert.Single(game.Received("Actor_GetNewUserActivity"));
         }
@@ -99,11 +92,11 @@ namespace Hotfix.Tests
         {
             using var game = Enter();
             game.Run("click " + W + "MidRight/AutoAttackBtn", "wait 1");
-            Assert.True(Seen(W + "MidRight/AutoAttackBtn/Open"));
+            Assert.True(Shown(W + "MidRight/AutoAttackBtn/Open"));
             Assert.True(Bullets > 0);
 
             game.Run("click " + W + "MidRight/AutoAttackBtn", "wait 1.5");
-            Assert.False(Seen(W + "MidRight/AutoAttackBtn/Open"));
+            Assert.False(Shown(W + "MidRight/AutoAttackBtn/Open"));
             Assert.Equal(0, Bullets);
             Assert.Equal(new[] { "3", "2", "3" }, UserStates(game));
         }
@@ -113,12 +106,12 @@ namespace Hotfix.Tests
         {
             using var game = Enter();
             game.Server.Push("Actor_UpdateUserGold", "{\"AllGold\":15}");
-            Assert.True(Shows(game, W + "Down/Gold/Num: 15"));
+            Assert.True(game.Shows(W + "Down/Gold/Num: 15"));
             game.Run("touch down", "wait 0.1", "touch up");
 
-            Assert.Contains("\"CannonMultipleId\":1", game.WaitReceived("Actor_CannonMultipleEquip"));
-            Assert.True(Shows(game, W + "Down/PaoTaiBeiShu: 10"));
             Assert.Contains("Tips: 金币不足", game.Show());
+            Assert.Contains("\"CannonMultipleId\":1", game.WaitReceived("Actor_CannonMultipleEquip"));
+            Assert.True(game.Shows(W + "Down/PaoTaiBeiShu: 10"));
             Assert.Equal(0, Bullets);
         }
 
@@ -129,10 +122,10 @@ namespace Hotfix.Tests
             AddPlane(game, "p1");
             game.Run("touch down");
 
-            Assert.True(Shows(game, W + "Down/Gold/Num: 4980"));
+            Assert.True(game.Shows(W + "Down/Gold/Num: 4980"));
             Assert.Contains("\"PlaneObjectId\":\"p1\"", game.WaitReceived("Actor_AttackMonster"));
-            Assert.True(Shows(game, W + "GameInfo/1/Sum: <color=#ffffff>击落敌机</color>金币+300"));
-            Assert.True(Shows(game, W + "Down/Gold/Num: 5280"));
+            Assert.True(game.Shows(W + "GameInfo/1/Sum: <color=#ffffff>击落敌机</color>金币+300"));
+            Assert.True(game.Shows(W + "Down/Gold/Num: 5280"));
             Assert.False(Planes.ContainsKey("p1"));
         }
 
@@ -149,8 +142,8 @@ namespace Hotfix.Tests
 
             game.Run("click " + W + "Down/ReduceBtn");
             Assert.Contains("\"CannonMultipleId\":1", game.WaitReceived("Actor_CannonMultipleEquip"));
-            Assert.True(Shows(game, W + "Down/PaoTaiBeiShu: 10"));
-            Assert.False(Seen(W + "Down/Scroll View"));
+            Assert.True(game.Shows(W + "Down/PaoTaiBeiShu: 10"));
+            Assert.False(Shown(W + "Down/Scroll View"));
             game.Run("click " + W + "Down/AddBtn", "click " + W + "Down/PaoTaiBeiShu", "click " + List + "2", "wait 0.2");
             Assert.Equal(new[] { 1, 2, 2 }, game.Received("Actor_CannonMultipleEquip").Select(j => int.Parse(j.Split("\"CannonMultipleId\":")[1].Split(',')[0])));
         }
@@ -160,13 +153,13 @@ namespace Hotfix.Tests
         {
             using var game = Enter();
             game.Server.Push("Actor_PaoTaiUnLockPercent", "{\"NextLevel\":50,\"CurrentDamage\":750,\"FocusDamage\":1000}");
-            Assert.True(Shows(game, W + "MidRight/UnLockBtn/Slider/Value: 当前进度75%"));
+            Assert.True(game.Shows(W + "MidRight/UnLockBtn/Slider/Value: 当前进度75%"));
             game.Server.Push("Actor_PaoTaiUnLockPercent", "{\"NextLevel\":50,\"CurrentDamage\":1500,\"FocusDamage\":1000}");
-            Assert.True(Shows(game, W + "MidRight/UnLockBtn/CurrentLevel: 可解锁"));
+            Assert.True(game.Shows(W + "MidRight/UnLockBtn/CurrentLevel: 可解锁"));
 
             game.Run("click " + W + "MidRight/UnLockBtn", "click " + W + "MidRight/UnLockBtn/LevelUpBtn");
             Assert.Contains("\"CannonMultipleId\":3", game.WaitReceived("Actor_CannonMultipleUnLock"));
-            Assert.True(Shows(game, "Tips: 火力50解锁成功！"));
+            Assert.True(game.Shows("Tips: 火力50解锁成功！"));
             Assert.Contains("\"CannonMultipleId\":3", game.WaitReceived("Actor_CannonMultipleEquip"));
         }
 
@@ -178,9 +171,9 @@ namespace Hotfix.Tests
             game.Run("click " + W + "MidRight/KuangBaoBtn");
 
             Assert.Contains("\"ItemId\":101,\"Num\":1", game.WaitReceived("Actor_UseItem"));
-            Assert.True(Shows(game, W + "MidRight/KuangBaoBtn/CoolDownTime/Time: 20"));
-            Assert.True(Shows(game, W + "MidRight/KuangBaoBtn/Num: 2"));
+            Assert.True(game.Shows(W + "MidRight/KuangBaoBtn/CoolDownTime/Time: 20"));
             Assert.Contains("Tips: 使用成功", game.Show());
+            Assert.True(game.Shows(W + "MidRight/KuangBaoBtn/Num: 2"));
             Assert.NotEmpty(game.Received("Actor_BagInfo"));
 
             game.Run("click " + W + "MidRight/BingDongBtn", "click " + W + "MidRight/SuoDingBtn", "click " + W + "MidRight/QiSheBtn");
@@ -193,7 +186,7 @@ namespace Hotfix.Tests
         {
             using var game = Enter();
             game.Server.Push("Actor_BagInfo", "{\"ItemInfos\":[{\"ItemId\":101,\"Num\":1}]}");
-            Assert.True(Shows(game, W + "MidRight/SuoDingBtn/Num: 0"));
+            Assert.True(game.Shows(W + "MidRight/SuoDingBtn/Num: 0"));
             Assert.Contains(W + "MidRight/KuangBaoBtn/Num: 1", game.Show());
 
             game.Run("click " + W + "MidRight/SuoDingBtn", "wait 0.2");
@@ -208,7 +201,7 @@ namespace Hotfix.Tests
             game.Server.Push("Actor_UpdateUserGold", "{\"AllGold\":123456}");
             game.Server.Push("Actor_UpdateUserRedDiamond", "{\"AllRedDiamond\":30}");
 
-            Assert.True(Shows(game, W + "Down/RedDiamond/Num: 30"));
+            Assert.True(game.Shows(W + "Down/RedDiamond/Num: 30"));
             Assert.Contains(W + "Down/Gold/Num: 12.35万", game.Show());
             Assert.Equal(123456, UserComponent.Instance.User.Gold);
             Assert.Equal(30, UserComponent.Instance.User.RedDiamond);
@@ -220,16 +213,16 @@ namespace Hotfix.Tests
             using var game = Enter();
             // The missing art leaves the menu open at first; the button toggles it.
             game.Run("click " + W + "UpLeft/MenuBtn");
-            Assert.False(Seen(W + "UpLeft/MenuBtn/Menu"));
+            Assert.False(Shown(W + "UpLeft/MenuBtn/Menu"));
             game.Run("click " + W + "UpLeft/MenuBtn", "click " + W + "UpLeft/MenuBtn/Menu/Skin", "wait 0.2");
             Assert.Contains("Window_Skin/BtnClose [Button]", game.Show());
-            Assert.False(Seen(W + "UpLeft/MenuBtn/Menu"));
+            Assert.False(Shown(W + "UpLeft/MenuBtn/Menu"));
 
             game.Run("click " + W + "UpLeft/MenuBtn", "click " + W + "UpLeft/MenuBtn/Menu/Exit");
             Assert.Contains(W + "ExitInfo/ExitBtn [Button]", game.Show());
             game.Run("click " + W + "ExitInfo/ContinueBtn", "wait 0.5");
-            Assert.False(Seen(W + "ExitInfo"));
-            Assert.True(Seen(W.TrimEnd('/')));
+            Assert.False(Shown(W + "ExitInfo"));
+            Assert.True(Shown(W.TrimEnd('/')));
             Assert.Empty(game.Received("Actor_ExitMapRefresh"));
         }
 
@@ -251,19 +244,6 @@ namespace Hotfix.Tests
         }
 
         [Fact]
-        public void MoreMiniGamesShowsFromVipThreeAndOpensTheirWindow()
-        {
-            using (var game = Enter())
-            {
-                Assert.False(Seen(W + "Down/MoreMiniGame"));
-            }
-            string json = System.IO.File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "Scenarios", "battle.json"));
-            using var vip = new GameSession(json.Replace("\"VIP\": 1", "\"VIP\": 3"));
-            vip.Run("click Window_LobbyMenu/HongBaoButton", "wait 0.5", "click " + W + "Down/MoreMiniGame", "wait 0.2");
-            Assert.Contains("Window_MoreGame/BtnClose [Button]", vip.Show());
-        }
-
-        [Fact]
         public void ExitLeavesTheMapClearsPlanesAndBulletsAndReturnsToTheLobby()
         {
             using var game = Enter();
@@ -272,8 +252,8 @@ namespace Hotfix.Tests
             game.Run("click " + W + "ExitInfo/ExitBtn");
 
             Assert.NotEmpty(game.WaitReceived("Actor_ExitMapRefresh"));
-            Assert.True(game.WaitFor(() => game.Show().Contains("Window_LobbyMenu/HongBaoButton [Button]")));
-            Assert.False(Seen(W.TrimEnd('/')));
+            Assert.True(game.Shows("Window_LobbyMenu/HongBaoButton [Button]"));
+            Assert.False(Shown(W.TrimEnd('/')));
             Assert.Empty(Planes);
             Assert.Equal(0, Bullets);
         }

@@ -6,17 +6,13 @@ using BDFramework.UI;
 using ETHotfix;
 using MeldaVex.UI;
 using Xunit;
+using static Hotfix.Tests.GameSession;
 
 namespace Hotfix.Tests
 {
     public class ChargeTests
     {
         private const string Dsc = "Window_DianShiChengJin/";
-
-        private static bool Shown(string path)
-        {
-            return UIManager.Inst.UIRoot.Find(path)?.gameObject.activeInHierarchy == true;
-        }
 
         [Fact]
         public void CatalogueIsPostedSignedTheServerConfigAsksAgainAndChargeDetailsGiveTheVipLevel()
@@ -63,7 +59,7 @@ namespace Hotfix.Tests
         {
             using var game = new GameSession("charge.json");
             const string rows = "Window_FanLi/ScrollView/Viewport/Content/ItemPrefab_";
-            game.WaitFor(() => game.Show().Contains(rows + "2/BtnBuy/CurrentV: 30 / 98"));
+            Assert.True(game.Shows(rows + "2/BtnBuy/CurrentV: 30 / 98"));
 
             string shown = game.Show();
             Assert.Contains(rows + "0/3/Name: 狂暴卡", shown);
@@ -73,12 +69,12 @@ namespace Hotfix.Tests
 
             game.Run("click " + rows + "1/BtnGet");
             Assert.Contains("\"FanLiId\":2,", game.WaitReceived("Actor_GetChargeFanLiReward"));
-            Assert.True(game.WaitFor(() => game.Show().Contains("获得 金币x50000，红钻x20000")));
-            game.WaitReceived("Actor_BagInfo");
+            Assert.True(game.Shows("获得 金币x50000，红钻x20000"));
+            Assert.NotEmpty(game.WaitReceived("Actor_BagInfo"));
             Assert.True(game.WaitFor(() => game.Received("Actor_GetChargeFanLiData").Length == 2));
 
             game.Server.Push("Actor_GetChargeFanLiReward", "{\"Error\":1,\"Message\":\"今日已领取\"}");
-            Assert.True(game.WaitFor(() => game.Show().Contains("Tips: 今日已领取")));
+            Assert.True(game.Shows("Tips: 今日已领取"));
         }
 
         [Fact]
@@ -88,7 +84,7 @@ namespace Hotfix.Tests
             game.WaitFor(() => ChargeComponent.Instance.IsGetDataSuccess);
             game.Run("click Window_FanLi/BtnClose");
             game.WaitReceived("Actor_GetUserChargeDetails");
-            game.WaitFor(() => game.Show().Contains("Window_LeiChong/Data/2/BuyBtn/Text: 18元购买"));
+            Assert.True(game.Shows("Window_LeiChong/Data/2/BuyBtn/Text: 18元购买"));
 
             string shown = game.Show("Window_LeiChong");
             Assert.True(Shown("Window_LeiChong/Data/1/HasBuy"));
@@ -114,7 +110,7 @@ namespace Hotfix.Tests
             using var game = new GameSession("charge.json");
             game.WaitFor(() => ChargeComponent.Instance.IsGetDataSuccess);
             game.Run("click Window_FanLi/BtnClose", "click Window_LeiChong/CloseBtn");
-            game.WaitFor(() => game.Show().Contains(Dsc + "InfoData/Text: 今日剩余可购买次数：2次"));
+            Assert.True(game.Shows(Dsc + "InfoData/Text: 今日剩余可购买次数：2次"));
 
             string shown = game.Show(Dsc.TrimEnd('/'));
             Assert.Contains(Dsc + "BuyButton/Text: 28元", shown);
@@ -123,16 +119,17 @@ namespace Hotfix.Tests
             Assert.Contains("AddPercent_2/Text: 60%", shown);
             Assert.Contains("no window loaded for Win_Pay", game.Printed("click " + Dsc + "BuyButton"));
 
+            bool spinning = false;
+            DataListenerComponent.Instance.ProtoDataListenerServer.AddListener(Msg.DianShiChengJinRefresh, o => spinning = true);
             game.Run("click " + Dsc + "ButtonRandom");
-            game.WaitReceived("Actor_DianShiChengJinDataRefresh");
-            System.Threading.Thread.Sleep(200);
-            game.Run("wait 0.2", "click " + Dsc + "ButtonRandom");
+            Assert.True(game.WaitFor(() => spinning)); // the reply starts the slot animation
+            game.Run("click " + Dsc + "ButtonRandom");
             Assert.Contains("Tips: 正在点石成金，请稍候", game.Show());
             game.Run("wait 3");
             Assert.True(game.WaitFor(() => game.Received("Actor_GetDianShiChengJinData").Length == 2));
 
             game.Server.Push("Actor_GetDianShiChengJinData", "{\"CanBuyCount\":0,\"ChargeId\":1400,\"FinalPrice\":28,\"FinalPercent\":60}");
-            game.WaitFor(() => game.Show().Contains("今日剩余可购买次数：0次"));
+            Assert.True(game.Shows("今日剩余可购买次数：0次"));
             game.Run("click " + Dsc + "ButtonRandom");
             Assert.Contains("Tips: 今日没有购买次数了哦，请明日再来", game.Show());
             Assert.Single(game.Received("Actor_DianShiChengJinDataRefresh"));
@@ -177,6 +174,8 @@ namespace Hotfix.Tests
                 ("Actor_TreasureLootHistoryData", Msg.TreasureLootHistoryData), ("Actor_GetBlindBoxData", Msg.BlindBoxData),
                 ("Actor_GetBlindBoxReward", Msg.BlindBoxReward), ("Actor_ShowKuangData", Msg.KuangData), ("Actor_SellKuang", Msg.SellKuang),
                 ("Actor_SetRealName_NTT", Msg.SetRealName), ("Actor_QueryChargeOrder", Msg.QueryChargeOrder),
+                ("Actor_SpaceWarDealAction", Msg.SpaceWarDealAction), ("Actor_SpaceWarReadyAction", Msg.SpaceWarReadyAction),
+                ("Actor_SpaceWarSettlementAction", Msg.SpaceWarSettlementAction), ("Actor_LeaveSpaceWar", Msg.LeaveSpaceWar),
             };
             foreach (var push in pushes)
             {

@@ -1,9 +1,9 @@
 using System;
-using System.IO;
 using BDFramework.DataListener;
 using BDFramework.UFlux;
 using ETHotfix;
 using Xunit;
+using static Hotfix.Tests.GameSession;
 
 namespace Hotfix.Tests
 {
@@ -17,18 +17,11 @@ namespace Hotfix.Tests
         /// <summary>Logs in (real-named or not) and opens the exchange from the lobby.</summary>
         private static GameSession Open(bool realName = false)
         {
-            string json = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Scenarios", "exchange.json"));
-            var game = new GameSession(json.Replace("\"IsRealName\": false", "\"IsRealName\": " + (realName ? "true" : "false")));
+            var game = new GameSession(Scenario("exchange.json", "\"IsRealName\": false", "\"IsRealName\": " + (realName ? "true" : "false")));
             game.Run("click Window_LobbyMenu/ExchangeButton");
             game.WaitFor(() => game.Show("Window_Exchange").Contains("ItemText: 1万金币"));
             return game;
         }
-
-        private static bool Shown(string path)
-        {
-            return UIManager.Inst.UIRoot.Find(path)?.gameObject.activeInHierarchy == true;
-        }
-
 
         [Fact]
         public void OpeningFillsTheGoldAndPrizeListsAndTheTabsSwitch()
@@ -63,7 +56,7 @@ namespace Hotfix.Tests
             game.Run("click Window_Popout/Popout/ON/ONButton");
 
             Assert.Contains("\"ExchangeId\":1,\"ExchangeNum\":1,\"Type\":0", game.WaitReceived("Actor_ExchangeItem"));
-            Assert.True(game.WaitFor(() => game.Show().Contains("Tips: 兑换成功")));
+            Assert.True(game.Shows("Tips: 兑换成功"));
             Assert.True(game.WaitFor(() => game.Received("Actor_ExchangeInfo").Length == 2));
             Assert.False(Shown("Window_Exchange/Load"));
             Assert.Equal(2, BagComponent.Instance.GetItemNumByItemId(101));
@@ -93,7 +86,7 @@ namespace Hotfix.Tests
             game.Run("click Window_Popout/Popout/ON/ONButton");
 
             Assert.Contains("\"ExchangeId\":103,\"ExchangeNum\":1,\"Type\":1", game.WaitReceived("Actor_ExchangeItem"));
-            game.WaitFor(() => Shown("Window_Exchange/Info"));
+            Assert.True(game.WaitFor(() => Shown("Window_Exchange/Info")));
             Assert.False(Shown(Select));
             game.Run("click Window_Exchange/Info/Main/ON/ONButton");
             Assert.False(Shown("Window_Exchange/Info"));
@@ -123,7 +116,7 @@ namespace Hotfix.Tests
             Assert.Contains("\"ExchangeId\":103,\"ExchangeNum\":1,\"Type\":2", game.WaitReceived("Actor_ExchangeItem"));
 
             game.Server.Push("Actor_AlipayDataSet", "{\"Error\":1,\"Message\":\"该账号已被绑定\"}");
-            Assert.True(game.WaitFor(() => game.Show().Contains("Tips: 该账号已被绑定")));
+            Assert.True(game.Shows("Tips: 该账号已被绑定"));
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using BDFramework.UFlux;
 using ETHotfix;
 using Player;
 using Xunit;
@@ -66,6 +68,29 @@ namespace Hotfix.Tests
         public string Show(string path = null)
         {
             return Player.Run(path == null ? "show" : "show " + path);
+        }
+
+        /// <summary>Runs frames until show prints the text (a reply or push has arrived).</summary>
+        public bool Shows(string text)
+        {
+            return WaitFor(() => Show().Contains(text));
+        }
+
+        /// <summary>Whether a person sees the object at PATH (images show no text, so show does not print them).</summary>
+        public static bool Shown(string path)
+        {
+            return UIManager.Inst.UIRoot.Find(path).gameObject.activeInHierarchy;
+        }
+
+        /// <summary>The planes on the Map screen, by object id.</summary>
+        public static Dictionary<string, Plane> Planes => ETHotfix.Game.Scene.GetComponent<PlaneComponent>().PlaneETDic;
+
+        /// <summary>The text of a scenario in Scenarios/ with one value changed (e.g. the user's VIP level).</summary>
+        public static string Scenario(string file, string value, string replacement)
+        {
+            string text = System.IO.File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "Scenarios", file));
+            Assert.Contains(value, text);
+            return text.Replace(value, replacement);
         }
 
         /// <summary>What the player prints while these commands run (a window missing from the game is logged).</summary>

@@ -2,6 +2,7 @@ using BDFramework.DataListener;
 using BDFramework.UFlux;
 using ETHotfix;
 using Xunit;
+using static Hotfix.Tests.GameSession;
 
 namespace Hotfix.Tests
 {
@@ -9,16 +10,9 @@ namespace Hotfix.Tests
     {
         private const string Map = "Window_Game/Down/Gold/Num";
 
-        /// <summary>Whether the object at PATH is shown (the red dots and bullets are images, which show does not print).</summary>
-        private static bool Shown(string path)
-        {
-            return UIManager.Inst.UIRoot.Find(path)?.gameObject.activeInHierarchy == true;
-        }
-
         private static GameSession Vip(int vip)
         {
-            string json = System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppContext.BaseDirectory, "Scenarios", "lobby.json"));
-            return new GameSession(json.Replace("\"VIP\": 1", "\"VIP\": " + vip));
+            return new GameSession(Scenario("lobby.json", "\"VIP\": 1", "\"VIP\": " + vip));
         }
 
         [Fact]
@@ -27,6 +21,7 @@ namespace Hotfix.Tests
             using var game = new GameSession("lobby.json");
             DataListenerComponent.Instance.CustomDataListenerServer.AddData(Msg.RedPoint);
             DataListenerComponent.Instance.CustomDataListenerServer.SetData(Msg.RedPoint, "exchange_1");
+            Assert.True(Shown("Window_LobbyMenu/ExchangeButton/TipsNotice"));
 
             game.Run("click Window_LobbyMenu/TaskButton", "wait 0.2");
             Assert.Contains("Window_Task/BtnOnKeyGet [Button]", game.Show());

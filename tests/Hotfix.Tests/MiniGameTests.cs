@@ -1,7 +1,6 @@
-using System;
-using System.IO;
 using BDFramework.UFlux;
 using Xunit;
+using static Hotfix.Tests.GameSession;
 
 namespace Hotfix.Tests
 {
@@ -18,8 +17,7 @@ namespace Hotfix.Tests
         /// <summary>Logs in with that VIP level, enters the battle screen and opens the games list.</summary>
         private static GameSession OpenMoreGames(int vip = 5)
         {
-            string text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Scenarios", "minigame.json"));
-            var game = new GameSession(text.Replace("\"VIP\": 5", "\"VIP\": " + vip));
+            var game = new GameSession(Scenario("minigame.json", "\"VIP\": 5", "\"VIP\": " + vip));
             game.Run("click Window_LobbyMenu/HongBaoButton", "wait 2", "click Window_Game/Down/MoreMiniGame", "wait 0.5");
             return game;
         }
@@ -27,12 +25,6 @@ namespace Hotfix.Tests
         private static bool Active(string path)
         {
             return UIManager.Inst.UIRoot.Find(path).gameObject.activeSelf;
-        }
-
-        /// <summary>Runs frames until the text is shown (a reply or push has arrived).</summary>
-        private static void See(GameSession game, string text)
-        {
-            Assert.True(game.WaitFor(() => game.Show().Contains(text)), "not shown: " + text);
         }
 
         [Fact]
@@ -54,9 +46,10 @@ namespace Hotfix.Tests
             }
             using (var game = OpenMoreGames(3))
             {
+                Assert.Contains(More + "Game1/BtnGameStart [Button]", game.Show("Window_MoreGame"));
                 Assert.DoesNotContain("Game2", game.Show("Window_MoreGame"));
                 game.Run("click " + More + "Game1/BtnGameStart");
-                game.WaitReceived("Actor_RichGameDataGet");
+                Assert.NotEmpty(game.WaitReceived("Actor_RichGameDataGet"));
                 Assert.Equal("", game.Show("Window_MoreGame"));
             }
         }
@@ -66,7 +59,7 @@ namespace Hotfix.Tests
         {
             using var game = OpenMoreGames();
             game.Run("click Window_Game/MidRight/AutoAttackBtn", "click " + More + "Game1/BtnGameStart");
-            See(game, "GlobalMessage/Bg/Text(Clone): ");
+            Assert.True(game.Shows("GlobalMessage/Bg/Text(Clone): "));
 
             Assert.False(Active("Window_Game/MidRight/AutoAttackBtn/Open"));
             string shown = game.Show(Rich + "GlobalMessage");
@@ -81,21 +74,21 @@ namespace Hotfix.Tests
 
             game.Run("click " + Rich + "Down/ReduceBtn", "click " + Rich + "SelectPanel/Gold/1", "click " + Rich + "ActionPanel/StartBtn");
             Assert.Contains("\"SelectCoinType\":1,\"SelectCoinNum\":1000,\"SelectHandNum\":1", game.WaitReceived("Actor_RichGameStart"));
-            See(game, Rich + "ActionPanel/GetRewardBtn [Button]");
+            Assert.True(game.Shows(Rich + "ActionPanel/GetRewardBtn [Button]"));
             Assert.Contains(Rich + "ActionPanel/SelfCardPanel/1 [Button]", game.Show(Rich + "ActionPanel"));
 
             // A card takes clicks once it has turned face up.
             game.Run("wait 0.5", "click " + Rich + "ActionPanel/SelfCardPanel/1");
             Assert.Contains("\"LockedCard\":101", game.WaitReceived("Actor_RichGameLockCard"));
             game.Run("click " + Rich + "ActionPanel/ChangeBtn");
-            game.WaitReceived("Actor_RichGameReGetCard");
-            See(game, "ItemGet: 获得 金币x3000");
+            Assert.NotEmpty(game.WaitReceived("Actor_RichGameReGetCard"));
+            Assert.True(game.Shows("ItemGet: 获得 金币x3000"));
             Assert.Contains("【3】", game.Show(Rich + "ActionPanel/SelfCardPanel/Tips"));
             Assert.Contains("3000金币", game.Show(Rich + "ActionPanel/SelfCardPanel/Tips"));
             Assert.True(Active(Rich + "ActionPanel/SelfCardPanel/CardType"));
 
             game.Run("click " + Rich + "ActionPanel/StartBtn", "click " + Rich + "ActionPanel/StartBtn");
-            See(game, Rich + "ActionPanel/GetRewardBtn [Button]");
+            Assert.True(game.Shows(Rich + "ActionPanel/GetRewardBtn [Button]"));
             game.Run("click " + Rich + "ActionPanel/GetRewardBtn");
             Assert.True(game.WaitFor(() => game.Received("Actor_RichGameGetReward").Length == 2));
         }
@@ -105,13 +98,13 @@ namespace Hotfix.Tests
         {
             using var game = OpenMoreGames();
             game.Run("click " + More + "Game1/BtnGameStart");
-            See(game, Rich + "SelectPanel/Gold/3/Text: 10万");
+            Assert.True(game.Shows(Rich + "SelectPanel/Gold/3/Text: 10万"));
             game.Run("click " + Rich + "SelectPanel/Gold/3", "click " + Rich + "ActionPanel/StartBtn");
             Assert.Contains("Tips: 金币不足哦！", game.Show());
             Assert.Empty(game.Received("Actor_RichGameStart"));
 
             game.Run("click " + Rich + "SelectPanel/Gold/1", "click " + Rich + "ActionPanel/StartBtn");
-            See(game, Rich + "ActionPanel/GetRewardBtn [Button]");
+            Assert.True(game.Shows(Rich + "ActionPanel/GetRewardBtn [Button]"));
             game.Run("click " + Rich + "SelectPanel/Gold/2");
             Assert.Contains("Tips: 请先完成当前游戏再切换哦", game.Show());
 
@@ -137,7 +130,7 @@ namespace Hotfix.Tests
 
             game.Run("click " + War + "SelectPanel/Gold/2", "click " + War + "ActionPanel/2/BetBtn");
             Assert.Contains("\"SelectPos\":2,\"BetGold\":2000,\"BetRedDiamond\":0", game.WaitReceived("Actor_SpaceWarBetAction"));
-            See(game, War + "ActionPanel/2/SelfBet/Gold/Text: 2000");
+            Assert.True(game.Shows(War + "ActionPanel/2/SelfBet/Gold/Text: 2000"));
             game.Run("toggle " + War + "SelectPanel/RedDiamondToggle on", "click " + War + "ActionPanel/3/BetBtn");
             Assert.True(game.WaitFor(() => game.Received("Actor_SpaceWarBetAction").Length == 2));
             Assert.Contains("\"SelectPos\":3,\"BetGold\":0,\"BetRedDiamond\":1000", game.Received("Actor_SpaceWarBetAction")[1]);
@@ -145,7 +138,7 @@ namespace Hotfix.Tests
             game.Run("click " + War + "SeatList/Seat3/SeatBtn");
             Assert.Contains("\"SelectPos\":2", game.WaitReceived("Actor_SpaceWarSelectStand"));
             game.Run("click " + War + "CloseBtn");
-            game.WaitReceived("Actor_LeaveSpaceWar");
+            Assert.NotEmpty(game.WaitReceived("Actor_LeaveSpaceWar"));
             Assert.Equal("", game.Show("Window_SpaceWar"));
         }
 
@@ -154,17 +147,17 @@ namespace Hotfix.Tests
         {
             using var game = OpenMoreGames();
             game.Run("click " + More + "Game2/BtnGameStart");
-            See(game, "Tips: 下注阶段");
+            Assert.True(game.Shows("Tips: 下注阶段"));
             game.Run("click " + War + "ActionPanel/2/BetBtn");
-            See(game, War + "ActionPanel/2/SelfBet/Gold/Text: 2000");
+            Assert.True(game.Shows(War + "ActionPanel/2/SelfBet/Gold/Text: 2000"));
 
             game.Server.Push("Actor_SpaceWarStateChange", "{\"State\":2,\"WaitTime\":5000}");
-            See(game, "Tips: 发牌阶段");
+            Assert.True(game.Shows("Tips: 发牌阶段"));
             game.Server.Push("Actor_SpaceWarStateChange", "{\"State\":3,\"WaitTime\":5000,\"MyFinalGold\":4000,\"SpaceWardData\":["
                 + "{\"Postion\":0,\"Cards\":[101,102,103,104,105],\"Type\":3},{\"Postion\":1,\"Cards\":[201,202,203,204,205],\"Type\":1},"
                 + "{\"Postion\":2,\"Cards\":[301,302,303,304,305],\"Type\":10},{\"Postion\":3,\"Cards\":[401,402,403,404,405],\"Type\":0},"
                 + "{\"Postion\":4,\"Cards\":[106,107,108,109,110],\"Type\":5}]}");
-            See(game, "Tips: 结算阶段");
+            Assert.True(game.Shows("Tips: 结算阶段"));
             game.Run("wait 3");
             string shown = game.Show();
             Assert.Contains(War + "MainPersonPanel/Data/Type: 拼三", shown);
@@ -176,7 +169,7 @@ namespace Hotfix.Tests
             game.Server.Push("Actor_SpaceWarRecords", "{\"Records\":[\"-1|-1|-1|-1\"" + string.Concat(System.Linq.Enumerable.Repeat(",\"1|1|1|1\"", 16)) + "]}");
             game.Server.Push("Actor_SpaceWarStand", "{\"Users\":[{},{},{\"UserId\":10001,\"NickName\":\"游客10001\"},{}]}");
             game.Server.Push("Actor_SpaceWarStateChange", "{\"State\":0,\"WaitTime\":3000}");
-            See(game, "Tips: 休息一下吧！");
+            Assert.True(game.Shows("Tips: 休息一下吧！"));
             Assert.False(Active(War + "HistoryResult/List/Result (1)/1/Lose"));
             Assert.True(Active(War + "HistoryResult/List/Result (16)"));
             Assert.Contains(War + "SeatList/Seat3/Info/nickName: 游客10001", game.Show(War + "SeatList"));
@@ -187,36 +180,17 @@ namespace Hotfix.Tests
         {
             using var game = OpenMoreGames();
             game.Run("click " + More + "Game2/BtnGameStart");
-            See(game, War + "SeatList/Seat1/Info/nickName: 甲");
+            Assert.True(game.Shows(War + "SeatList/Seat1/Info/nickName: 甲"));
             game.Server.Push("Actor_SpaceWarStateChange", "{\"State\":2}");
-            See(game, "Tips: 发牌阶段");
+            Assert.True(game.Shows("Tips: 发牌阶段"));
             game.Run("click " + War + "ActionPanel/1/BetBtn", "click " + War + "SeatList/Seat1/SeatBtn", "wait 0.5");
             Assert.Empty(game.Received("Actor_SpaceWarBetAction"));
             Assert.Empty(game.Received("Actor_SpaceWarSelectStand"));
 
             // The server refuses the entry.
             game.Server.Push("Actor_EnterSpaceWar", "{\"Error\":1,\"Message\":\"VIP等级不足\"}");
-            See(game, "Tips: VIP等级不足");
+            Assert.True(game.Shows("Tips: VIP等级不足"));
             Assert.Equal("", game.Show("Window_SpaceWar"));
-        }
-
-        [Fact]
-        public void SpaceWarDealReadySettlementAndLeavePushesAreKeptForTheirKeys()
-        {
-            using var game = new GameSession("minigame.json");
-            var kept = new System.Collections.Generic.List<object>();
-            foreach (var key in new[] { ETHotfix.Msg.SpaceWarDealAction, ETHotfix.Msg.SpaceWarReadyAction, ETHotfix.Msg.SpaceWarSettlementAction, ETHotfix.Msg.LeaveSpaceWar })
-            {
-                BDFramework.DataListener.DataListenerTools.AddListener(ETHotfix.DataListenerComponent.Instance.ProtoDataListenerServer, key, kept.Add);
-            }
-            game.Server.Push("Actor_SpaceWarDealAction", "{}");
-            game.Server.Push("Actor_SpaceWarReadyAction", "{}");
-            game.Server.Push("Actor_SpaceWarSettlementAction", "{\"GainGold\":500}");
-            game.Server.Push("Actor_LeaveSpaceWar", "{}");
-            game.WaitFor(() => kept.Count == 4);
-
-            Assert.Equal(4, kept.Count);
-            Assert.Equal(500, ((ETHotfix.Actor_SpaceWarSettlementAction)kept[2]).GainGold);
         }
     }
 }

@@ -1,6 +1,7 @@
 using BDFramework.UFlux;
 using ETHotfix;
 using Xunit;
+using static Hotfix.Tests.GameSession;
 
 namespace Hotfix.Tests
 {
@@ -9,16 +10,12 @@ namespace Hotfix.Tests
         private const string Row = "Window_Task/ScrollView/Viewport/Content/ItemPrefab_";
         private const string Mail = "Window_Email/ScrollView/Viewport/Content/ItemPrefab_";
 
-        /// <summary>Whether the object at PATH is shown (dots, boxes and bars are images, which show does not print).</summary>
-        private static bool Shown(string path)
-        {
-            return UIManager.Inst.UIRoot.Find(path)?.gameObject.activeInHierarchy == true;
-        }
-
+        /// <summary>Logs in and opens the tasks or the mail from the lobby, until the server's list fills it.</summary>
         private static GameSession Open(string button)
         {
             var game = new GameSession("taskmail.json");
-            game.Run("click Window_LobbyMenu/" + button, "wait 0.5");
+            game.Run("click Window_LobbyMenu/" + button);
+            Assert.True(game.Shows("/ScrollView/Viewport/Content/ItemPrefab_0/"));
             return game;
         }
 
@@ -49,28 +46,27 @@ namespace Hotfix.Tests
         public void BtnGetClaimsTheTaskAndAnErrorReplyTips()
         {
             using var game = Open("TaskButton");
-            game.Run("click " + Row + "1/BtnGet", "wait 0.5");
+            game.Run("click " + Row + "1/BtnGet");
 
             Assert.Contains("\"TaskId\":2", game.WaitReceived("Actor_FinishTask"));
+            Assert.True(game.Shows("ItemGet: 获得 金币x500，活跃度x10"));
             string shown = game.Show();
-            Assert.Contains("ItemGet: 获得 金币x500，活跃度x10", shown);
             Assert.Contains("Window_Task/Up/Day/DayLiveness: 70", shown);
             Assert.Contains("Window_Task/Up/Week/WeekLiveness: 210", shown);
             Assert.DoesNotContain(Row + "1/BtnGet", shown);
 
             game.Server.Push("Actor_FinishTask", "{\"TaskId\": 1, \"Error\": 1, \"Message\": \"任务尚未完成\"}");
-            game.Run("wait 0.5");
-            Assert.Contains("Tips: 任务尚未完成", game.Show());
+            Assert.True(game.Shows("Tips: 任务尚未完成"));
         }
 
         [Fact]
         public void BtnOnKeyGetShowsWhatWasGotAndAsksForTheListAgain()
         {
             using var game = Open("TaskButton");
-            game.Run("click Window_Task/BtnOnKeyGet", "wait 0.5");
+            game.Run("click Window_Task/BtnOnKeyGet");
 
+            Assert.True(game.Shows("ItemGet: 获得 金币x700，活跃度x20"));
             Assert.Single(game.Received("Actor_OnkeyGetTaskReward"));
-            Assert.Contains("ItemGet: 获得 金币x700，活跃度x20", game.Show());
             Assert.True(game.WaitFor(() => game.Received("Actor_GetUserTask").Length == 2));
         }
 
@@ -78,12 +74,13 @@ namespace Hotfix.Tests
         public void LivenessBoxesAskForTheirRewardAndTheReplyOpensTheBox()
         {
             using var game = Open("TaskButton");
-            game.Run("click Window_Task/Up/Week/Reward/1/BtnBaoxiang", "click Window_Task/Up/Day/Boxs/2/LockedBox", "wait 0.5");
+            game.Run("click Window_Task/Up/Week/Reward/1/BtnBaoxiang", "click Window_Task/Up/Day/Boxs/2/LockedBox");
 
+            Assert.True(game.Shows("ItemGet: 获得 金币x3000"));
+            Assert.True(game.WaitFor(() => game.Received("Actor_GetLivenessReward").Length == 2));
             string[] sent = game.Received("Actor_GetLivenessReward");
             Assert.Contains("\"Index\":1,\"IsWeek\":true", sent[0]);
             Assert.Contains("\"Index\":2,\"IsWeek\":false", sent[1]);
-            Assert.Contains("ItemGet: 获得 金币x3000", game.Show());
             Assert.True(Shown("Window_Task/Up/Day/Boxs/2/OpenedBox"));
             Assert.DoesNotContain("Boxs/2/LockedBox", game.Show());
         }
@@ -117,8 +114,7 @@ namespace Hotfix.Tests
             Assert.True(Shown("Window_LobbyMenu/MailButton/TipsNotice"));
 
             game.Server.Push("Actor_GetUserMail", "{\"UserMails\": [ { \"MailId\": 11, \"Title\": \"每日补偿\", \"Gold\": 800, \"IsGet\": true, \"IsRead\": true } ]}");
-            game.Run("wait 0.5");
-            Assert.False(Shown("Window_LobbyMenu/MailButton/TipsNotice"));
+            Assert.True(game.WaitFor(() => !Shown("Window_LobbyMenu/MailButton/TipsNotice")));
         }
 
         [Fact]
@@ -134,9 +130,9 @@ namespace Hotfix.Tests
             Assert.Contains("Window_Email/MailDetails/BtnClose/Text: 领取奖励", shown);
             Assert.Empty(game.Received("Actor_GetUserMailReward"));
 
-            game.Run("click Window_Email/MailDetails/BtnClose", "wait 0.5");
+            game.Run("click Window_Email/MailDetails/BtnClose");
             Assert.Contains("\"MailId\":11", game.WaitReceived("Actor_GetUserMailReward"));
-            Assert.Contains("ItemGet: 获得 金币x800，狂暴卡x2", game.Show());
+            Assert.True(game.Shows("ItemGet: 获得 金币x800，狂暴卡x2"));
             Assert.False(Shown("Window_Email/MailDetails"));
         }
 

@@ -1,15 +1,13 @@
 namespace ETHotfix.GM
 {
     /// <summary>
-    /// Battery (cannon) component; BatteryComponentSystem calls Awake when it is added.
+    /// Battery (cannon) component; nothing in this layer uses it but BatteryComponentSystem, which calls Awake
+    /// when it is added.
     /// </summary>
     public class BatteryComponent : Component
     {
-        public static BatteryComponent Instance;
-
         public void Awake()
         {
-            Instance = this;
         }
     }
 }

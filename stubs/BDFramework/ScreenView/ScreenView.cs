@@ -17,15 +17,13 @@ namespace BDFramework.ScreenView
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public class ScreenViewAttribute : System.Attribute
     {
+        // isDefault is accepted for the callers' signatures; the start navigates to its first screen itself.
         public ScreenViewAttribute(int index, bool isDefault = false)
         {
             Index = index;
-            IsDefault = isDefault;
         }
 
         internal int Index { get; }
-
-        internal bool IsDefault { get; }
     }
 
     public class ScreenViewLayer

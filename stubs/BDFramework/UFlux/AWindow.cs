@@ -10,18 +10,15 @@ namespace BDFramework.UFlux
 
     public abstract class AWindow : IComponent
     {
-        // The UIManager loads the prefab at this path and sets Transform afterwards.
+        // The UIManager loads the prefab of the [UI] path and sets Transform afterwards.
         protected AWindow(string path)
         {
-            ResourcePath = path;
         }
 
         protected AWindow(Transform transform)
         {
             Transform = transform;
         }
-
-        internal string ResourcePath { get; }
 
         public Transform Transform { get; internal set; }
 

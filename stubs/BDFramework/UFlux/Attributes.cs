@@ -7,13 +7,7 @@ namespace BDFramework.UFlux
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public class UIAttribute : System.Attribute
     {
-        public UIAttribute(int index, string resourcePath)
-        {
-            Index = index;
-            ResourcePath = resourcePath;
-        }
-
-        // Takes an enum constant (e.g. WinEnum.Win_Skin); System.Enum is not a valid attribute parameter type.
+        // Takes an int or an enum constant (e.g. WinEnum.Win_Skin); System.Enum is not a valid attribute parameter type.
         public UIAttribute(object index, string resourcePath)
         {
             Index = Convert.ToInt32(index);
