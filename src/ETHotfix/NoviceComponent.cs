@@ -56,7 +56,7 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// The first time a step is reached, puts the guide ("Novice" on top of the windows) over its object.
+        /// The first time a step is reached, puts the guide ("Novice") on its object, so it goes when that object's window closes.
         /// Touching the guide touches the object under it, removes the guide and runs the step's action.
         /// </summary>
         public void ShowNoviceStep(int step)
@@ -72,7 +72,7 @@ namespace ETHotfix
                 GameObject.Destroy(this.guide);
             }
             var go = new GameObject("Novice");
-            go.transform.SetParent(BDFramework.UFlux.UIManager.Inst.UIRoot);
+            go.transform.SetParent(target.transform);
             go.transform.position = target.transform.position;
             go.AddComponent<Text>().text = "新手指引：点击这里";
             go.AddComponent<Button>().onClick.AddListener(() =>

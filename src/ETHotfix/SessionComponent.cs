@@ -1,5 +1,9 @@
 namespace ETHotfix
 {
+    using System.Net.Sockets;
+    using BDFramework.UFlux;
+    using BDFramework.UI;
+
     [ObjectSystem]
     public class SessionComponentSystem : AwakeSystem<SessionComponent>
     {
@@ -11,7 +15,7 @@ namespace ETHotfix
 
     /// <summary>
     /// Holds the session to the game server; every request goes out through Instance.Session.Send.
-    /// The start sets Session right after adding the component.
+    /// The Login screen connects it before each login.
     /// </summary>
     public class SessionComponent : Component
     {
@@ -22,6 +26,36 @@ namespace ETHotfix
         public void Awake()
         {
             Instance = this;
+        }
+
+        /// <summary>
+        /// Connects to the game server in the settings, unless the session is still open. When the connection
+        /// fails, or the server closes it later, the offline notice (Window_Popout message 14) shows.
+        /// </summary>
+        public bool Connect()
+        {
+            if (this.Session != null && !this.Session.IsDisposed)
+            {
+                return true;
+            }
+            try
+            {
+                this.Session = Session.Connect(GameSettings.Instance.ServerHost, GameSettings.Instance.ServerPort);
+            }
+            catch (SocketException e)
+            {
+                Log.Warning($"connect {GameSettings.Instance.ServerHost}:{GameSettings.Instance.ServerPort}: {e.Message}");
+                ShowOffLine();
+                return false;
+            }
+            this.Session.Closed += ShowOffLine;
+            return true;
+        }
+
+        private static void ShowOffLine()
+        {
+            UIManager.Inst.ShowWindow(WinEnum.Win_Popout, true, UILayer.Top);
+            UIManager.Inst.SendMessage(WinEnum.Win_Popout, new UIMessageData(WinMsg.OffLineMessage, null));
         }
 
         public override void Dispose()

@@ -9,6 +9,7 @@ namespace BDFramework.UI
         ExchangeMessage = 6,        // Window_Popout
         ItemInfoMessage = 10,       // Window_Popout
         CunQianBoxMessage = 12,     // Window_Popout
+        OffLineMessage = 14,        // Window_Popout
         CustomMessage = 20,         // Window_Popout
         GameBossHelp = 23,          // Window_Popout
         ExchangeFirstRedPacket = 24,// Window_Exchange

@@ -3,6 +3,7 @@ namespace ETHotfix
     using System;
     using System.IO;
     using BDFramework.UFlux;
+    using BDFramework.UI;
     using BDFramework.ScreenView;
     using UnityEngine;
 
@@ -18,7 +19,8 @@ namespace ETHotfix
             ETModel.Game.Scene.AddComponent<ETModel.SoundComponent>();
             ETModel.Game.Scene.AddComponent<ETModel.EffectComponent>();
 
-            Game.Scene.AddComponent<SessionComponent>().Session = Session.Connect(GameSettings.Instance.ServerHost, GameSettings.Instance.ServerPort);
+            // 登录界面连接服务器
+            Game.Scene.AddComponent<SessionComponent>();
             // Awake 依赖顺序: 数据监听 -> 用户 -> 界面辅助 -> 充值 -> 背包等 -> 战斗
             Game.Scene.AddComponent<DataListenerComponent>();
             Game.Scene.AddComponent<UserComponent>();
@@ -39,7 +41,10 @@ namespace ETHotfix
             Game.Scene.AddComponent<LeanTouchComponent>();
             Game.Scene.AddComponent<PlaneComponent>();
 
-            UIManager.Inst.LoadWindows(typeof(Init).Assembly);
+            // 只加载游戏会打开的窗口 (Window_Main, Window_Map, Window_Store, Window_Message 无人打开)
+            UIManager.Inst.LoadWindows(typeof(Init).Assembly, WinEnum.Win_LobbyMenu, WinEnum.Win_Game, WinEnum.Win_Popout, WinEnum.Win_Exchange,
+                WinEnum.Win_Email, WinEnum.Win_Task, WinEnum.Win_Skin, WinEnum.Win_Skin1001, WinEnum.Win_FanLi, WinEnum.Win_LeiChong,
+                WinEnum.DianShiChengJin, WinEnum.Win_LuckyChou, WinEnum.Win_PlaneIn, WinEnum.Win_SpaceWar, WinEnum.Win_RichGame, WinEnum.Win_MoreGame);
             ScreenViewManager.Inst.MainLayer.RegisterScreens(typeof(Init).Assembly);
             ScreenViewManager.Inst.MainLayer.BeginNavTo(global::Game.ScreenViewEnum.Login);
         }

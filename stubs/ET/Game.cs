@@ -78,12 +78,17 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// Dispatches every message received since the last call to the handlers of its type.
+        /// Dispatches every message received since the last call to the handlers of its type, and raises Closed of each lost session.
         /// </summary>
         public void Update()
         {
             while (this.received.TryDequeue(out var item))
             {
+                if (item.Body == null)
+                {
+                    item.Session.RaiseClosed();
+                    continue;
+                }
                 if (item.Session.IsDisposed)
                 {
                     continue;
@@ -119,6 +124,7 @@ namespace ETHotfix
             return this.awakeSystems.TryGetValue(type, out List<object> list) ? list : Array.Empty<object>();
         }
 
+        // A null body tells that the session was lost.
         internal void Receive(Session session, ushort opcode, byte[] body)
         {
             this.received.Enqueue((session, opcode, body));

@@ -19,6 +19,7 @@ namespace ETHotfix
         private readonly NetworkStream stream;
         private readonly EventSystem eventSystem;
         private volatile bool isDisposed;
+        private int isLost;
 
         private Session(TcpClient client, EventSystem eventSystem)
         {
@@ -31,6 +32,11 @@ namespace ETHotfix
         {
             get { return this.isDisposed; }
         }
+
+        /// <summary>
+        /// Raised on the game's frame (Game.EventSystem.Update) when the connection is lost, not when its owner disposes it.
+        /// </summary>
+        public event Action Closed;
 
         /// <summary>
         /// Connects now; throws a SocketException when nothing listens there.
@@ -72,8 +78,7 @@ namespace ETHotfix
             // ObjectDisposedException: the reader thread closed the session after the check above.
             catch (Exception e) when (e is IOException || e is ObjectDisposedException)
             {
-                Log.Error($"send {message.GetType().Name}: {e.Message}");
-                this.Dispose();
+                this.Lose($"send {message.GetType().Name}: {e.Message}");
             }
         }
 
@@ -134,12 +139,25 @@ namespace ETHotfix
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is SocketException)
             {
-                if (!this.isDisposed)
-                {
-                    Log.Warning($"session closed: {(e is EndOfStreamException ? "the server closed the connection" : e.Message)}");
-                    this.Dispose();
-                }
+                this.Lose(e is EndOfStreamException ? "the server closed the connection" : e.Message);
             }
+        }
+
+        // Closes the session and queues its Closed event for the game's frame; once only, and not after Dispose.
+        private void Lose(string reason)
+        {
+            if (this.isDisposed || Interlocked.Exchange(ref this.isLost, 1) == 1)
+            {
+                return;
+            }
+            Log.Warning($"session closed: {reason}");
+            this.Dispose();
+            this.eventSystem.Receive(this, 0, null);
+        }
+
+        internal void RaiseClosed()
+        {
+            this.Closed?.Invoke();
         }
     }
 }

@@ -163,10 +163,6 @@ namespace GameServer
                     var message = (Google.Protobuf.IMessage)Activator.CreateInstance(type);
                     message.MergeFrom(new Google.Protobuf.CodedInputStream(body));
                     string json = MessageJson.ToJson(message);
-                    lock (this.received)
-                    {
-                        this.received.Add((type.Name, json));
-                    }
                     Console.WriteLine($"recv {type.Name} {json}");
                     JsonElement? replies = this.Section("replies");
                     if (replies != null && replies.Value.TryGetProperty(type.Name, out JsonElement list))
@@ -178,6 +174,11 @@ namespace GameServer
                                 Send(stream, this.Build(entry));
                             }
                         }
+                    }
+                    // Recorded once answered, so that a push after Received sees it goes out after the replies.
+                    lock (this.received)
+                    {
+                        this.received.Add((type.Name, json));
                     }
                 }
             }

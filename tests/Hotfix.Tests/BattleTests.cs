@@ -14,9 +14,9 @@ namespace Hotfix.Tests
     {
         private const string W = "Window_Game/";
 
-        private static GameSession Enter()
+        private static GameSession Enter(string scenario = "battle.json")
         {
-            var game = new GameSession("battle.json");
+            var game = new GameSession(scenario);
             game.Run("click Window_LobbyMenu/HongBaoButton");
             Assert.True(game.WaitFor(() => !Shown(W + "Loading")));
             return game;
@@ -116,6 +116,34 @@ namespace Hotfix.Tests
         }
 
         [Fact]
+        public void OutOfGoldAtTheLowestCannonOffersTheQuickExchangeAndShootingGoesOn()
+        {
+            using var game = Enter(Scenario("battle.json", "\"RedDiamond\": 20", "\"RedDiamond\": 3000"));
+            game.Server.Push("Actor_CannonMultipleEquip", "{\"CannonMultipleId\":1}");
+            game.Server.Push("Actor_UpdateUserGold", "{\"AllGold\":5}");
+            Assert.True(game.Shows(W + "Down/Gold/Num: 5"));
+            game.Run("touch down", "wait 0.6", "touch up");
+
+            Assert.Contains("Window_Popout/Popout/Message/MessageText: <size=40>你当前拥有<color=purple>3000</color>红钻 是否使用<color=purple>100</color>红钻 兑换<color=purple>10000</color>金币继续游戏？</size>", game.Show());
+            game.Run("click Window_Popout/Popout/ON/ONButton");
+            Assert.Contains("\"ExchangeId\":1,\"ExchangeNum\":1", game.WaitReceived("Actor_ExchangeItem"));
+            game.Server.Push("Actor_UpdateUserGold", "{\"AllGold\":5000}");
+            Assert.True(game.Shows(W + "Down/Gold/Num: 5000"));
+            game.Run("touch down", "wait 0.5");
+            Assert.True(Bullets > 0);
+        }
+
+        [Fact]
+        public void TheNoviceGuideOnTheMapGoesWithTheMap()
+        {
+            using var game = Enter();
+            Assert.Contains("Novice: 新手指引：点击这里", game.Show());
+            game.Run("click " + W + "UpLeft/MenuBtn/Menu/Exit", "wait 0.5", "click " + W + "ExitInfo/ExitBtn");
+            Assert.True(game.Shows("Window_LobbyMenu/HongBaoButton [Button]"));
+            Assert.DoesNotContain("新手指引", game.Show());
+        }
+
+        [Fact]
         public void ABulletOnAPlaneReportsTheHitPaysTheShotAndTheReplyShowsTheKill()
         {
             using var game = Enter();
@@ -172,9 +200,9 @@ namespace Hotfix.Tests
 
             Assert.Contains("\"ItemId\":101,\"Num\":1", game.WaitReceived("Actor_UseItem"));
             Assert.True(game.Shows(W + "MidRight/KuangBaoBtn/CoolDownTime/Time: 20"));
-            Assert.Contains("Tips: 使用成功", game.Show());
+            Assert.Single(game.Show().Split("Tips: 使用成功").Skip(1));
             Assert.True(game.Shows(W + "MidRight/KuangBaoBtn/Num: 2"));
-            Assert.NotEmpty(game.Received("Actor_BagInfo"));
+            Assert.Single(game.Received("Actor_BagInfo"));
 
             game.Run("click " + W + "MidRight/BingDongBtn", "click " + W + "MidRight/SuoDingBtn", "click " + W + "MidRight/QiSheBtn");
             Assert.True(game.WaitFor(() => game.Received("Actor_UseItem").Length == 4));

@@ -57,7 +57,7 @@ namespace Hotfix.Tests
 
             Assert.Contains("\"ExchangeId\":1,\"ExchangeNum\":1,\"Type\":0", game.WaitReceived("Actor_ExchangeItem"));
             Assert.True(game.Shows("Tips: 兑换成功"));
-            Assert.True(game.WaitFor(() => game.Received("Actor_ExchangeInfo").Length == 2));
+            Assert.True(game.WaitFor(() => game.Received("Actor_ExchangeInfo").Length == 3)); // login, opening, the reply
             Assert.False(Shown("Window_Exchange/Load"));
             Assert.Equal(2, BagComponent.Instance.GetItemNumByItemId(101));
         }

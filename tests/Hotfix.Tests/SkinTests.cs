@@ -57,18 +57,17 @@ namespace Hotfix.Tests
         {
             using var game = OpenSkins();
             game.Run("click " + Rows + "Skin1001/BtnToGet");
-            game.WaitFor(() => game.Received("Actor_GetUserSkin").Length == 2 && game.Show("Window_Skin_1001").Contains("CurrentTime"));
-
-            Assert.Contains("Window_Skin_1001/CurrentTime: 重复购买时间将叠加，当前到期时间：暂未购买该皮肤", game.Show("Window_Skin_1001"));
+            // The server has answered the window's request before anything is pushed.
+            Assert.True(game.WaitFor(() => game.Received("Actor_GetUserSkin").Length == 2));
+            Assert.True(game.Shows("Window_Skin_1001/CurrentTime: 重复购买时间将叠加，当前到期时间：暂未购买该皮肤"));
             var plane = ETHotfix.Game.Scene.GetComponent<PlayerComponent>().PlayerObj.transform;
             Assert.True(plane.Find("Spine1003").gameObject.activeSelf);
             Assert.False(plane.Find("Spine").gameObject.activeSelf);
-            game.WaitFor(() => ChargeComponent.Instance.IsGetDataSuccess); // the catalogue comes over HTTP
+            Assert.True(game.WaitFor(() => ChargeComponent.Instance.IsGetDataSuccess)); // the catalogue comes over HTTP
             Assert.Contains("no window loaded for Win_Pay", game.Printed("click Window_Skin_1001/BuyButton"));
 
             game.Server.Push("Actor_GetUserSkin", "{\"UserSkinDatas\": [ { \"SkinId\": 1001, \"ExpireTime\": \"2099-01-01 00:00:00\" } ]}");
-            game.WaitFor(() => game.Show("Window_Skin_1001").Contains("2099"));
-            Assert.Contains("Window_Skin_1001/CurrentTime: 重复购买时间将叠加，当前到期时间：2099-01-01 00:00:00", game.Show("Window_Skin_1001"));
+            Assert.True(game.Shows("Window_Skin_1001/CurrentTime: 重复购买时间将叠加，当前到期时间：2099-01-01 00:00:00"));
         }
 
         [Fact]

@@ -20,6 +20,25 @@ namespace Hotfix.Tests
         }
 
         [Fact]
+        public void ALostConnectionShowsTheNoticeWhoseOkLogsInAgainOnceTheServerIsBack()
+        {
+            using var game = new GameSession("start.json");
+            const string Ok = "click Window_Popout/Message/ON/ONButton";
+            game.Server.Stop();
+            Assert.True(game.Shows("Window_Popout/Message/Message/MessageText: <color=#C92E14>与服务器断开链接, 请重新登陆</color>"));
+            Assert.True(UserComponent.Instance.IsDropOnline);
+
+            game.Run(Ok, "wait 0.2");
+            Assert.False(GameSession.Shown("Window_LobbyMenu"));
+            Assert.True(game.Shows("与服务器断开链接"));
+            game.Server.Start(System.IO.Path.Combine(System.AppContext.BaseDirectory, "Scenarios", "start.json"), game.Server.Port, game.Server.HttpPort);
+            game.Run(Ok);
+            Assert.True(game.WaitFor(() => game.Received("Actor_Login").Length == 2));
+            Assert.True(game.Shows("Window_LobbyMenu/TaskButton [Button]"));
+            Assert.DoesNotContain("与服务器断开链接", game.Show());
+        }
+
+        [Fact]
         public void BagReplyGivesEachItemsCount()
         {
             using var game = new GameSession("start.json");

@@ -118,6 +118,15 @@ namespace Hotfix.Tests
         }
 
         [Fact]
+        public void AFirstMailListWithEverythingReadHidesTheLobbysMailDot()
+        {
+            using var game = new GameSession("taskmail.json");
+            Assert.True(Shown("Window_LobbyMenu/MailButton/TipsNotice"));
+            game.Server.Push("Actor_GetUserMail", "{\"UserMails\": [ { \"MailId\": 11, \"Gold\": 800, \"IsGet\": true, \"IsRead\": true } ]}");
+            Assert.True(game.WaitFor(() => !Shown("Window_LobbyMenu/MailButton/TipsNotice")));
+        }
+
+        [Fact]
         public void ClosingAMailWithAnUnclaimedAttachmentClaimsIt()
         {
             using var game = Open("MailButton");

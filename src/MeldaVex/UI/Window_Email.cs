@@ -90,14 +90,13 @@ namespace MeldaVex.UI
                     if (unReadCount > 0)
                     {
                         ETHotfix.FlyingComponent.Instance.ShowTips("你有"+ unReadCount .ToString()+ "封未读邮件");
-                        // The red point key is added before it is set, so the "mail_1" write has a
-                        // key to land on. The "mail_0" branch sets without adding and relies on an
-                        // earlier add.
+                        // The red point key is added before it is set, so each write has a key to land on.
                         DataListenerComponent.Instance.CustomDataListenerServer.AddData(Msg.RedPoint);
                         DataListenerComponent.Instance.CustomDataListenerServer.SetData(Msg.RedPoint, "mail_1", true);
                       }
                     else
                     {
+                        DataListenerComponent.Instance.CustomDataListenerServer.AddData(Msg.RedPoint);
                         DataListenerComponent.Instance.CustomDataListenerServer.SetData(Msg.RedPoint, "mail_0", true);
                     }
                 }, -1, -1, false);

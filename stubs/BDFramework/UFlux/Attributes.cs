@@ -3,7 +3,7 @@ namespace BDFramework.UFlux
 {
     using System;
 
-    // Tags an AWindow subclass with its window id and prefab path. No type named `UI` may exist (external.md 2.4).
+    // Tags an AWindow subclass with its window id and prefab path. No type named `UI` may exist: `[UI(..)]` binds to this class only because no attribute is named `UI`.
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public class UIAttribute : System.Attribute
     {

@@ -1,5 +1,5 @@
-// Stand-in for BDFramework's UFlux UIManager (framework not available here): loads every [UI] window of an
-// assembly, binds its [TransformPath] fields, shows/closes it by id and routes UIMessageData to [UIMessage] methods.
+// Stand-in for BDFramework's UFlux UIManager (framework not available here): loads the [UI] windows of an
+// assembly that the caller names, binds its [TransformPath] fields, shows/closes it by id and routes UIMessageData to [UIMessage] methods.
 namespace BDFramework.UFlux
 {
     using System;
@@ -23,7 +23,10 @@ namespace BDFramework.UFlux
 
         public Transform UIRoot { get; }
 
-        public void LoadWindows(Assembly asm)
+        /// <summary>
+        /// Loads the windows of asm whose [UI] id is one of ids; the others stay unloaded, so their listeners never run.
+        /// </summary>
+        public void LoadWindows(Assembly asm, params Enum[] ids)
         {
             EngineLoop.OnFrame -= UpdateOpenWindows;
             EngineLoop.OnFrame += UpdateOpenWindows;
@@ -34,7 +37,7 @@ namespace BDFramework.UFlux
                     continue;
                 }
                 UIAttribute attr = type.GetCustomAttribute<UIAttribute>(false);
-                if (attr == null || windows.ContainsKey(attr.Index))
+                if (attr == null || windows.ContainsKey(attr.Index) || !Array.Exists(ids, id => Convert.ToInt32(id) == attr.Index))
                 {
                     continue;
                 }
