@@ -37,6 +37,8 @@ namespace ETHotfix
             Game.Scene.AddComponent<WorldBossComponent>();
             Game.Scene.AddComponent<DBComponent>();
             Game.Scene.AddComponent<PlayerComponent>();
+            // 自己的飞机随手指拖动 (player1 预制体上的脚本, 空白占位预制体没有它)
+            Game.Scene.GetComponent<PlayerComponent>().PlayerObj.AddComponent<Lean.Touch.LeanDragTranslatePlane>();
             Game.Scene.AddComponent<FireComponent>();
             Game.Scene.AddComponent<LeanTouchComponent>();
             Game.Scene.AddComponent<PlaneComponent>();

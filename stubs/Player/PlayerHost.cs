@@ -87,6 +87,11 @@ namespace Player
                     {
                         Lean.Touch.LeanTouch.SimulateFingerUp();
                     }
+                    else if (words.Length > 2 && words[1] == "move")
+                    {
+                        string[] delta = words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                        Lean.Touch.LeanTouch.SimulateFingerMove(new Vector3(float.Parse(delta[0], CultureInfo.InvariantCulture), float.Parse(delta[1], CultureInfo.InvariantCulture), 0));
+                    }
                     else
                     {
                         Lean.Touch.LeanTouch.SimulateFingerDown();

@@ -222,10 +222,10 @@ namespace Hotfix.Tests
             game.Run("wait 1.5");
             Assert.Equal(fired, bullets.Count);
 
-            // what the finger's drag does to our plane
-            players.PlayerObj.transform.localPosition = new UnityEngine.Vector3(-1, -2.5f, 0);
-            game.Run("wait 0.1");
-            Assert.Contains("\"LocationX\":-1,\"LocationY\":-2.5", game.Received("Actor_AyncLocation").Last());
+            // the finger drags our plane only: its new place goes to the server
+            game.Run("touch down", "touch move -1 0", "wait 0.2", "touch up");
+            Assert.True(game.WaitFor(() => game.Received("Actor_AyncLocation").Last().Contains("\"LocationX\":-1,\"LocationY\":-2.5")));
+            Assert.Equal(new UnityEngine.Vector3(1.5f, -1, 0), players.PlayerObj2.transform.localPosition);
 
             Push(game, "Actor_AyncUserInfo", "{\"UserId\":20002,\"UserState\":1}", () => players.PlayerObj2 == null);
         }
