@@ -24,19 +24,27 @@ namespace ETHotfix
         public static BagComponent Instance;
 
         public Google.Protobuf.Collections.RepeatedField<ItemInfo> ItemInfos { get; set; }
+
+        private System.Action<object> onAllBagInfo;
         
         public void Awake()
         {
             // Each Awake overwrites Instance, so a second component replaces the first.
             Instance = this;
             BDFramework.DataListener.DataListenerTools.AddListener(DataListenerComponent.Instance.ProtoDataListenerServer,
-                Msg.AllBagInfo, (Google.Protobuf.Collections.RepeatedField<ItemInfo> p) =>
+                Msg.AllBagInfo, this.onAllBagInfo = (p) =>
                 {
                     // Every Msg.AllBagInfo update replaces the whole list instead of merging, so
                     // local changes made through ItemNumChange are lost.
-                    ItemInfos = p;
+                    ItemInfos = (Google.Protobuf.Collections.RepeatedField<ItemInfo>)p;
                 });
            
+        }
+
+        public override void Dispose()
+        {
+            BDFramework.DataListener.DataListenerTools.RemoveListener(DataListenerComponent.Instance.ProtoDataListenerServer, Msg.AllBagInfo, this.onAllBagInfo);
+            base.Dispose();
         }
 
         /// <summary>

@@ -225,6 +225,8 @@ namespace ETHotfix
 
                 go.transform.Find("Image").eulerAngles = Vector3.zero;
                 go.transform.Find("Image").localScale = Vector3.one;
+                // A full pool recycles a live bullet: its entry goes before it gets a new name.
+                BulletGameObject.Remove(go.name);
                 go.name = Guid.NewGuid().ToString();
                 Bullet bullet = go.GetComponent<Bullet>();
                 if (bullet != null)

@@ -44,6 +44,11 @@ namespace ETHotfix
         /// </summary>
         public bool IsQiShe;
 
+        private int autoFireId;
+        private int closeKuangBaoId;
+        private int closeQiSheId;
+        private System.Action<object> onAutoAttackChange;
+
         /// <summary>
         /// The shot interval is 0.1 s during berserk and 0.2 s otherwise. The second player's loop
         /// uses the same values.
@@ -67,13 +72,12 @@ namespace ETHotfix
         {
             var touch = GameObject.Instantiate(BResources.Load<GameObject>("Prefabs/LeanTouch/LeanTouch"));
             touch.transform.SetParent(this.GameObject.transform);
-            // These static LeanTouch events are subscribed here, and nothing shown ever
-            // unsubscribes them.
+            // These static LeanTouch events, the fire loop and the listener are released in Dispose.
             LeanTouch.OnFingerDown += OnTouchDown;
             LeanTouch.OnFingerUp += OnTouchUp;
-            IEnumeratorTool.StartCoroutine(this.OnAutoFire());
+            this.autoFireId = IEnumeratorTool.StartCoroutine(this.OnAutoFire());
 
-            DataListenerTools.AddListener(DataListenerComponent.Instance.CustomDataListenerServer, Msg.AutoAttackChange, (p) =>
+            DataListenerTools.AddListener(DataListenerComponent.Instance.CustomDataListenerServer, Msg.AutoAttackChange, this.onAutoAttackChange = (p) =>
             {
                 this.IsAutoFire = (bool)p;
                 SessionComponent.Instance.Session.Send(new Actor_AyncUserInfo()
@@ -90,9 +94,9 @@ namespace ETHotfix
         public void StartKuangBao(int time)
         {
             this.IsKuangBao = true;
-            // Each call starts its own timer, so a second call while berserk is active ends it
-            // when the first timer runs out.
-            IEnumeratorTool.StartCoroutine(this.OnCloseKuangBao(time));
+            // A second call while berserk is active stops the first timer, so the new duration counts.
+            IEnumeratorTool.StopCoroutine(this.closeKuangBaoId);
+            this.closeKuangBaoId = IEnumeratorTool.StartCoroutine(this.OnCloseKuangBao(time));
             Game.Scene.GetComponent<PlayerComponent>().StartKuangBao();
             SessionComponent.Instance.Session.Send(new Actor_AyncSkill()
             {
@@ -122,7 +126,8 @@ namespace ETHotfix
         public void StartQiShe(int time)
         {
             this.IsQiShe = true;
-            IEnumeratorTool.StartCoroutine(this.OnCloseQiShe(time));
+            IEnumeratorTool.StopCoroutine(this.closeQiSheId);
+            this.closeQiSheId = IEnumeratorTool.StartCoroutine(this.OnCloseQiShe(time));
             SessionComponent.Instance.Session.Send(new Actor_AyncSkill()
             {
                 SkillId = 103,
@@ -181,9 +186,8 @@ namespace ETHotfix
 
         void OnTouchUp(LeanFinger obj)
         {
-            // Releases over UI are ignored, so IsFinger can stay true until a later release lands
-            // outside the UI.
-            if (UITool.IsClickUI()) return;
+            // A release over UI is ignored only when the touch did not start on the battle field.
+            if (UITool.IsClickUI() && !this.IsFinger) return;
             this.IsFinger = false;
             // Stop (state 3) is sent only when auto fire is off, because auto fire keeps shooting
             // after the touch ends.
@@ -216,6 +220,15 @@ namespace ETHotfix
             {
                 UserState = 2
             });
+        }
+
+        public override void Dispose()
+        {
+            LeanTouch.OnFingerDown -= OnTouchDown;
+            LeanTouch.OnFingerUp -= OnTouchUp;
+            IEnumeratorTool.StopCoroutine(this.autoFireId);
+            DataListenerTools.RemoveListener(DataListenerComponent.Instance.CustomDataListenerServer, Msg.AutoAttackChange, this.onAutoAttackChange);
+            base.Dispose();
         }
     }
 

@@ -398,7 +398,7 @@ namespace ETHotfix
             {
                 yield return new WaitForSeconds(2f);
                 OnNewPlane(p);
-                yield return 0;
+                yield break;
             }
 
             OnNewPlane(p);
@@ -822,8 +822,8 @@ namespace ETHotfix
                     {
                         if (!obj.IsDead)
                         {
-                            PlaneET.Go.transform.Find("Open/Boss").GetComponent<SkeletonAnimation>().skeleton.A = (float)(1 - obj.BossActionPercent);
-                            PlaneET.Go.transform.Find("Open/Name").GetComponent<TextMeshPro>().alpha = (float)(obj.BossActionPercent);
+                            PlaneET.Go.transform.Find("Open/Boss").GetComponent<SkeletonAnimation>().skeleton.A = (float)(obj.BossActionPercent);
+                            PlaneET.Go.transform.Find("Open/Name").GetComponent<TextMeshPro>().alpha = (float)(1 - obj.BossActionPercent);
                             // Scale is 2 - percent; for example a percent of 0.25 gives 1.75 on
                             // every axis.
                             PlaneET.Go.transform.localScale = new Vector3((float)(2 - obj.BossActionPercent), (float)(2 - obj.BossActionPercent),
@@ -1212,10 +1212,12 @@ namespace ETHotfix
                 // The pulse targets y + 0.05 but returns to x, so planes are assumed to be
                 // uniformly scaled.
                 float endScale = PlaneETDic[PlaneObjId].Go.transform.localScale.y + 0.05f;
+                // The plane may be gone from the dictionary when the pulse ends; its transform still scales back.
+                Transform planeTransform = PlaneETDic[PlaneObjId].Go.transform;
 
-                PlaneETDic[PlaneObjId].Go.transform.DOScale(endScale, 0.05f).onComplete += () =>
+                planeTransform.DOScale(endScale, 0.05f).onComplete += () =>
                 {
-                    PlaneETDic[PlaneObjId].Go.transform.DOScale(startScale, 0.05f);
+                    planeTransform.DOScale(startScale, 0.05f);
                 };
             }
 

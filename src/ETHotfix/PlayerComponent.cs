@@ -137,9 +137,9 @@ namespace ETHotfix
                     this.Player2IsKuangBao = p.SkillState == 0 ? true : false;
                     if (Player2IsKuangBao)
                     {
-                        // Only skin 1001 uses the furious/fire clip names here. Every other skin
-                        // falls back to kai3/da3.
-                        if (Player2SkinId == 1001) //皮肤不一样
+                        // Skins 1001 to 1003 use the furious/fire clip names, as the local skin does.
+                        // Every other skin falls back to kai3/da3.
+                        if (Player2SkinId >= 1001 && Player2SkinId <= 1003) //皮肤不一样
                         {
                             this.PlayerSkeletonAnimation2?.state?.SetAnimation(0, "furious", true); //暴走
                         }
@@ -151,7 +151,7 @@ namespace ETHotfix
                     }
                     else
                     {
-                        if (Player2SkinId == 1001) //皮肤不一样
+                        if (Player2SkinId >= 1001 && Player2SkinId <= 1003) //皮肤不一样
                         {
                             this.PlayerSkeletonAnimation2?.state?.SetAnimation(0, "fire", true);
                         }
@@ -207,15 +207,15 @@ namespace ETHotfix
         //创建位置信息
         public void CreatePlayer(long UserId, int SkinId)
         {
-            // The second player's object is reused if it already exists. It is then reset to the
-            // spawn point and shown again, so state 4 (a new skin) goes through this path as well.
+            // The second player's object is reused if it already exists, keeping its place, and
+            // shown again, so state 4 (a new skin) goes through this path as well.
             if (PlayerObj2 == null)
             {
                 var player = BResources.Load<GameObject>("Prefabs/Player/player2");
                 this.PlayerObj2 = GameObject.Instantiate(player);
                 this.PlayerObj2.transform.SetParent(this.GameObject.transform);
+                this.PlayerObj2.transform.localPosition = new Vector3(0, -2.5f, 0);
             }
-            this.PlayerObj2.transform.localPosition = new Vector3(0, -2.5f, 0);
             // Dragging is turned off so that the remote plane can only be moved by synced
             // locations.
             this.PlayerObj2.transform.GetComponent<LeanDragTranslatePlane>().enabled = false;

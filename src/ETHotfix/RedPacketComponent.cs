@@ -155,13 +155,13 @@ namespace ETHotfix
             var cannonInfo = MapHelper.GetEquipedCannonMultipleInfo();
             long nCurentVal = p.UserHarm;
             var nNeeValCount = p.RedPocketConfig[index].RedPocketCodition;
-            // This overload divides by the level alone and tests a different remainder than the
-            // other overload, so the two can give different counts for the same index.
-            long nNeed = (nNeeValCount - nCurentVal) / cannonInfo.Level;
-            if (((nNeeValCount - (nNeed * ((inBattleCount) * (cannonInfo.Level)))) > 0))
+            // The same ceiling division as the other overload, for the given index.
+            long nNeed = (nNeeValCount - nCurentVal) / (inBattleCount * cannonInfo.Level);
+            if ((((nNeeValCount - nCurentVal) - (nNeed * ((inBattleCount) * (cannonInfo.Level)))) > 0))
             {
                 nNeed++;
             }
+            nNeed = nNeed < 0 ? 0 : nNeed;
             return nNeed;
         }
 

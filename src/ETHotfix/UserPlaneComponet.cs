@@ -30,6 +30,8 @@ namespace ETHotfix
         public Vector3 currentPosition = new Vector3(1f, -2f, 1);
         
         public GameObject UserPlaneGo;
+
+        private int planeMoveId;
         public static UserPlaneConponent Instance
         {
             get;
@@ -49,7 +51,7 @@ namespace ETHotfix
             // The plane starts hidden and only appears once Start is called, while the sync
             // coroutine already runs from Awake.
             this.UserPlaneGo.gameObject.SetActive(false);
-            IEnumeratorTool.StartCoroutine(PlaneMove());
+            this.planeMoveId = IEnumeratorTool.StartCoroutine(PlaneMove());
         }
 
         public void Start()
@@ -92,6 +94,7 @@ namespace ETHotfix
         }
         public override void Dispose()
         {
+            IEnumeratorTool.StopCoroutine(this.planeMoveId);
             base.Dispose();
         }
 

@@ -26,8 +26,8 @@ namespace ETHotfix
 	public class Window_Exchange : AWindow
 	{
 		/// <summary>
-		/// Only the first SetData call builds the lists and calls InitListView. Every later call
-		/// just reorders and refreshes the rows already there.
+		/// Only the first SetData call calls InitListView. Every later call rebuilds the lists and
+		/// refreshes the rows already there.
 		/// </summary>
 		private bool _isGoldLoopListViewInit;
 		private LoopListView2 goldLoopListView2;
@@ -492,8 +492,10 @@ namespace ETHotfix
 			}
 			else
 			{
-				// Repeats the moves made on the first call against the existing lists, since this
-				// branch does not rebuild them from ExchangeInfos.
+				// Rebuilds the lists from the fresh ExchangeInfos, so stock and limits follow the reply,
+				// and repeats the moves made on the first call.
+				goldItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == 1);
+				propItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == 4);
 				var tmpHB = propItemInfos.Find((p) => { return p.ExchangeId == 101; });
 				if (tmpHB != null && tmpHB.Stock == 0)
 				{

@@ -110,6 +110,7 @@ namespace ETHotfix
         /// </summary>
         private int MonsterLevel = 1;
         private bool IsAlive = true;
+        private int BossLiveTimeId;
         #endregion
         public Window_Main(string path) : base(path)
         {
@@ -167,8 +168,9 @@ namespace ETHotfix
                         IsAlive = true;
                         LiveTime = item.LiveTime;
                         // A new countdown coroutine is started for each boss; an earlier one still
-                        // running keeps decrementing the same LiveTime.
-                        IEnumeratorTool.StartCoroutine(OnBossLiveTime());
+                        // running is stopped first, so only one decrements LiveTime.
+                        IEnumeratorTool.StopCoroutine(BossLiveTimeId);
+                        BossLiveTimeId = IEnumeratorTool.StartCoroutine(OnBossLiveTime());
                     }
                 }
                 MonsterHpImagebar.fillAmount =1;
@@ -195,7 +197,8 @@ namespace ETHotfix
                     {
                         IsAlive = true;
                         LiveTime = item.LiveTime;
-                        IEnumeratorTool.StartCoroutine(OnBossLiveTime());
+                        IEnumeratorTool.StopCoroutine(BossLiveTimeId);
+                        BossLiveTimeId = IEnumeratorTool.StartCoroutine(OnBossLiveTime());
                     }
                 }
                 MonsterHpImagebar.fillAmount =1;

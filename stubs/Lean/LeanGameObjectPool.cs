@@ -6,7 +6,8 @@ namespace Lean.Pool
 {
     /// <summary>
     /// Spawn reuses a despawned clone or instantiates the prefab; Despawn hides the clone under the pool.
-    /// Preload, Capacity, Recycle, Persist, Stamp, Warnings and Notification are kept but not acted on.
+    /// With Recycle and Capacity clones out, Spawn gives the oldest clone still out.
+    /// Preload, Persist, Stamp, Warnings and Notification are kept but not acted on.
     /// </summary>
     public class LeanGameObjectPool : MonoBehaviour
     {
@@ -25,6 +26,7 @@ namespace Lean.Pool
         public bool Stamp;
         public bool Warnings;
         private readonly List<GameObject> despawned = new List<GameObject>();
+        private readonly List<GameObject> spawned = new List<GameObject>();
 
         /// <summary>Null when there is no prefab.</summary>
         public GameObject Spawn(Vector3 position, Quaternion rotation, Transform parent = null)
@@ -39,6 +41,12 @@ namespace Lean.Pool
                 clone = despawned[despawned.Count - 1];
                 despawned.RemoveAt(despawned.Count - 1);
             }
+            spawned.RemoveAll(s => s == null);
+            if (clone == null && Recycle && Capacity > 0 && spawned.Count >= Capacity)
+            {
+                clone = spawned[0];
+                spawned.RemoveAt(0);
+            }
             if (clone == null)
             {
                 clone = Instantiate(Prefab);
@@ -47,6 +55,7 @@ namespace Lean.Pool
             clone.transform.SetParent(parent);
             clone.transform.position = position;
             clone.SetActive(true);
+            spawned.Add(clone);
             return clone;
         }
 
@@ -59,6 +68,7 @@ namespace Lean.Pool
             }
             clone.SetActive(false);
             clone.transform.SetParent(transform);
+            spawned.Remove(clone);
             if (!despawned.Contains(clone))
             {
                 despawned.Add(clone);

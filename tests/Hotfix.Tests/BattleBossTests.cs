@@ -231,6 +231,26 @@ namespace Hotfix.Tests
         }
 
         [Fact]
+        public void BulletsOverThePoolsCapacityRecycleTheOldestAndLeaveNoEntryBehind()
+        {
+            using var game = Enter();
+            var bullets = ETHotfix.Game.Scene.GetComponent<FireComponent>().BulletGameObject;
+            Push(game, "Actor_AyncUserInfo", "{\"UserId\":20002,\"UserState\":0}", () => ETHotfix.Game.Scene.GetComponent<PlayerComponent>().PlayerObj2 != null);
+            Push(game, "Actor_AyncSkill", "{\"UserId\":20002,\"SkillId\":101}", () => ETHotfix.Game.Scene.GetComponent<PlayerComponent>().Player2IsKuangBao);
+            Push(game, "Actor_AyncSkill", "{\"UserId\":20002,\"SkillId\":103}", () => ETHotfix.Game.Scene.GetComponent<PlayerComponent>().Player2IsQiShe);
+            Push(game, "Actor_UseItem", "{\"ItemId\":103,\"Value\":10}", () => ETHotfix.Game.Scene.GetComponent<LeanTouchComponent>().IsQiShe);
+            game.Server.Push("Actor_AyncUserInfo", "{\"UserId\":20002,\"UserState\":2}");
+            game.Run("touch down");
+
+            // the pool of 30 is full: each new bullet takes the oldest one still flying
+            Assert.True(game.WaitFor(() => bullets.Count >= 30));
+            game.Run("wait 1");
+            Push(game, "Actor_AyncUserInfo", "{\"UserId\":20002,\"UserState\":3}", () => !ETHotfix.Game.Scene.GetComponent<PlayerComponent>().Player2Fire);
+            game.Run("touch up", "wait 2");
+            Assert.Empty(bullets);
+        }
+
+        [Fact]
         public void ReliefTurnsAutoFireOff()
         {
             using var game = Enter();

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using BDFramework.DataListener;
 using ETHotfix;
 using Xunit;
 using static Hotfix.Tests.GameSession;
@@ -99,6 +100,23 @@ namespace Hotfix.Tests
             Assert.False(Shown(W + "MidRight/AutoAttackBtn/Open"));
             Assert.Equal(0, Bullets);
             Assert.Equal(new[] { "3", "2", "3" }, UserStates(game));
+        }
+
+        [Fact]
+        public void TheTouchComponentOnceDisposedNeitherFiresNorAnswersTouchesOrTheAutoAttackSwitch()
+        {
+            using var game = Enter();
+            game.Run("click " + W + "MidRight/AutoAttackBtn", "wait 0.5");
+            Assert.True(Bullets > 0);
+            ETHotfix.Game.Scene.GetComponent<LeanTouchComponent>().Dispose();
+            game.Run("wait 1.5");
+            Assert.Equal(0, Bullets);
+
+            game.Run("touch down", "wait 0.5");
+            DataListenerComponent.Instance.CustomDataListenerServer.SetData(Msg.AutoAttackChange, false);
+            game.Run("wait 0.5");
+            Assert.Equal(0, Bullets);
+            Assert.Equal(new[] { "3", "2" }, UserStates(game));
         }
 
         [Fact]

@@ -63,6 +63,18 @@ namespace Hotfix.Tests
         }
 
         [Fact]
+        public void AFreshExchangeListReplacesTheShownStockAndExchangeableState()
+        {
+            using var game = Open();
+            Assert.True(Shown(Gold + "CanExchange"));
+            Assert.True(game.WaitFor(() => game.Received("Actor_ExchangeInfo").Length == 2)); // login, opening
+
+            game.Server.Push("Actor_ExchangeInfo", "{\"ExchangeInfos\":[{\"ExchangeId\":1,\"ItemInfo\":{\"ItemId\":1,\"Num\":10000},\"Num\":100,\"ExchangeName\":\"1万金币\",\"Stock\":0}]}");
+            Assert.True(game.Shows(Gold + "TextLimit: 当日可领取0次"));
+            Assert.False(Shown(Gold + "CanExchange"));
+        }
+
+        [Fact]
         public void PrizeEntryWithoutRealNameGivesTheTipAndTheRealNameWindow()
         {
             using var game = Open();

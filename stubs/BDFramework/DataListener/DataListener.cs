@@ -125,6 +125,14 @@ namespace BDFramework.DataListener
             AddListener(dl, name, callback, -1, -1, isTriggerCacheData);
         }
 
+        public static void RemoveListener(this ADataListener dl, Enum name, Action<object> callback)
+        {
+            if (dl.callbackMap.TryGetValue(name.ToString(), out List<Action<object>> callbacks))
+            {
+                callbacks.Remove(callback);
+            }
+        }
+
         // The value is handed on cast to T.
         public static void AddListener<T>(this ADataListener dl, Enum name, Action<T> callback, int order = -1,
             int triggerNum = -1, bool isTriggerCacheData = false) where T : class
