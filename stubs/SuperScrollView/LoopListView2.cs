@@ -12,6 +12,8 @@ namespace SuperScrollView
     public class LoopListViewItem2 : MonoBehaviour
     {
         internal string prefabName;
+
+        public object UserObjectData { get; set; }
     }
 
     /// <summary>

@@ -22,8 +22,10 @@ namespace UnityEngine
     {
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite();
+            return new Sprite() { texture = texture };
         }
+
+        public Texture2D texture { get; private set; }
     }
 
     public class TextAsset : Object

@@ -134,6 +134,24 @@ namespace Hotfix.Tests
         }
 
         [Fact]
+        public void NoOnTheBossHelpQuestionAfterTheQuickExchangeOnlyCloses()
+        {
+            using var game = Enter(Scenario("battle.json", "\"RedDiamond\": 20", "\"RedDiamond\": 3000"));
+            game.Server.Push("Actor_GetServerConfig", "{\"GameId\":\"1006\",\"VipInfo\":[{\"Price\":0,\"Level\":0},{\"Price\":6,\"Level\":1}]}");
+            game.Server.Push("Actor_GetUserChargeDetails", "{\"TotalCharge\":6}");
+            game.Server.Push("Actor_CannonMultipleEquip", "{\"CannonMultipleId\":1}");
+            game.Server.Push("Actor_UpdateUserGold", "{\"AllGold\":5}");
+            Assert.True(game.Shows(W + "Down/Gold/Num: 5"));
+            game.Run("touch down", "wait 0.6", "touch up");
+            Assert.Contains("no window loaded for Win_DiscountStore", game.Printed("click Window_Popout/Popout/OFF/OFFButton"));
+
+            game.Run("click " + W + "MidLeft/Btn1");
+            Assert.Contains("召唤<color=#C92E14>深渊无面</color>", game.Show("Window_Popout"));
+            Assert.DoesNotContain("Win_DiscountStore", game.Printed("click Window_Popout/Popout/OFF/OFFButton"));
+            Assert.Empty(game.Show("Window_Popout"));
+        }
+
+        [Fact]
         public void TheNoviceGuideOnTheMapGoesWithTheMap()
         {
             using var game = Enter();

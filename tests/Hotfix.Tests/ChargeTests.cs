@@ -105,6 +105,21 @@ namespace Hotfix.Tests
         }
 
         [Fact]
+        public void LeiChongTabWhereTheSlotIsBoughtKeepsNoLockFromTheLastTab()
+        {
+            using var game = new GameSession("charge.json");
+            game.WaitFor(() => ChargeComponent.Instance.IsGetDataSuccess);
+            game.Run("click Window_FanLi/BtnClose");
+            game.WaitReceived("Actor_GetUserChargeDetails");
+            game.Server.Push("Actor_GetUserChargeDetails", "{\"DayBuyChargeGoods\":[1346,1347]}");
+            Assert.True(game.Shows("Window_LeiChong/Data/2/LockState/Text: 购买1次后开放"));
+
+            game.Run("toggle Window_LeiChong/Menu/Toggle2 on");
+            Assert.True(Shown("Window_LeiChong/Data/2/HasBuy"));
+            Assert.False(Shown("Window_LeiChong/Data/2/LockState"));
+        }
+
+        [Fact]
         public void DianShiChengJinShowsTheOfferSpinsAndRefusesWhileBusyOrWithNoBuysLeft()
         {
             using var game = new GameSession("charge.json");

@@ -22,6 +22,23 @@ namespace Hotfix.Tests
             return game;
         }
 
+        /// <summary>Opens the space war in its betting phase and bets the first gold chip on hand 2 (the server books 2000).</summary>
+        private static GameSession OpenSpaceWarAndBet()
+        {
+            var game = OpenMoreGames();
+            game.Run("click " + More + "Game2/BtnGameStart");
+            Assert.True(game.Shows("Tips: 下注阶段"));
+            game.Run("click " + War + "ActionPanel/2/BetBtn");
+            Assert.True(game.Shows(War + "ActionPanel/2/SelfBet/Gold/Text: 2000"));
+            return game;
+        }
+
+        /// <summary>A settlement's hands: the banker's 拼三, then 拼一, 拼十, 散牌 and 拼五.</summary>
+        private const string Hands = "\"SpaceWardData\":["
+            + "{\"Postion\":0,\"Cards\":[101,102,103,104,105],\"Type\":3},{\"Postion\":1,\"Cards\":[201,202,203,204,205],\"Type\":1},"
+            + "{\"Postion\":2,\"Cards\":[301,302,303,304,305],\"Type\":10},{\"Postion\":3,\"Cards\":[401,402,403,404,405],\"Type\":0},"
+            + "{\"Postion\":4,\"Cards\":[106,107,108,109,110],\"Type\":5}]";
+
         private static bool Active(string path)
         {
             return UIManager.Inst.UIRoot.Find(path).gameObject.activeSelf;
@@ -145,18 +162,11 @@ namespace Hotfix.Tests
         [Fact]
         public void SpaceWarPushesShowThePhasesResultsRecordsAndStand()
         {
-            using var game = OpenMoreGames();
-            game.Run("click " + More + "Game2/BtnGameStart");
-            Assert.True(game.Shows("Tips: 下注阶段"));
-            game.Run("click " + War + "ActionPanel/2/BetBtn");
-            Assert.True(game.Shows(War + "ActionPanel/2/SelfBet/Gold/Text: 2000"));
+            using var game = OpenSpaceWarAndBet();
 
             game.Server.Push("Actor_SpaceWarStateChange", "{\"State\":2,\"WaitTime\":5000}");
             Assert.True(game.Shows("Tips: 发牌阶段"));
-            game.Server.Push("Actor_SpaceWarStateChange", "{\"State\":3,\"WaitTime\":5000,\"MyFinalGold\":4000,\"SpaceWardData\":["
-                + "{\"Postion\":0,\"Cards\":[101,102,103,104,105],\"Type\":3},{\"Postion\":1,\"Cards\":[201,202,203,204,205],\"Type\":1},"
-                + "{\"Postion\":2,\"Cards\":[301,302,303,304,305],\"Type\":10},{\"Postion\":3,\"Cards\":[401,402,403,404,405],\"Type\":0},"
-                + "{\"Postion\":4,\"Cards\":[106,107,108,109,110],\"Type\":5}]}");
+            game.Server.Push("Actor_SpaceWarStateChange", "{\"State\":3,\"WaitTime\":5000,\"MyFinalGold\":4000," + Hands + "}");
             Assert.True(game.Shows("Tips: 结算阶段"));
             game.Run("wait 3");
             string shown = game.Show();
@@ -173,6 +183,42 @@ namespace Hotfix.Tests
             Assert.False(Active(War + "HistoryResult/List/Result (1)/1/Lose"));
             Assert.True(Active(War + "HistoryResult/List/Result (16)"));
             Assert.Contains(War + "SeatList/Seat3/Info/nickName: 游客10001", game.Show(War + "SeatList"));
+        }
+
+        [Fact]
+        public void SpaceWarReopenedAfterARoundWentByWhileClosedNetsNoOldStake()
+        {
+            using var game = OpenSpaceWarAndBet();
+            game.Run("click " + War + "CloseBtn");
+
+            // The records, sent after the new round's start, show once that start has been handled.
+            game.Server.Push("Actor_SpaceWarStateChange", "{\"State\":0,\"WaitTime\":3000}");
+            game.Server.Push("Actor_SpaceWarRecords", "{\"Records\":[\"1|1|1|1\",\"1|1|1|1\"]}");
+            Assert.True(game.WaitFor(() => Active(War + "HistoryResult/List/Result (2)")));
+            game.Run("click Window_Game/Down/MoreMiniGame", "wait 0.5", "click " + More + "Game2/BtnGameStart");
+            Assert.True(game.WaitFor(() => game.Received("Actor_EnterSpaceWar").Length == 2));
+            game.Server.Push("Actor_SpaceWarStateChange", "{\"State\":3,\"WaitTime\":5000," + Hands + "}");
+            Assert.True(game.Shows(War + "Result/Result/4: 拼五"));
+            Assert.Contains(War + "Result/SelfResult/CoinInfo/Gold/Text: <color=white>0</color>", game.Show());
+        }
+
+        [Fact]
+        public void SpaceWarHeadDownloadDestroysTheSpriteAndTextureItReplaces()
+        {
+            using var game = OpenMoreGames();
+            game.Run("click " + More + "Game2/BtnGameStart");
+            Assert.True(game.Shows("Tips: 下注阶段"));
+            var head = UIManager.Inst.UIRoot.Find(War + "MainPersonPanel/Data/headImg").GetComponent<UnityEngine.UI.Image>();
+            string change = "{\"State\":1,\"WaitTime\":5000,\"Icon\":\"http://127.0.0.1:" + game.Server.HttpPort + "/head.png\"}";
+
+            var before = head.sprite;
+            game.Server.Push("Actor_SpaceWarStateChange", change);
+            Assert.True(game.WaitFor(() => !ReferenceEquals(head.sprite, before)));
+            var first = head.sprite;
+            game.Server.Push("Actor_SpaceWarStateChange", change);
+            Assert.True(game.WaitFor(() => !ReferenceEquals(head.sprite, first)));
+            Assert.False(first);
+            Assert.False(first.texture);
         }
 
         [Fact]

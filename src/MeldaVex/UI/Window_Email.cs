@@ -166,11 +166,9 @@ namespace MeldaVex.UI
 
 
             string Cmd = "";
-            // Called only to learn whether this mail has attachments. It also overwrites
-            // _itemInfos, the detail list and the detail button for every row built, so the detail
-            // panel must be refreshed again on click.
-            ReflushDetail(mail);
-            if (_itemInfos.count > 0)
+            // Whether this mail has attachments, counted as ReflushDetail does; the detail panel
+            // is only filled on click, so a list refresh leaves an open panel on its own mail.
+            if (mail.Gold > 0 || mail.RedDiamond > 0 || mail.ItemRewards.Count > 0)
             {
                 Cmd = mail.IsGet ? "已领取" : "可领取";
                 // A claimed mail shows red "claimed". An unclaimed one hides the marker, so
@@ -268,6 +266,7 @@ namespace MeldaVex.UI
             }
             ItemInfo info = _itemInfos[index];
             LoopListViewItem2 item = listView.NewListViewItem("ItemPrefab");
+            item.UserObjectData = info;
 
             string name = info.ItemId.ToString();
             // Item 1 is the gold pseudo item from ReflushDetail, and its icon prefab has a
@@ -277,11 +276,11 @@ namespace MeldaVex.UI
                 name = "j2";//金币图片不同所以特殊处理
             }
 
-            // The icon loads asynchronously, so a recycled item may get a sprite meant for an
-            // earlier row if the load finishes late.
+            // The icon loads asynchronously, so a late icon is dropped once the recycled item
+            // shows another row.
             BResources.AsyncLoad<GameObject>("Prefabs/Items/" + name ,
                 sp => {
-                    if (sp != null)
+                    if (sp != null && item.UserObjectData == info)
                     {
                         item.transform.Find("ItemIcon").GetComponent<Image>().sprite = sp.GetComponent<SpriteRenderer>().sprite;
                     }

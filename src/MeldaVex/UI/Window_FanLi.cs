@@ -105,6 +105,7 @@ namespace MeldaVex.UI
             }
             ChargeFanLiData charge = FanLiDatas[index];
             LoopListViewItem2 item = listView.NewListViewItem("ItemPrefab");
+            item.UserObjectData = charge;
             // Integer division shows whole ten-thousands. For example, Gold 25000 displays as "2万"
             // and anything below 10000 displays as "0万".
             item.transform.Find("1/Image/Text").GetComponent<Text>().text =  (charge.Gold / 10000).ToString() + "万";//金币货币万
@@ -114,10 +115,11 @@ namespace MeldaVex.UI
             if (charge.Items.Count > 0)
             {
                 item.transform.Find("3").gameObject.SetActive(true);
-                // Only the first item of a tier is shown, even when more exist.
+                // Only the first item of a tier is shown, even when more exist. A late icon is
+                // dropped once the pooled row shows another tier.
                 BResources.AsyncLoad<UnityEngine.GameObject>("Prefabs/Items/" + charge.Items[0].ItemId.ToString(),
                 spr => {
-                    if (spr != null)
+                    if (spr != null && item.UserObjectData == charge)
                     {
                         item.transform.Find("3/ItemImage").GetComponent<Image>().sprite = spr.GetComponent<UnityEngine.SpriteRenderer>().sprite;
                         item.transform.Find("3/ItemImage").GetComponent<Image>().SetNativeSize();

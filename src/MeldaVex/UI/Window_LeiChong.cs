@@ -191,6 +191,7 @@ namespace MeldaVex.UI
 					{
 						PriceRewardsTrans.Find($"{i}/BuyBtn").gameObject.SetActive(!hasbuy);
 						PriceRewardsTrans.Find($"{i}/HasBuy").gameObject.SetActive(hasbuy);
+						PriceRewardsTrans.Find($"{i}/LockState").gameObject.SetActive(false);
 					}
 					else
 					{

@@ -59,8 +59,8 @@ namespace MeldaVex.UI
 		{
 			base.Init();
 			
-			// This default close handler is replaced in any handler that rebinds OFFButton, so
-			// later uses keep the last binding.
+			// This default close handler is replaced in any handler that rebinds OFFButton, and
+			// Open puts it back, so a handler that does not rebind it gets a plain close.
 			OFFButton.onClick.AddListener(()=>
 			{
 				Close();
@@ -72,6 +72,12 @@ namespace MeldaVex.UI
 			base.Open();
 			// Resets alignment, because CustomMessage switches it to left-aligned.
 			MessageTrans.Find("Message/MessageText").GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
+			// Resets No to a plain close, because some handlers rebind it.
+			OFFButton.onClick.RemoveAllListeners();
+			OFFButton.onClick.AddListener(()=>
+			{
+				Close();
+			});
 		}
 		
 		/// <summary>

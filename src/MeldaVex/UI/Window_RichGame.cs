@@ -715,6 +715,10 @@ namespace MeldaVex.UI
             {
                 SelfHandCardTransDic[obj.LockedCard].Find("Show/Lock").gameObject.SetActive(obj.Result);
             }
+            else
+            {
+                return;
+            }
 
             //同步其他副手牌
             Transform selfCardTransform = SelfHandCardTransDic[obj.LockedCard];

@@ -93,6 +93,11 @@ namespace MeldaVex.UI
         
         List<List<int>> RecordData=new List<List<int>>();
 
+        /// <summary>
+        /// 每个头像当前显示的下载头像，下一次下载替换时连同贴图一起销毁
+        /// </summary>
+        private Dictionary<Image, Sprite> HeadSpriteDic = new Dictionary<Image, Sprite>();
+
         private string[] SpaceWarTypeName =new string[]{ "散牌", "拼一", "拼二","拼三","拼四","拼五","拼六","拼七","拼八","拼九","拼十","银十","金十","炸弹","五小"};
 
         public Window_SpaceWar(string path) : base(path)
@@ -284,10 +289,15 @@ namespace MeldaVex.UI
                }
            }
             // The phase visuals only run while the window is showing; state, wait time and hand
-            // data are still stored so the countdown and later phases stay in step.
+            // data are still stored so the countdown and later phases stay in step, and a new
+            // round still clears the table and this client's bet records.
             if (Transform.gameObject.activeSelf)
             {
                 this.OnStateChange(this.GameState);
+            }
+            else if (obj.State == 0)
+            {
+                this.OnReadyAction();
             }
 
             if (!string.IsNullOrEmpty(obj.Icon))
@@ -389,6 +399,12 @@ namespace MeldaVex.UI
                 //获取到头像的texture2D
                 Texture2D t = ((DownloadHandlerTexture)webRequest.downloadHandler).texture;
                 Sprite sp = Sprite.Create(t, new Rect(0, 0, t.width, t.height), new Vector2(0.5f, 0.5f));
+                if (HeadSpriteDic.TryGetValue(image, out var oldSp))
+                {
+                    GameObject.Destroy(oldSp.texture);
+                    GameObject.Destroy(oldSp);
+                }
+                HeadSpriteDic[image] = sp;
                 image.sprite = sp;
             }
             // The request is disposed on both paths once the download is done.
@@ -1128,13 +1144,12 @@ namespace MeldaVex.UI
                 }
                 
                 
-                // The completion handler captures the variable coinObj, not its value at this
-                // iteration, so the random scatter lands on whichever coin was created last by the
-                // time the 0.1 second move ends; with one yield of 0.1 seconds per coin this is
-                // usually the current one, but the timing is what keeps it so.
+                // The completion handler keeps this iteration's coin, so the random scatter lands
+                // on the coin that made the move even when the next coin is created first.
+                var movedCoin = coinObj;
                 coinObj.transform.DOMove(endPos, 0.1f).SetEase(Ease.Linear).onComplete += () =>
                 {
-                    coinObj.transform.localPosition=coinObj.transform.localPosition+new Vector3(RandomHelper.RandomNumber(-70,70),RandomHelper.RandomNumber(-50,55),0);
+                    movedCoin.transform.localPosition=movedCoin.transform.localPosition+new Vector3(RandomHelper.RandomNumber(-70,70),RandomHelper.RandomNumber(-50,55),0);
                 };
                 yield return new WaitForSeconds(0.1f);
             }
