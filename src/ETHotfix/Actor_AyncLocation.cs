@@ -92,46 +92,46 @@ namespace ETHotfix
 		}
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (this.RpcId != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
 			}
 			if (this.Error != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
 			}
 			if (this.Message.Length != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeStringSize(this.Message);
+				size += 2 + CodedOutputStream.ComputeStringSize(this.Message);
 			}
 			if (this.ActorId != 0L)
 			{
-				num += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
+				size += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
 			}
 			if (this.UserId != 0L)
 			{
-				num += 1 + CodedOutputStream.ComputeInt64Size(this.UserId);
+				size += 1 + CodedOutputStream.ComputeInt64Size(this.UserId);
 			}
 			if (this.AyncType != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeInt32Size(this.AyncType);
+				size += 1 + CodedOutputStream.ComputeInt32Size(this.AyncType);
 			}
 			if (this.LocationX != 0f)
 			{
 				// A float always costs 1 tag byte plus 4 data bytes, so the size is a constant 5
 				// instead of a computed value.
-				num += 5;
+				size += 5;
 			}
 			if (this.LocationY != 0f)
 			{
-				num += 5;
+				size += 5;
 			}
 			if (this.Rotation != 0f)
 			{
-				num += 5;
+				size += 5;
 			}
-			return num;
+			return size;
 		}
 
 		public void MergeFrom(CodedInputStream input)

@@ -76,37 +76,37 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (this.RpcId != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
 			}
 			if (this.Error != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
 			}
 			if (this.Message.Length != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeStringSize(this.Message);
+				size += 2 + CodedOutputStream.ComputeStringSize(this.Message);
 			}
 			if (this.ActorId != 0L)
 			{
-				num += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
+				size += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
 			}
 			// The user fields take a 1-byte tag; for example, UserId 5 costs 1 + 1 = 2 bytes.
 			if (this.UserId != 0L)
 			{
-				num += 1 + CodedOutputStream.ComputeInt64Size(this.UserId);
+				size += 1 + CodedOutputStream.ComputeInt64Size(this.UserId);
 			}
 			if (this.UserState != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeInt32Size(this.UserState);
+				size += 1 + CodedOutputStream.ComputeInt32Size(this.UserState);
 			}
 			if (this.SkinId != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeInt32Size(this.SkinId);
+				size += 1 + CodedOutputStream.ComputeInt32Size(this.SkinId);
 			}
-			return num;
+			return size;
 		}
 
 		/// <summary>

@@ -79,34 +79,34 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (this.RpcId != 0)
 			{
 				// The 2 covers the two-byte tag of fields 90-93; fields 1-3 below need only one
 				// tag byte. This sum must match exactly what WriteTo emits.
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
 			}
 			if (this.Error != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
 			}
 			if (this.Message.Length != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeStringSize(this.Message);
+				size += 2 + CodedOutputStream.ComputeStringSize(this.Message);
 			}
 			if (this.ActorId != 0L)
 			{
-				num += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
+				size += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
 			}
 			if (this.CurrentSkinId != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeInt32Size(this.CurrentSkinId);
+				size += 1 + CodedOutputStream.ComputeInt32Size(this.CurrentSkinId);
 			}
 			if (this.CurrentSkinExpireTime.Length != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeStringSize(this.CurrentSkinExpireTime);
+				size += 1 + CodedOutputStream.ComputeStringSize(this.CurrentSkinExpireTime);
 			}
-			return num + this.userSkinDatas_.CalculateSize(_repeated_userSkinDatas_codec);
+			return size + this.userSkinDatas_.CalculateSize(_repeated_userSkinDatas_codec);
 		}
 
 		/// <summary>

@@ -69,30 +69,30 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (this.RpcId != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
 			}
 			if (this.Error != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
 			}
 			if (this.Message.Length != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeStringSize(this.Message);
+				size += 2 + CodedOutputStream.ComputeStringSize(this.Message);
 			}
 			if (this.ActorId != 0L)
 			{
-				num += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
+				size += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
 			}
 			if (this.RefreshType != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeInt32Size(this.RefreshType);
+				size += 1 + CodedOutputStream.ComputeInt32Size(this.RefreshType);
 			}
 			// Adds the repeated field's tags, length prefixes and bytes to the fixed-field total
 			// so that the buffer size matches WriteTo.
-			return num + this.records_.CalculateSize(_repeated_records_codec);
+			return size + this.records_.CalculateSize(_repeated_records_codec);
 		}
 
 

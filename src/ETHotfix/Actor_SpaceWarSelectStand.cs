@@ -73,33 +73,33 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (this.RpcId != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
 			}
 			if (this.Error != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
 			}
 			if (this.Message.Length != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeStringSize(this.Message);
+				size += 2 + CodedOutputStream.ComputeStringSize(this.Message);
 			}
 			if (this.ActorId != 0L)
 			{
-				num += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
+				size += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
 			}
 			if (this.SelectPos != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeInt32Size(this.SelectPos);
+				size += 1 + CodedOutputStream.ComputeInt32Size(this.SelectPos);
 			}
 			if (this.UserId != 0L)
 			{
 				// Int64 varints take up to 10 bytes; a negative id always takes the full 10.
-				num += 1 + CodedOutputStream.ComputeInt64Size(this.UserId);
+				size += 1 + CodedOutputStream.ComputeInt64Size(this.UserId);
 			}
-			return num;
+			return size;
 		}
 
 		/// <summary>

@@ -70,30 +70,30 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (this.RpcId != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.RpcId);
 			}
 			if (this.Error != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
+				size += 2 + CodedOutputStream.ComputeInt32Size(this.Error);
 			}
 			if (this.Message.Length != 0)
 			{
-				num += 2 + CodedOutputStream.ComputeStringSize(this.Message);
+				size += 2 + CodedOutputStream.ComputeStringSize(this.Message);
 			}
 			if (this.ActorId != 0L)
 			{
-				num += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
+				size += 2 + CodedOutputStream.ComputeInt64Size(this.ActorId);
 			}
 			if (this.RefreshType != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeInt32Size(this.RefreshType);
+				size += 1 + CodedOutputStream.ComputeInt32Size(this.RefreshType);
 			}
 			// The fixed fields use 2 or 1 tag bytes as in WriteTo, and the repeated users add
 			// their own tag and length sizes.
-			return num + this.users_.CalculateSize(_repeated_users_codec);
+			return size + this.users_.CalculateSize(_repeated_users_codec);
 		}
 
 		public void MergeFrom(CodedInputStream input)

@@ -181,48 +181,48 @@ namespace ETHotfix
 		/// </summary>
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			// Fields 90-93 need a 2-byte tag because their tag values exceed 127. Fields 1-15 fit
-			// a 1-byte tag, hence the num++ further down.
+			// a 1-byte tag, hence the size++ further down.
 			if (RpcId != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
 			}
 			if (Error != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
 			}
 			if (Message.Length != 0)
 			{
 				// ComputeStringSize already includes the length prefix, so only the tag bytes are
 				// added here.
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
 			}
 			if (ActorId != 0L)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
 			}
 			if (GainGold != 0L)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt64Size(GainGold);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt64Size(GainGold);
 			}
 			if (GainRedDiamond != 0L)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt64Size(GainRedDiamond);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt64Size(GainRedDiamond);
 			}
 			if (MainPersonGold != 0L)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MainPersonGold);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MainPersonGold);
 			}
 			if (MainPersonRedDiamond != 0L)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MainPersonRedDiamond);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MainPersonRedDiamond);
 			}
-			return num;
+			return size;
 		}
 
 		/// <summary>
@@ -383,24 +383,24 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (RpcId != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
 			}
 			if (Error != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
 			}
 			if (Message.Length != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
 			}
 			if (ActorId != 0L)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
 			}
-			return num;
+			return size;
 		}
 
 		/// <summary>
@@ -532,24 +532,24 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (RpcId != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
 			}
 			if (Error != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
 			}
 			if (Message.Length != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
 			}
 			if (ActorId != 0L)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
 			}
-			return num;
+			return size;
 		}
 
 		public void MergeFrom(Google.Protobuf.CodedInputStream input)
@@ -867,72 +867,72 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (RpcId != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
 			}
 			if (Error != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
 			}
 			if (Message.Length != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
 			}
 			if (ActorId != 0L)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
 			}
 			if (State != 0)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt32Size(State);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt32Size(State);
 			}
 			// Covers every element's tag, length prefix and body. The result is 0 for an empty
 			// list.
-			num += spaceWardData_.CalculateSize(_repeated_spaceWardData_codec);
+			size += spaceWardData_.CalculateSize(_repeated_spaceWardData_codec);
 			if (MainPersonGold != 0L)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MainPersonGold);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MainPersonGold);
 			}
 			if (MainPersonRedDiamond != 0L)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MainPersonRedDiamond);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MainPersonRedDiamond);
 			}
 			if (WaitTime != 0)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt32Size(WaitTime);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt32Size(WaitTime);
 			}
 			if (MyFinalGold != 0L)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MyFinalGold);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MyFinalGold);
 			}
 			if (MyFinalRedDiamond != 0L)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MyFinalRedDiamond);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt64Size(MyFinalRedDiamond);
 			}
 			if (OnlineCount != 0)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeInt32Size(OnlineCount);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeInt32Size(OnlineCount);
 			}
 			if (Icon.Length != 0)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeStringSize(Icon);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeStringSize(Icon);
 			}
 			if (NickName.Length != 0)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeStringSize(NickName);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeStringSize(NickName);
 			}
-			return num;
+			return size;
 		}
 
 		/// <summary>
@@ -1149,34 +1149,34 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (RpcId != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
 			}
 			if (Error != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
 			}
 			if (Message.Length != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
 			}
 			if (ActorId != 0L)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
 			}
 			if (Name.Length != 0)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeStringSize(Name);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeStringSize(Name);
 			}
 			if (Account.Length != 0)
 			{
-				num++;
-				num += Google.Protobuf.CodedOutputStream.ComputeStringSize(Account);
+				size++;
+				size += Google.Protobuf.CodedOutputStream.ComputeStringSize(Account);
 			}
-			return num;
+			return size;
 		}
 
 		/// <summary>

@@ -98,32 +98,32 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (LoginType != 0)
 			{
-				num += 1 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(LoginType);
+				size += 1 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(LoginType);
 			}
 			if (user_ != null)
 			{
-				num += 1 + Google.Protobuf.CodedOutputStream.ComputeMessageSize(User);
+				size += 1 + Google.Protobuf.CodedOutputStream.ComputeMessageSize(User);
 			}
 			if (RpcId != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(RpcId);
 			}
 			if (Error != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(Error);
 			}
 			if (Message.Length != 0)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeStringSize(Message);
 			}
 			if (ActorId != 0L)
 			{
-				num += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
+				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
 			}
-			return num;
+			return size;
 		}
 
 		public void MergeFrom(Google.Protobuf.CodedInputStream input)
