@@ -145,20 +145,20 @@ namespace ETHotfix
 			this.error_ = 0;
 			this.message_ = "";
 			this.actorId_ = 0L;
-			uint num;
-			while ((num = input.ReadTag()) != 0u)
+			uint tag;
+			while ((tag = input.ReadTag()) != 0u)
 			{
 				// Tags up to 37 cover fields 1-4. Rotation's tag 45 is handled in the upper branch
 				// together with the envelope tags.
-				if (num <= 37u)
+				if (tag <= 37u)
 				{
-					if (num != 8u)
+					if (tag != 8u)
 					{
-						if (num != 16u)
+						if (tag != 16u)
 						{
-							if (num != 29u)
+							if (tag != 29u)
 							{
-								if (num == 37u)
+								if (tag == 37u)
 								{
 									this.LocationY = input.ReadFloat();
 									continue;
@@ -184,24 +184,24 @@ namespace ETHotfix
 				}
 				else
 				{
-					if (num != 45u)
+					if (tag != 45u)
 					{
-						if (num == 720u)
+						if (tag == 720u)
 						{
 							this.RpcId = input.ReadInt32();
 							continue;
 						}
-						if (num == 728u)
+						if (tag == 728u)
 						{
 							this.Error = input.ReadInt32();
 							continue;
 						}
-						if (num == 738u)
+						if (tag == 738u)
 						{
 							this.Message = input.ReadString();
 							continue;
 						}
-						if (num == 744u)
+						if (tag == 744u)
 						{
 							this.ActorId = input.ReadInt64();
 							continue;

@@ -122,18 +122,18 @@ namespace ETHotfix
 			this.error_ = 0;
 			this.message_ = "";
 			this.actorId_ = 0L;
-			uint num;
-			while ((num = input.ReadTag()) != 0u)
+			uint tag;
+			while ((tag = input.ReadTag()) != 0u)
 			{
 				// Tags outside 8, 16, 24 and 720-744, or known fields sent with another wire type,
 				// are skipped.
-				if (num <= 24u)
+				if (tag <= 24u)
 				{
-					if (num != 8u)
+					if (tag != 8u)
 					{
-						if (num != 16u)
+						if (tag != 16u)
 						{
-							if (num == 24u)
+							if (tag == 24u)
 							{
 								this.SkinId = input.ReadInt32();
 								continue;
@@ -153,22 +153,22 @@ namespace ETHotfix
 				}
 				else
 				{
-					if (num == 720u)
+					if (tag == 720u)
 					{
 						this.RpcId = input.ReadInt32();
 						continue;
 					}
-					if (num == 728u)
+					if (tag == 728u)
 					{
 						this.Error = input.ReadInt32();
 						continue;
 					}
-					if (num == 738u)
+					if (tag == 738u)
 					{
 						this.Message = input.ReadString();
 						continue;
 					}
-					if (num == 744u)
+					if (tag == 744u)
 					{
 						this.ActorId = input.ReadInt64();
 						continue;

@@ -128,24 +128,24 @@ namespace ETHotfix
 			this.error_ = 0;
 			this.message_ = "";
 			this.actorId_ = 0L;
-			uint num;
-			while ((num = input.ReadTag()) != 0u)
+			uint tag;
+			while ((tag = input.ReadTag()) != 0u)
 			{
 				// Tags up to 26 are the user fields; larger ones are the envelope. Any other tag,
 				// including a known field with an unexpected wire type, is skipped.
-				if (num <= 26u)
+				if (tag <= 26u)
 				{
-					if (num == 8u)
+					if (tag == 8u)
 					{
 						this.CurrentSkinId = input.ReadInt32();
 						continue;
 					}
-					if (num == 18u)
+					if (tag == 18u)
 					{
 						this.CurrentSkinExpireTime = input.ReadString();
 						continue;
 					}
-					if (num == 26u)
+					if (tag == 26u)
 					{
 						this.userSkinDatas_.AddEntriesFrom(input, _repeated_userSkinDatas_codec);
 						continue;
@@ -153,22 +153,22 @@ namespace ETHotfix
 				}
 				else
 				{
-					if (num == 720u)
+					if (tag == 720u)
 					{
 						this.RpcId = input.ReadInt32();
 						continue;
 					}
-					if (num == 728u)
+					if (tag == 728u)
 					{
 						this.Error = input.ReadInt32();
 						continue;
 					}
-					if (num == 738u)
+					if (tag == 738u)
 					{
 						this.Message = input.ReadString();
 						continue;
 					}
-					if (num == 744u)
+					if (tag == 744u)
 					{
 						this.ActorId = input.ReadInt64();
 						continue;

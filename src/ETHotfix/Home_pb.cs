@@ -232,7 +232,7 @@ namespace ETHotfix
 		/// </summary>
 		public void MergeFrom(Google.Protobuf.CodedInputStream input)
 		{
-			uint num;
+			uint tag;
 			gainGold_ = 0L;
 			gainRedDiamond_ = 0L;
 			mainPersonGold_ = 0L;
@@ -243,9 +243,9 @@ namespace ETHotfix
 			actorId_ = 0L;
 			// ReadTag returns 0 at end of input, which ends the loop. A tag may repeat; the last
 			// value read wins.
-			while ((num = input.ReadTag()) != 0)
+			while ((tag = input.ReadTag()) != 0)
 			{
-				switch (num)
+				switch (tag)
 				{
 					case 8:
 						GainGold = input.ReadInt64();
@@ -409,14 +409,14 @@ namespace ETHotfix
 		/// </summary>
 		public void MergeFrom(Google.Protobuf.CodedInputStream input)
 		{
-			uint num;
+			uint tag;
 			rpcId_ = 0;
 			error_ = 0;
 			message_ = "";
 			actorId_ = 0L;
-			while ((num = input.ReadTag()) != 0)
+			while ((tag = input.ReadTag()) != 0)
 			{
-				switch (num)
+				switch (tag)
 				{
 					case 720:
 						RpcId = input.ReadInt32();
@@ -554,14 +554,14 @@ namespace ETHotfix
 
 		public void MergeFrom(Google.Protobuf.CodedInputStream input)
 		{
-			uint num;
+			uint tag;
 			rpcId_ = 0;
 			error_ = 0;
 			message_ = "";
 			actorId_ = 0L;
-			while ((num = input.ReadTag()) != 0)
+			while ((tag = input.ReadTag()) != 0)
 			{
-				switch (num)
+				switch (tag)
 				{
 					case 720:
 						RpcId = input.ReadInt32();
@@ -940,7 +940,7 @@ namespace ETHotfix
 		/// </summary>
 		public void MergeFrom(Google.Protobuf.CodedInputStream input)
 		{
-			uint num;
+			uint tag;
 			state_ = 0;
 			// List elements are returned to the pool before Clear drops the references. Each
 			// recycled element may be handed out again, so no caller may keep an element from a
@@ -962,9 +962,9 @@ namespace ETHotfix
 			error_ = 0;
 			message_ = "";
 			actorId_ = 0L;
-			while ((num = input.ReadTag()) != 0)
+			while ((tag = input.ReadTag()) != 0)
 			{
-				switch (num)
+				switch (tag)
 				{
 					case 8:
 						State = input.ReadInt32();
@@ -1185,16 +1185,16 @@ namespace ETHotfix
 		/// </summary>
 		public void MergeFrom(Google.Protobuf.CodedInputStream input)
 		{
-			uint num;
+			uint tag;
 			name_ = "";
 			account_ = "";
 			rpcId_ = 0;
 			error_ = 0;
 			message_ = "";
 			actorId_ = 0L;
-			while ((num = input.ReadTag()) != 0)
+			while ((tag = input.ReadTag()) != 0)
 			{
-				switch (num)
+				switch (tag)
 				{
 					case 10:
 						Name = input.ReadString();

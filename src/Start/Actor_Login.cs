@@ -128,7 +128,7 @@ namespace ETHotfix
 
 		public void MergeFrom(Google.Protobuf.CodedInputStream input)
 		{
-			uint num;
+			uint tag;
 			loginType_ = 0;
 			if (user_ != null)
 			{
@@ -139,9 +139,9 @@ namespace ETHotfix
 			error_ = 0;
 			message_ = "";
 			actorId_ = 0L;
-			while ((num = input.ReadTag()) != 0)
+			while ((tag = input.ReadTag()) != 0)
 			{
-				switch (num)
+				switch (tag)
 				{
 					case 8:
 						LoginType = input.ReadInt32();
