@@ -4,7 +4,7 @@ namespace ETHotfix
 	/// Settlement message. Zero-valued numeric fields and empty strings are never written, so the
 	/// receiver cannot tell an explicit zero from a missing field; both read back as 0 or "".
 	/// </summary>
-	[ETModel.MessageAttribute((ushort)17091)]
+	[ETModel.MessageAttribute(17091)]
 	public class Actor_SpaceWarSettlementAction : Google.Protobuf.IMessage, IActorMessage
 	{
 		private int rpcId_;
@@ -296,7 +296,7 @@ namespace ETHotfix
 	/// Carries only the shared header fields 90-93. An instance with all defaults serializes to
 	/// zero bytes.
 	/// </summary>
-	[ETModel.MessageAttribute((ushort)17092)]
+	[ETModel.MessageAttribute(17092)]
 	public class Actor_SpaceWarReadyAction : Google.Protobuf.IMessage, IActorMessage
 	{
 		private int rpcId_;
@@ -445,7 +445,7 @@ namespace ETHotfix
 	/// <summary>
 	/// Header-only message like the ready action. The same reset and zero-omission rules apply.
 	/// </summary>
-	[ETModel.MessageAttribute((ushort)17093)]
+	[ETModel.MessageAttribute(17093)]
 	public class Actor_LeaveSpaceWar : Google.Protobuf.IMessage, IActorMessage
 	{
 		private int rpcId_;
@@ -591,7 +591,7 @@ namespace ETHotfix
 	/// State update message. Field 2 is a repeated list of SpaceWardPostionData, and fields 3-10
 	/// are single values.
 	/// </summary>
-	[ETModel.MessageAttribute((ushort)17094)]
+	[ETModel.MessageAttribute(17094)]
 	public class Actor_SpaceWarStateChange : Google.Protobuf.IMessage, IActorMessage
 	{
 		private int rpcId_;
@@ -1026,7 +1026,7 @@ namespace ETHotfix
 	/// <summary>
 	/// Carries Name (field 1) and Account (field 2) as strings, plus the shared header fields.
 	/// </summary>
-	[ETModel.MessageAttribute((ushort)17095)]
+	[ETModel.MessageAttribute(17095)]
 	public class Actor_AlipayDataSet : Google.Protobuf.IMessage, IActorMessage
 	{
 		private int rpcId_;

@@ -4,7 +4,7 @@ namespace ETHotfix
 	/// Login exchange: the client sends LoginType, the server answers with the same message carrying
 	/// the logged-in User (or Error/Message).
 	/// </summary>
-	[ETModel.MessageAttribute((ushort)17111)]
+	[ETModel.MessageAttribute(17111)]
 	public class Actor_Login : Google.Protobuf.IMessage, IActorMessage
 	{
 		private static readonly Google.Protobuf.MessageParser<Actor_Login> _parser = new Google.Protobuf.MessageParser<Actor_Login>(() => (Actor_Login)MessagePool.Instance.Fetch(typeof(Actor_Login)));
