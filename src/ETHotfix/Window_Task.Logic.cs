@@ -81,11 +81,11 @@ namespace ETHotfix
 			{
 				if (p.Error == 0)
 				{
-					ItemGetComponent.Instance.ShowItemGet((int)p.Gold, 0, (int)p.Liveness, p.ItemRewards, false);
+					ItemGetComponent.Instance.ShowItemGet((int)p.Gold, 0, p.Liveness, p.ItemRewards, false);
 					// This assumes taskData has already arrived; a claim reply before the first
 					// task list would dereference null.
-					this.taskData.TodayLiveness += (int)p.Liveness;
-					this.taskData.WeekLiveness += (int)p.Liveness;
+					this.taskData.TodayLiveness += p.Liveness;
+					this.taskData.WeekLiveness += p.Liveness;
 					foreach (var userTask in this.taskData.UserTasks)
 					{
 						if (userTask.TaskId == p.TaskId)
@@ -105,7 +105,7 @@ namespace ETHotfix
 			{
 				if (p.Error == 0)
 				{
-					ItemGetComponent.Instance.ShowItemGet((int)p.Gold, 0, (int)p.Liveness, p.ItemRewards, false);
+					ItemGetComponent.Instance.ShowItemGet((int)p.Gold, 0, p.Liveness, p.ItemRewards, false);
 					var request = new Actor_GetUserTask();
 					SessionComponent.Instance.Session.Send(request);
 					return;
