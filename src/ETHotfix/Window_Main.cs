@@ -227,8 +227,8 @@ namespace ETHotfix
                 BagComponent.Instance.ItemInfos = data;
                 Debug.Log("收到背包消息");
                 ShengJianItemCountText.text = BagComponent.Instance.GetItemNumByItemId(3).ToString();
-                KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(101).ToString();
-                BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(102).ToString();
+                KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard).ToString();
+                BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard).ToString();
                 LingPaiItemCountText.text = BagComponent.Instance.GetItemNumByItemId(103).ToString();
 
             });
@@ -239,12 +239,12 @@ namespace ETHotfix
                 {
                     FlyingComponent.Instance.ShowTips(data.Message);
                     // 狂暴倒计时UI
-                    if (data.ItemId == 101)
+                    if (data.ItemId == ItemIdType.FrenzyCard)
                     {
                         IEnumeratorTool.StartCoroutine(OnKuangBaoCoolDownCtrl(30));
                     }
                     // 冰冻
-                    if (data.ItemId == 102)
+                    if (data.ItemId == ItemIdType.FreezeCard)
                     {
                         // Freeze adds the returned value to the boss countdown, extending the
                         // running OnBossLiveTime loop because it reads LiveTime each second.
@@ -412,10 +412,10 @@ namespace ETHotfix
         }
         private void OnBingDongButtonClick()
         {
-            if (BagComponent.Instance.GetItemNumByItemId(102) > 0)
+            if (BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard) > 0)
             {
                 var data = new Actor_UseItem();
-                data.ItemId = 102; // 102是冰冻的道具Id
+                data.ItemId = ItemIdType.FreezeCard; // 102是冰冻的道具Id
                 data.Num = 1;
                 SessionComponent.Instance.Session.Send(data);
             }
@@ -432,10 +432,10 @@ namespace ETHotfix
         }
         private void OnKuangBaoButtonClick()
         {
-            if (BagComponent.Instance.GetItemNumByItemId(101) > 0)
+            if (BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard) > 0)
             {
                 var data = new Actor_UseItem();
-                data.ItemId = 101; // 101是狂暴的道具Id
+                data.ItemId = ItemIdType.FrenzyCard; // 101是狂暴的道具Id
                 data.Num = 1;
                 SessionComponent.Instance.Session.Send(data);
             }
