@@ -1,6 +1,7 @@
 using BDFramework.DataListener;
 using BDFramework.ResourceMgr;
 using BDFramework.UFlux;
+using cfg.common;
 using ETHotfix;
 using Google.Protobuf.Collections;
 using SuperScrollView;
@@ -203,14 +204,14 @@ namespace MeldaVex.UI
             if (mail.Gold > 0)
             {
                 ItemInfo info = new ItemInfo();
-                info.ItemId = 1;
+                info.ItemId = (int)ItemType.Gold;
                 info.Num = mail.Gold;
                 _itemInfos.Add(info);
             }
             if (mail.RedDiamond > 0)
             {
                 ItemInfo info = new ItemInfo();
-                info.ItemId = 2;
+                info.ItemId = (int)ItemType.Diamond;
                 info.Num = mail.RedDiamond;
                 _itemInfos.Add(info);
             }
@@ -271,7 +272,7 @@ namespace MeldaVex.UI
             string name = info.ItemId.ToString();
             // Item 1 is the gold pseudo item from ReflushDetail, and its icon prefab has a
             // different name.
-            if (info.ItemId == 1)
+            if (info.ItemId == (int)ItemType.Gold)
             {
                 name = "j2";//金币图片不同所以特殊处理
             }
