@@ -101,13 +101,11 @@ namespace ETHotfix
                 // contact.
                 if (UserComponent.Instance.User.VIP <= 7)
                 {
-                    UIMessageData uIMessageData = new UIMessageData(WinMsg.CustomMessage, "如有疑问请联系客服\n<color=red>QQ：10000001或10000002</color>\n工作时间：周一至周五10:00-17:30\n非工作时间可留言咨询。");
-                    UIManager.Inst.SendMessage(WinEnum.Win_Popout, uIMessageData);
+                    UIManager.Inst.SendMessage(WinEnum.Win_Popout, new UIMessageData(WinMsg.CustomMessage, "如有疑问请联系客服\n<color=red>QQ：10000001或10000002</color>\n工作时间：周一至周五10:00-17:30\n非工作时间可留言咨询。"));
                 }
                 else
                 {
-                    UIMessageData uIMessageData = new UIMessageData(WinMsg.CustomMessage, "尊贵的VIP用户, 您的VIP专属客服：\n<color=red>微信号：10000003</color>\n工作时间：周一至周五10:00-17:30\n非工作时间可留言咨询。");
-                    UIManager.Inst.SendMessage(WinEnum.Win_Popout, uIMessageData);
+                    UIManager.Inst.SendMessage(WinEnum.Win_Popout, new UIMessageData(WinMsg.CustomMessage, "尊贵的VIP用户, 您的VIP专属客服：\n<color=red>微信号：10000003</color>\n工作时间：周一至周五10:00-17:30\n非工作时间可留言咨询。"));
                 }
             });
 

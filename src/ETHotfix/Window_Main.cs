@@ -362,8 +362,7 @@ namespace ETHotfix
                     s1 = "0" + seconds.ToString();
                 }
 
-                var reusltTime = s + ":" + s1;
-                FlushCoolDownTimeText.text = reusltTime;
+                FlushCoolDownTimeText.text = s + ":" + s1;
                 yield return new WaitForSeconds(1);
                 if (ReflushTime == 0)
                 {

@@ -187,8 +187,7 @@ namespace ETHotfix
         {
             base.Open();
 
-            var task = new Actor_GetUserSkin();
-            SessionComponent.Instance.Session.Send(task);
+            SessionComponent.Instance.Session.Send(new Actor_GetUserSkin());
         }
     }
 }

@@ -177,8 +177,7 @@ namespace ETHotfix
 		{
 			base.Open();
 
-			var task = new Actor_GetUserTask();
-			SessionComponent.Instance.Session.Send(task);
+			SessionComponent.Instance.Session.Send(new Actor_GetUserTask());
 		}
 
 		/// <summary>
