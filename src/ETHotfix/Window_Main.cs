@@ -147,7 +147,7 @@ namespace ETHotfix
             {
                 // For a list with several monsters, each one overwrites the same texts, so the
                 // screen ends up showing the last monster in the list.
-                var List = o as RepeatedField<Monster>;
+                var monsters = o as RepeatedField<Monster>;
                 var personCount = MapHelper.GetInBattleCount();
                 // Falls back to 10 when no cannon multiple info is equipped. Reward = level *
                 // multiple * people in battle, e.g. level 4, multiple 10, 3 people gives 120.
@@ -157,7 +157,7 @@ namespace ETHotfix
                 {
                     multiple = info.Level;
                 }
-                foreach (var item in List)
+                foreach (var item in monsters)
                 {
                     MonsterLevel = item.Level;
                     GoldRewardText.text = (item.Level * multiple * personCount).ToString();
@@ -179,7 +179,7 @@ namespace ETHotfix
             DataListenerTools.AddListener(DataListenerServer.GetService("ManualRefreshMonster"),Msg.ManualRefreshMonster,o =>
             {
                 // Same handling as the automatic refresh above.
-                var List = o as RepeatedField<Monster>;
+                var monsters = o as RepeatedField<Monster>;
                 var personCount = MapHelper.GetInBattleCount();
                 long multiple = 10;
                 var info = MapHelper.GetEquipedCannonMultipleInfo();
@@ -187,7 +187,7 @@ namespace ETHotfix
                 {
                     multiple = info.Level;
                 }
-                foreach (var item in List)
+                foreach (var item in monsters)
                 {
                     MonsterLevel = item.Level;
                     GoldRewardText.text = (item.Level * multiple * personCount).ToString();
