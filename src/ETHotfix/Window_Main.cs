@@ -351,18 +351,18 @@ namespace ETHotfix
             {
                 var minute = ReflushTime % 3600 / 60;
                 var seconds = ReflushTime % 60;
-                var s = minute.ToString();
+                var minuteText = minute.ToString();
                 if (minute <10)
                 {
-                     s = "0" + minute.ToString();
+                     minuteText = "0" + minute.ToString();
                 }
-                var s1 = seconds.ToString();
+                var secondsText = seconds.ToString();
                 if (seconds<10)
                 {
-                    s1 = "0" + seconds.ToString();
+                    secondsText = "0" + seconds.ToString();
                 }
 
-                FlushCoolDownTimeText.text = s + ":" + s1;
+                FlushCoolDownTimeText.text = minuteText + ":" + secondsText;
                 yield return new WaitForSeconds(1);
                 if (ReflushTime == 0)
                 {
