@@ -133,15 +133,15 @@ namespace ETHotfix
                     // retries.
                     for (int i = PlaneGo.transform.childCount - 1; i >= 0; i--)
                     {
-                        GameObject t = PlaneGo.transform.GetChild(i).gameObject;
-                        if (t.name!= "Plane" + Game.Scene.GetComponent<PlayerComponent>().SkinId)
+                        GameObject child = PlaneGo.transform.GetChild(i).gameObject;
+                        if (child.name!= "Plane" + Game.Scene.GetComponent<PlayerComponent>().SkinId)
                         {
-                            t.gameObject.SetActive(false);
+                            child.gameObject.SetActive(false);
                         }
                         else
                         {
-                            t.gameObject.SetActive(true);
-                            onShootPlane = t;
+                            child.gameObject.SetActive(true);
+                            onShootPlane = child;
                         }
                     }
                     if (onShootPlane == null)
