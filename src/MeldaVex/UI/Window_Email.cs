@@ -166,12 +166,12 @@ namespace MeldaVex.UI
             item.transform.Find("BtnHasSee").gameObject.SetActive(true);
 
 
-            string Cmd = "";
+            string stateText = "";
             // Whether this mail has attachments, counted as ReflushDetail does; the detail panel
             // is only filled on click, so a list refresh leaves an open panel on its own mail.
             if (mail.Gold > 0 || mail.RedDiamond > 0 || mail.ItemRewards.Count > 0)
             {
-                Cmd = mail.IsGet ? "已领取" : "可领取";
+                stateText = mail.IsGet ? "已领取" : "可领取";
                 // A claimed mail shows red "claimed". An unclaimed one hides the marker, so
                 // "claimable" is set but not shown.
                 item.transform.Find("BtnHasSee").gameObject.SetActive(mail.IsGet);
@@ -179,11 +179,11 @@ namespace MeldaVex.UI
             }
             else
             {
-                Cmd = "查看";
+                stateText = "查看";
                 item.transform.Find("BtnHasSee").gameObject.SetActive(false);
                 item.transform.Find("BtnHasSee/Text").GetComponent<Text>().color = new Color(0, 1, 0);
             }
-            item.transform.Find("BtnHasSee/Text").GetComponent<Text>().text = Cmd;
+            item.transform.Find("BtnHasSee/Text").GetComponent<Text>().text = stateText;
             return item;
         }
 
