@@ -53,10 +53,10 @@ namespace ETHotfix
             // Starts on the first point, so the first queued waypoint is reached at once and
             // dequeued on the first frame. An empty path throws here.
             go.transform.position = PositionList[0];
-            var Pcount = PositionList.Count - 1;
-            BDebug.Log("总数量:"+Pcount);
-            BDebug.Log("targetPostion:"+PositionList[Pcount]);
-            IEnumeratorTool.StartCoroutine(IEConstanSpeedMove2(go.transform,PositionList[Pcount],positions,1));
+            var lastIndex = PositionList.Count - 1;
+            BDebug.Log("总数量:"+lastIndex);
+            BDebug.Log("targetPostion:"+PositionList[lastIndex]);
+            IEnumeratorTool.StartCoroutine(IEConstanSpeedMove2(go.transform,PositionList[lastIndex],positions,1));
         }
 
         /// <summary>
