@@ -27,8 +27,8 @@ namespace ETHotfix
                 // per close.
                 if (NoviceComponent.Instance.FirPoputUpQueue.Count>0)
                 {
-                    var fp = NoviceComponent.Instance.FirPoputUpQueue.Dequeue();
-                    UIManager.Inst.ShowWindow(fp);
+                    var nextWin = NoviceComponent.Instance.FirPoputUpQueue.Dequeue();
+                    UIManager.Inst.ShowWindow(nextWin);
                 }
             });
             
