@@ -94,8 +94,8 @@ namespace ETHotfix
             long currentIndex = -1;
             for (int i = 0; i < p.RedPocketConfig.Count; ++i)
             {
-                var findex = p.RedPocketConfig[i].RedPocketCodition;
-                if (p.UserHarm < findex)
+                var condition = p.RedPocketConfig[i].RedPocketCodition;
+                if (p.UserHarm < condition)
                 {
                     break;
                 }
@@ -122,8 +122,8 @@ namespace ETHotfix
             int nCurrentIndex = 2;
             for (int i = 0; i < p.RedPocketConfig.Count; ++i)
             {
-                var findex = p.RedPocketConfig[i].RedPocketCodition;
-                if (p.UserHarm < findex)
+                var condition = p.RedPocketConfig[i].RedPocketCodition;
+                if (p.UserHarm < condition)
                 {
                     nCurrentIndex = i;
                     break;
