@@ -280,10 +280,10 @@ namespace MeldaVex.UI
             // The icon loads asynchronously, so a late icon is dropped once the recycled item
             // shows another row.
             BResources.AsyncLoad<GameObject>("Prefabs/Items/" + name ,
-                sp => {
-                    if (sp != null && item.UserObjectData == info)
+                prefab => {
+                    if (prefab != null && item.UserObjectData == info)
                     {
-                        item.transform.Find("ItemIcon").GetComponent<Image>().sprite = sp.GetComponent<SpriteRenderer>().sprite;
+                        item.transform.Find("ItemIcon").GetComponent<Image>().sprite = prefab.GetComponent<SpriteRenderer>().sprite;
                     }
                 });
             item.transform.Find("Text").GetComponent<Text>().text = info.Num.ToString();

@@ -118,10 +118,10 @@ namespace MeldaVex.UI
                 // Only the first item of a tier is shown, even when more exist. A late icon is
                 // dropped once the pooled row shows another tier.
                 BResources.AsyncLoad<UnityEngine.GameObject>("Prefabs/Items/" + charge.Items[0].ItemId.ToString(),
-                spr => {
-                    if (spr != null && item.UserObjectData == charge)
+                prefab => {
+                    if (prefab != null && item.UserObjectData == charge)
                     {
-                        item.transform.Find("3/ItemImage").GetComponent<Image>().sprite = spr.GetComponent<UnityEngine.SpriteRenderer>().sprite;
+                        item.transform.Find("3/ItemImage").GetComponent<Image>().sprite = prefab.GetComponent<UnityEngine.SpriteRenderer>().sprite;
                         item.transform.Find("3/ItemImage").GetComponent<Image>().SetNativeSize();
                     }
                 });
