@@ -157,13 +157,13 @@ namespace MeldaVex.UI
 					PriceRewardsTrans.Find($"{i}/Items/{102}").gameObject.SetActive(false);
 					PriceRewardsTrans.Find($"{i}/Items/{103}").gameObject.SetActive(false);
 					//金币
-					var rewardItem2 = PriceRewardsTrans.Find($"{i}/Items/{1}");
-					if (rewardItem2 != null)
+					var goldItem = PriceRewardsTrans.Find($"{i}/Items/{1}");
+					if (goldItem != null)
 					{
-						rewardItem2.gameObject.SetActive(true);
+						goldItem.gameObject.SetActive(true);
 						// Values above 10000 are shown as whole units of 万 using integer division,
 						// e.g. 25000 gold shows as "x2万".
-						rewardItem2.transform.Find("Text").GetComponent<Text>().text =
+						goldItem.transform.Find("Text").GetComponent<Text>().text =
 							$"x{(chargeData.gold > 10000 ? (chargeData.gold / 10000).ToString() + "万" : chargeData.gold.ToString())}";
 					}
 					
