@@ -101,13 +101,11 @@ namespace ETHotfix
                 // contact.
                 if (UserComponent.Instance.User.VIP <= 7)
                 {
-                    UIMessageData uIMessageData = new UIMessageData(WinMsg.CustomMessage, "如有疑问请联系客服\n<color=red>QQ：10000001或10000002</color>\n工作时间：周一至周五10:00-17:30\n非工作时间可留言咨询。");
-                    UIManager.Inst.SendMessage(WinEnum.Win_Popout, uIMessageData);
+                    UIManager.Inst.SendMessage(WinEnum.Win_Popout, new UIMessageData(WinMsg.CustomMessage, "如有疑问请联系客服\n<color=red>QQ：10000001或10000002</color>\n工作时间：周一至周五10:00-17:30\n非工作时间可留言咨询。"));
                 }
                 else
                 {
-                    UIMessageData uIMessageData = new UIMessageData(WinMsg.CustomMessage, "尊贵的VIP用户, 您的VIP专属客服：\n<color=red>微信号：10000003</color>\n工作时间：周一至周五10:00-17:30\n非工作时间可留言咨询。");
-                    UIManager.Inst.SendMessage(WinEnum.Win_Popout, uIMessageData);
+                    UIManager.Inst.SendMessage(WinEnum.Win_Popout, new UIMessageData(WinMsg.CustomMessage, "尊贵的VIP用户, 您的VIP专属客服：\n<color=red>微信号：10000003</color>\n工作时间：周一至周五10:00-17:30\n非工作时间可留言咨询。"));
                 }
             });
 
@@ -135,15 +133,15 @@ namespace ETHotfix
                     // retries.
                     for (int i = PlaneGo.transform.childCount - 1; i >= 0; i--)
                     {
-                        GameObject t = PlaneGo.transform.GetChild(i).gameObject;
-                        if (t.name!= "Plane" + Game.Scene.GetComponent<PlayerComponent>().SkinId)
+                        GameObject child = PlaneGo.transform.GetChild(i).gameObject;
+                        if (child.name!= "Plane" + Game.Scene.GetComponent<PlayerComponent>().SkinId)
                         {
-                            t.gameObject.SetActive(false);
+                            child.gameObject.SetActive(false);
                         }
                         else
                         {
-                            t.gameObject.SetActive(true);
-                            onShootPlane = t;
+                            child.gameObject.SetActive(true);
+                            onShootPlane = child;
                         }
                     }
                     if (onShootPlane == null)

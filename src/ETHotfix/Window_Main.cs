@@ -147,7 +147,7 @@ namespace ETHotfix
             {
                 // For a list with several monsters, each one overwrites the same texts, so the
                 // screen ends up showing the last monster in the list.
-                var List = o as RepeatedField<Monster>;
+                var monsters = o as RepeatedField<Monster>;
                 var personCount = MapHelper.GetInBattleCount();
                 // Falls back to 10 when no cannon multiple info is equipped. Reward = level *
                 // multiple * people in battle, e.g. level 4, multiple 10, 3 people gives 120.
@@ -157,7 +157,7 @@ namespace ETHotfix
                 {
                     multiple = info.Level;
                 }
-                foreach (var item in List)
+                foreach (var item in monsters)
                 {
                     MonsterLevel = item.Level;
                     GoldRewardText.text = (item.Level * multiple * personCount).ToString();
@@ -179,7 +179,7 @@ namespace ETHotfix
             DataListenerTools.AddListener(DataListenerServer.GetService("ManualRefreshMonster"),Msg.ManualRefreshMonster,o =>
             {
                 // Same handling as the automatic refresh above.
-                var List = o as RepeatedField<Monster>;
+                var monsters = o as RepeatedField<Monster>;
                 var personCount = MapHelper.GetInBattleCount();
                 long multiple = 10;
                 var info = MapHelper.GetEquipedCannonMultipleInfo();
@@ -187,7 +187,7 @@ namespace ETHotfix
                 {
                     multiple = info.Level;
                 }
-                foreach (var item in List)
+                foreach (var item in monsters)
                 {
                     MonsterLevel = item.Level;
                     GoldRewardText.text = (item.Level * multiple * personCount).ToString();
@@ -227,8 +227,8 @@ namespace ETHotfix
                 BagComponent.Instance.ItemInfos = data;
                 Debug.Log("收到背包消息");
                 ShengJianItemCountText.text = BagComponent.Instance.GetItemNumByItemId(3).ToString();
-                KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(101).ToString();
-                BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(102).ToString();
+                KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard).ToString();
+                BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard).ToString();
                 LingPaiItemCountText.text = BagComponent.Instance.GetItemNumByItemId(103).ToString();
 
             });
@@ -239,12 +239,12 @@ namespace ETHotfix
                 {
                     FlyingComponent.Instance.ShowTips(data.Message);
                     // 狂暴倒计时UI
-                    if (data.ItemId == 101)
+                    if (data.ItemId == ItemIdType.FrenzyCard)
                     {
                         IEnumeratorTool.StartCoroutine(OnKuangBaoCoolDownCtrl(30));
                     }
                     // 冰冻
-                    if (data.ItemId == 102)
+                    if (data.ItemId == ItemIdType.FreezeCard)
                     {
                         // Freeze adds the returned value to the boss countdown, extending the
                         // running OnBossLiveTime loop because it reads LiveTime each second.
@@ -351,19 +351,18 @@ namespace ETHotfix
             {
                 var minute = ReflushTime % 3600 / 60;
                 var seconds = ReflushTime % 60;
-                var s = minute.ToString();
+                var minuteText = minute.ToString();
                 if (minute <10)
                 {
-                     s = "0" + minute.ToString();
+                     minuteText = "0" + minute.ToString();
                 }
-                var s1 = seconds.ToString();
+                var secondsText = seconds.ToString();
                 if (seconds<10)
                 {
-                    s1 = "0" + seconds.ToString();
+                    secondsText = "0" + seconds.ToString();
                 }
 
-                var reusltTime = s + ":" + s1;
-                FlushCoolDownTimeText.text = reusltTime;
+                FlushCoolDownTimeText.text = minuteText + ":" + secondsText;
                 yield return new WaitForSeconds(1);
                 if (ReflushTime == 0)
                 {
@@ -412,10 +411,10 @@ namespace ETHotfix
         }
         private void OnBingDongButtonClick()
         {
-            if (BagComponent.Instance.GetItemNumByItemId(102) > 0)
+            if (BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard) > 0)
             {
                 var data = new Actor_UseItem();
-                data.ItemId = 102; // 102是冰冻的道具Id
+                data.ItemId = ItemIdType.FreezeCard; // 102是冰冻的道具Id
                 data.Num = 1;
                 SessionComponent.Instance.Session.Send(data);
             }
@@ -432,10 +431,10 @@ namespace ETHotfix
         }
         private void OnKuangBaoButtonClick()
         {
-            if (BagComponent.Instance.GetItemNumByItemId(101) > 0)
+            if (BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard) > 0)
             {
                 var data = new Actor_UseItem();
-                data.ItemId = 101; // 101是狂暴的道具Id
+                data.ItemId = ItemIdType.FrenzyCard; // 101是狂暴的道具Id
                 data.Num = 1;
                 SessionComponent.Instance.Session.Send(data);
             }

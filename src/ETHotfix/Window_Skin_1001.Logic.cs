@@ -27,8 +27,8 @@ namespace ETHotfix
                 // per close.
                 if (NoviceComponent.Instance.FirPoputUpQueue.Count>0)
                 {
-                    var fp = NoviceComponent.Instance.FirPoputUpQueue.Dequeue();
-                    UIManager.Inst.ShowWindow(fp);
+                    var nextWin = NoviceComponent.Instance.FirPoputUpQueue.Dequeue();
+                    UIManager.Inst.ShowWindow(nextWin);
                 }
             });
             
@@ -84,8 +84,7 @@ namespace ETHotfix
         {
             base.Open();
 
-            var task = new Actor_GetUserSkin();
-            SessionComponent.Instance.Session.Send(task);
+            SessionComponent.Instance.Session.Send(new Actor_GetUserSkin());
         }
     }
 }

@@ -1,6 +1,7 @@
 using BDFramework.DataListener;
 using BDFramework.ResourceMgr;
 using BDFramework.UFlux;
+using cfg.common;
 using ETHotfix;
 using Google.Protobuf.Collections;
 using SuperScrollView;
@@ -165,12 +166,12 @@ namespace MeldaVex.UI
             item.transform.Find("BtnHasSee").gameObject.SetActive(true);
 
 
-            string Cmd = "";
+            string stateText = "";
             // Whether this mail has attachments, counted as ReflushDetail does; the detail panel
             // is only filled on click, so a list refresh leaves an open panel on its own mail.
             if (mail.Gold > 0 || mail.RedDiamond > 0 || mail.ItemRewards.Count > 0)
             {
-                Cmd = mail.IsGet ? "已领取" : "可领取";
+                stateText = mail.IsGet ? "已领取" : "可领取";
                 // A claimed mail shows red "claimed". An unclaimed one hides the marker, so
                 // "claimable" is set but not shown.
                 item.transform.Find("BtnHasSee").gameObject.SetActive(mail.IsGet);
@@ -178,11 +179,11 @@ namespace MeldaVex.UI
             }
             else
             {
-                Cmd = "查看";
+                stateText = "查看";
                 item.transform.Find("BtnHasSee").gameObject.SetActive(false);
                 item.transform.Find("BtnHasSee/Text").GetComponent<Text>().color = new Color(0, 1, 0);
             }
-            item.transform.Find("BtnHasSee/Text").GetComponent<Text>().text = Cmd;
+            item.transform.Find("BtnHasSee/Text").GetComponent<Text>().text = stateText;
             return item;
         }
 
@@ -203,14 +204,14 @@ namespace MeldaVex.UI
             if (mail.Gold > 0)
             {
                 ItemInfo info = new ItemInfo();
-                info.ItemId = 1;
+                info.ItemId = (int)ItemType.Gold;
                 info.Num = mail.Gold;
                 _itemInfos.Add(info);
             }
             if (mail.RedDiamond > 0)
             {
                 ItemInfo info = new ItemInfo();
-                info.ItemId = 2;
+                info.ItemId = (int)ItemType.Diamond;
                 info.Num = mail.RedDiamond;
                 _itemInfos.Add(info);
             }
@@ -271,7 +272,7 @@ namespace MeldaVex.UI
             string name = info.ItemId.ToString();
             // Item 1 is the gold pseudo item from ReflushDetail, and its icon prefab has a
             // different name.
-            if (info.ItemId == 1)
+            if (info.ItemId == (int)ItemType.Gold)
             {
                 name = "j2";//金币图片不同所以特殊处理
             }
@@ -279,10 +280,10 @@ namespace MeldaVex.UI
             // The icon loads asynchronously, so a late icon is dropped once the recycled item
             // shows another row.
             BResources.AsyncLoad<GameObject>("Prefabs/Items/" + name ,
-                sp => {
-                    if (sp != null && item.UserObjectData == info)
+                prefab => {
+                    if (prefab != null && item.UserObjectData == info)
                     {
-                        item.transform.Find("ItemIcon").GetComponent<Image>().sprite = sp.GetComponent<SpriteRenderer>().sprite;
+                        item.transform.Find("ItemIcon").GetComponent<Image>().sprite = prefab.GetComponent<SpriteRenderer>().sprite;
                     }
                 });
             item.transform.Find("Text").GetComponent<Text>().text = info.Num.ToString();
