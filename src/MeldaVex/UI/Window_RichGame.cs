@@ -959,7 +959,7 @@ namespace MeldaVex.UI
             while (startSpaceX > -126f)
             {
                 startSpaceX -= 5.8f;
-                ((HorizontalOrVerticalLayoutGroup) SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>()).spacing =
+                SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>().spacing =
                     startSpaceX;
                 yield return new WaitForSeconds(0.001f);
             }
@@ -969,13 +969,13 @@ namespace MeldaVex.UI
                 startSpaceX = -126.0f;
             }
 
-            ((HorizontalOrVerticalLayoutGroup) SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>()).spacing =
+            SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>().spacing =
                 startSpaceX;
             yield return new WaitForSeconds(0.05f);
             while (startSpaceX < 10)
             {
                 startSpaceX += 5.8f;
-                ((HorizontalOrVerticalLayoutGroup) SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>()).spacing =
+                SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>().spacing =
                     startSpaceX;
                 yield return new WaitForSeconds(0.001f);
             }
@@ -985,7 +985,7 @@ namespace MeldaVex.UI
                 startSpaceX = 10;
             }
 
-            ((HorizontalOrVerticalLayoutGroup)SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>()).spacing =
+            SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>().spacing =
                 startSpaceX;
 
             // If the start reply has not arrived yet, the shuffle runs again after 0.1 s until it
