@@ -582,8 +582,8 @@ namespace MeldaVex.UI
                 {
                     // Displayed reward is bet per hand times the whole multiple, e.g. bet 500 and
                     // total 3 gives 1500; the server amounts in obj are what is actually granted.
-                    int num = mBetNum * totalCount;
-                    string reward = num + (mBetType == 1 ? "金币" : "红钻");
+                    int rewardNum = mBetNum * totalCount;
+                    string reward = rewardNum + (mBetType == 1 ? "金币" : "红钻");
                     // Equal to the hand count means the payout matches the stake, e.g. 10 hands at
                     // 10x total; above or below picks the win or loss message.
                     if (totalCount == mHandCount)
