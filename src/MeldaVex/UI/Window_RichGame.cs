@@ -848,8 +848,8 @@ namespace MeldaVex.UI
 
             for (int i = 0; i < mRichGameData.RedDiamondBets.Count; i++)
             {
-                var num = mRichGameData.RedDiamondBets[i] < 10000 ? mRichGameData.RedDiamondBets[i].ToString() : mRichGameData.RedDiamondBets[i] / 10000 + "万";
-                RedDiamondBetButtonTrans.Find($"{i + 1}/Text").GetComponent<Text>().text = num + "";
+                var numRedDiamond = mRichGameData.RedDiamondBets[i] < 10000 ? mRichGameData.RedDiamondBets[i].ToString() : mRichGameData.RedDiamondBets[i] / 10000 + "万";
+                RedDiamondBetButtonTrans.Find($"{i + 1}/Text").GetComponent<Text>().text = numRedDiamond + "";
                 RedDiamondBetButtonTrans.Find((i + 1).ToString()).GetComponent<Button>().onClick.RemoveAllListeners();
                 int index = i;
                 RedDiamondBetButtonTrans.Find((i + 1).ToString()).GetComponent<Button>().onClick.AddListener(() =>
