@@ -40,16 +40,16 @@ namespace ETHotfix
 
 		public int CalculateSize()
 		{
-			int num = 0;
+			int size = 0;
 			if (this.Name.Length != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeStringSize(this.Name);
+				size += 1 + CodedOutputStream.ComputeStringSize(this.Name);
 			}
 			if (this.HeadUrl.Length != 0)
 			{
-				num += 1 + CodedOutputStream.ComputeStringSize(this.HeadUrl);
+				size += 1 + CodedOutputStream.ComputeStringSize(this.HeadUrl);
 			}
-			return num;
+			return size;
 		}
 
 		/// <summary>
@@ -60,12 +60,12 @@ namespace ETHotfix
 		{
 			this.name_ = "";
 			this.headUrl_ = "";
-			uint num;
-			while ((num = input.ReadTag()) != 0u)
+			uint tag;
+			while ((tag = input.ReadTag()) != 0u)
 			{
-				if (num != 10u)
+				if (tag != 10u)
 				{
-					if (num != 18u)
+					if (tag != 18u)
 					{
 						// Unknown tags are skipped rather than rejected, so a newer sender can add
 						// fields without breaking this reader.
