@@ -620,18 +620,18 @@ namespace MeldaVex.UI
 
             for (int i = 1; i <= 4; i++)
             {
-                var for_start_Trans = SelfFourPersionTrans.Find( i.ToString());
+                var handTrans = SelfFourPersionTrans.Find( i.ToString());
 
                 for (int j = 1; j <= 5; j++)
                 {
-                    ShowPerCard(for_start_Trans.transform.Find("CardList/"+j),this.spaceWardData[i].Cards[j-1]);
+                    ShowPerCard(handTrans.transform.Find("CardList/"+j),this.spaceWardData[i].Cards[j-1]);
                     SoundComponent.Instance.PlayClip("Prefabs/Audio/settle");
                     yield return new WaitForSeconds(0.01f);
                 }
                 yield return new WaitForSeconds(0.01f);
               
-                for_start_Trans.transform.Find("Type").GetComponent<Text>().text = SpaceWarTypeName[this.spaceWardData[i].Type];
-                for_start_Trans.transform.Find("Type").gameObject.SetActive(true);
+                handTrans.transform.Find("Type").GetComponent<Text>().text = SpaceWarTypeName[this.spaceWardData[i].Type];
+                handTrans.transform.Find("Type").gameObject.SetActive(true);
                 
                 
                 //显示弹出框
@@ -658,21 +658,21 @@ namespace MeldaVex.UI
            
             for (int i = 1; i <= 4; i++)
             {
-                var for_start_Trans = SelfFourPersionTrans.Find( i.ToString());
-                for_start_Trans.transform.Find("Result").gameObject.SetActive(true);
+                var handTrans = SelfFourPersionTrans.Find( i.ToString());
+                handTrans.transform.Find("Result").gameObject.SetActive(true);
                 if (this.spaceWardData[i].Type > this.spaceWardData[0].Type)
                 {
                     //自己的结果自己来结算
-                    for_start_Trans.transform.Find("Result/Win").gameObject.SetActive(true);
-                    for_start_Trans.transform.Find("Result/Lose").gameObject.SetActive(false);
+                    handTrans.transform.Find("Result/Win").gameObject.SetActive(true);
+                    handTrans.transform.Find("Result/Lose").gameObject.SetActive(false);
                     
                     
                     // Gold coins on a winning hand only fly off when the local player staked gold
                     // there; the name test below separates gold clones from red diamond clones.
                     if(MyBetGoldDic.ContainsKey(i)&&MyBetGoldDic[i]>0)
-                    for (int j = for_start_Trans.Find("Coins").childCount - 1; j >= 0; j--)
+                    for (int j = handTrans.Find("Coins").childCount - 1; j >= 0; j--)
                     {
-                        var go = for_start_Trans.Find("Coins").GetChild(j).gameObject;
+                        var go = handTrans.Find("Coins").GetChild(j).gameObject;
                         if (go.activeSelf)
                         {
                             Vector3 endPos = Vector3.zero;
@@ -699,9 +699,9 @@ namespace MeldaVex.UI
                         }
                     }
                     if(MyBetRedDiamondDic.ContainsKey(i)&&MyBetRedDiamondDic[i]>0)
-                        for (int j = for_start_Trans.Find("Coins").childCount - 1; j >= 0; j--)
+                        for (int j = handTrans.Find("Coins").childCount - 1; j >= 0; j--)
                         {
-                            var go = for_start_Trans.Find("Coins").GetChild(j).gameObject;
+                            var go = handTrans.Find("Coins").GetChild(j).gameObject;
                             if (go.activeSelf)
                             {
                                 Vector3 endPos = Vector3.zero;
@@ -727,13 +727,13 @@ namespace MeldaVex.UI
                 }
                 else
                 {
-                    for_start_Trans.transform.Find("Result/Win").gameObject.SetActive(false);
-                    for_start_Trans.transform.Find("Result/Lose").gameObject.SetActive(true);
+                    handTrans.transform.Find("Result/Win").gameObject.SetActive(false);
+                    handTrans.transform.Find("Result/Lose").gameObject.SetActive(true);
                     // On a losing hand every active coin, of any owner, flies to the banker's
                     // matching counter and is destroyed on arrival.
-                    for (int j = for_start_Trans.Find("Coins").childCount - 1; j >= 0; j--)
+                    for (int j = handTrans.Find("Coins").childCount - 1; j >= 0; j--)
                     {
-                        var go = for_start_Trans.Find("Coins").GetChild(j).gameObject;
+                        var go = handTrans.Find("Coins").GetChild(j).gameObject;
                         if (go.activeSelf)
                         {
                             Vector3 endPos = Vector3.zero;
@@ -762,11 +762,11 @@ namespace MeldaVex.UI
             SoundComponent.Instance.PlayClip("Prefabs/Audio/bet");
             for (int i = 1; i <= 4; i++)
             {
-                var for_start_Trans = SelfFourPersionTrans.Find( i.ToString());
-                for_start_Trans.transform.Find("SelfBet").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("Select").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("TotalBet/Gold/Text").GetComponent<Text>().text = 0+"";
-                for_start_Trans.transform.Find("TotalBet/RedDiamond/Text").GetComponent<Text>().text = 0+"";
+                var handTrans = SelfFourPersionTrans.Find( i.ToString());
+                handTrans.transform.Find("SelfBet").gameObject.SetActive(false);
+                handTrans.transform.Find("Select").gameObject.SetActive(false);
+                handTrans.transform.Find("TotalBet/Gold/Text").GetComponent<Text>().text = 0+"";
+                handTrans.transform.Find("TotalBet/RedDiamond/Text").GetComponent<Text>().text = 0+"";
                 if (this.spaceWardData != null)
                 {
                     foreach (var data in this.spaceWardData)
@@ -775,14 +775,14 @@ namespace MeldaVex.UI
                         {
                             if (data.MyBetGold > 0 || data.MyBetRedDiamond > 0)
                             {
-                                for_start_Trans.transform.Find("SelfBet").gameObject.SetActive(true);
-                                for_start_Trans.transform.Find("Select").gameObject.SetActive(true);
-                                for_start_Trans.transform.Find("SelfBet/Gold/Text").GetComponent<Text>().text = data.MyBetGold<=10000? data.MyBetGold.ToString():data.MyBetGold/10000+"万";
-                                for_start_Trans.transform.Find("SelfBet/RedDiamond/Text").GetComponent<Text>().text = data.MyBetRedDiamond<=10000? data.MyBetRedDiamond.ToString():data.MyBetRedDiamond/10000+"万";
+                                handTrans.transform.Find("SelfBet").gameObject.SetActive(true);
+                                handTrans.transform.Find("Select").gameObject.SetActive(true);
+                                handTrans.transform.Find("SelfBet/Gold/Text").GetComponent<Text>().text = data.MyBetGold<=10000? data.MyBetGold.ToString():data.MyBetGold/10000+"万";
+                                handTrans.transform.Find("SelfBet/RedDiamond/Text").GetComponent<Text>().text = data.MyBetRedDiamond<=10000? data.MyBetRedDiamond.ToString():data.MyBetRedDiamond/10000+"万";
                             }
 
-                            for_start_Trans.transform.Find("TotalBet/Gold/Text").GetComponent<Text>().text = data.TotalBetGold<=10000? data.TotalBetGold.ToString():data.TotalBetGold/10000+"万";
-                            for_start_Trans.transform.Find("TotalBet/RedDiamond/Text").GetComponent<Text>().text = data.TotalBetRedDiamond<=10000? data.TotalBetRedDiamond.ToString():data.TotalBetRedDiamond/10000+"万";
+                            handTrans.transform.Find("TotalBet/Gold/Text").GetComponent<Text>().text = data.TotalBetGold<=10000? data.TotalBetGold.ToString():data.TotalBetGold/10000+"万";
+                            handTrans.transform.Find("TotalBet/RedDiamond/Text").GetComponent<Text>().text = data.TotalBetRedDiamond<=10000? data.TotalBetRedDiamond.ToString():data.TotalBetRedDiamond/10000+"万";
                             break;
                         }
                     }
@@ -790,7 +790,7 @@ namespace MeldaVex.UI
 
                 for (int j = 1; j <= 5; j++)
                 {
-                    for_start_Trans.transform.Find("CardList/" + j).gameObject.SetActive(false);
+                    handTrans.transform.Find("CardList/" + j).gameObject.SetActive(false);
                 }
             }
         }
@@ -813,25 +813,25 @@ namespace MeldaVex.UI
 
             for (int i = 1; i <= 4; i++)
             {
-                var for_start_Trans = SelfFourPersionTrans.Find( i.ToString());
-                for_start_Trans.transform.Find("CardList").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("Result").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("Type").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("SelfBet").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("Select").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("BetTips").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("TotalBet/Gold/Text").GetComponent<Text>().text = 0+"";
-                for_start_Trans.transform.Find("TotalBet/RedDiamond/Text").GetComponent<Text>().text = 0+"";
+                var handTrans = SelfFourPersionTrans.Find( i.ToString());
+                handTrans.transform.Find("CardList").gameObject.SetActive(false);
+                handTrans.transform.Find("Result").gameObject.SetActive(false);
+                handTrans.transform.Find("Type").gameObject.SetActive(false);
+                handTrans.transform.Find("SelfBet").gameObject.SetActive(false);
+                handTrans.transform.Find("Select").gameObject.SetActive(false);
+                handTrans.transform.Find("BetTips").gameObject.SetActive(false);
+                handTrans.transform.Find("TotalBet/Gold/Text").GetComponent<Text>().text = 0+"";
+                handTrans.transform.Find("TotalBet/RedDiamond/Text").GetComponent<Text>().text = 0+"";
                 for (int j = 1; j <= 5; j++)
                 {
-                    for_start_Trans.transform.Find("CardList/" + j).gameObject.SetActive(false);
+                    handTrans.transform.Find("CardList/" + j).gameObject.SetActive(false);
                 }
 
                 // Walking backwards keeps the indices valid while children are removed; inactive
                 // templates are kept for cloning.
-                for (int j = for_start_Trans.transform.Find("Coins").childCount - 1; j >= 0; j--)
+                for (int j = handTrans.transform.Find("Coins").childCount - 1; j >= 0; j--)
                 {
-                    var go = for_start_Trans.transform.Find("Coins").GetChild(j).gameObject;
+                    var go = handTrans.transform.Find("Coins").GetChild(j).gameObject;
                     if (go.activeSelf)
                     {
                         GameObject.Destroy(go);
@@ -866,15 +866,15 @@ namespace MeldaVex.UI
             
             for (int i = 1; i <= 4; i++)
             {
-                var for_start_Trans = SelfFourPersionTrans.Find( i.ToString());
-                for_start_Trans.transform.Find("CardList").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("CardList/Line").gameObject.SetActive(false);
-                for_start_Trans.transform.Find("CardList").gameObject.SetActive(true);
-                for_start_Trans.transform.Find("BetTips").gameObject.SetActive(false);
+                var handTrans = SelfFourPersionTrans.Find( i.ToString());
+                handTrans.transform.Find("CardList").gameObject.SetActive(false);
+                handTrans.transform.Find("CardList/Line").gameObject.SetActive(false);
+                handTrans.transform.Find("CardList").gameObject.SetActive(true);
+                handTrans.transform.Find("BetTips").gameObject.SetActive(false);
                 for (int j = 1; j <= 5; j++)
                 {
-                    for_start_Trans.transform.Find("CardList/" + j + "/UnShow").gameObject.SetActive(true);
-                    for_start_Trans.transform.Find("CardList/" + j).gameObject.SetActive(true);
+                    handTrans.transform.Find("CardList/" + j + "/UnShow").gameObject.SetActive(true);
+                    handTrans.transform.Find("CardList/" + j).gameObject.SetActive(true);
                     SoundComponent.Instance.PlayClip("Prefabs/Audio/deal");
                     yield return new WaitForSeconds(0.01f);
                 }
