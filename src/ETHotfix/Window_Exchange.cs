@@ -577,11 +577,11 @@ namespace ETHotfix
 			for (int i = 0; i < 2; i++)
 			{
 				///得到物品信息索引
-				var currentExchangeId = index * 2 + i;
+				var infoIndex = index * 2 + i;
 
 				// Index past the list end hides the slot. This covers the extra row added in
 				// SetData.
-				if (currentExchangeId >= goldItemInfos.Count)
+				if (infoIndex >= goldItemInfos.Count)
 				{
 					item.transform.Find("Item" + (i + 1)).gameObject.SetActive(false);
 					continue;
@@ -589,7 +589,7 @@ namespace ETHotfix
 				
 				// Entries with VipLimit above 5 are hidden from players below that level. Limits 1
 				// to 5 stay visible with a badge.
-				if (goldItemInfos[currentExchangeId].VipLimit > 5 && UserComponent.Instance.User.VIP < goldItemInfos[currentExchangeId].VipLimit)
+				if (goldItemInfos[infoIndex].VipLimit > 5 && UserComponent.Instance.User.VIP < goldItemInfos[infoIndex].VipLimit)
 				{
 					item.transform.Find("Item" + (i + 1)).gameObject.SetActive(false);
 					continue;
@@ -598,17 +598,17 @@ namespace ETHotfix
 				Transform trans = item.transform.Find("Item" + (i + 1));
 				trans.gameObject.SetActive(true);
 
-				trans.transform.Find("PriceText").GetComponent<Text>().text = goldItemInfos[currentExchangeId].Num > 10000 ? (goldItemInfos[currentExchangeId].Num / 10000f) + "万" : goldItemInfos[currentExchangeId].Num.ToString();
-				trans.transform.Find("ItemText").GetComponent<Text>().text = goldItemInfos[currentExchangeId].ExchangeName;
+				trans.transform.Find("PriceText").GetComponent<Text>().text = goldItemInfos[infoIndex].Num > 10000 ? (goldItemInfos[infoIndex].Num / 10000f) + "万" : goldItemInfos[infoIndex].Num.ToString();
+				trans.transform.Find("ItemText").GetComponent<Text>().text = goldItemInfos[infoIndex].ExchangeName;
 
-				if (goldItemInfos[currentExchangeId].VipLimit == 0)
+				if (goldItemInfos[infoIndex].VipLimit == 0)
 				{
 					trans.transform.Find("Vip").gameObject.SetActive(false);
 				}
 				else
 				{
 					trans.transform.Find("Vip").gameObject.SetActive(true);
-					trans.transform.Find("Vip/Text").GetComponent<Text>().text = "VIP" + goldItemInfos[currentExchangeId].VipLimit;
+					trans.transform.Find("Vip/Text").GetComponent<Text>().text = "VIP" + goldItemInfos[infoIndex].VipLimit;
 				}
 				
 				// 设置折扣
@@ -622,18 +622,18 @@ namespace ETHotfix
 				}
 				// A stock above 10 leaves the limit text blank; 10 or fewer shows the remaining
 				// count for the day.
-				if (goldItemInfos[currentExchangeId].Stock > 10)
+				if (goldItemInfos[infoIndex].Stock > 10)
 				{
 					trans.transform.Find("TextLimit").GetComponent<Text>().text = "";
 				}
 				else
 				{
-					trans.transform.Find("TextLimit").GetComponent<Text>().text = "当日可领取" + goldItemInfos[currentExchangeId].Stock + "次";
+					trans.transform.Find("TextLimit").GetComponent<Text>().text = "当日可领取" + goldItemInfos[infoIndex].Stock + "次";
 				}
 
 				// startGoldExchangeId is 0, so the icon number is the ExchangeId itself, capped at
 				// 6. Any id from 6 upward loads "j6".
-				var imageId = goldItemInfos[currentExchangeId].ExchangeId - startGoldExchangeId;
+				var imageId = goldItemInfos[infoIndex].ExchangeId - startGoldExchangeId;
 				if (imageId > 6)
 				{
 					imageId = 6;
@@ -652,7 +652,7 @@ namespace ETHotfix
 				});
 				
 				//设置是否能够兑换，如果库存大于0并且钻石足够才要设置
-				if (goldItemInfos[currentExchangeId].Stock > 0 && UserComponent.Instance.User.RedDiamond >= goldItemInfos[currentExchangeId].Num)
+				if (goldItemInfos[infoIndex].Stock > 0 && UserComponent.Instance.User.RedDiamond >= goldItemInfos[infoIndex].Num)
 				{
 					trans.transform.Find("CanExchange").gameObject.SetActive(true);
 				}
@@ -668,7 +668,7 @@ namespace ETHotfix
 				
 				// Copied into a local so the handler keeps this slot's entry rather than the loop
 				// index.
-				ExchangeInfo iteminfo = goldItemInfos[currentExchangeId];
+				ExchangeInfo iteminfo = goldItemInfos[infoIndex];
 				btn.onClick.AddListener(() =>
 				{
 					UIManager.Inst.ShowWindow(WinEnum.Win_Popout, true, UILayer.Top);
@@ -699,15 +699,15 @@ namespace ETHotfix
 			for (int i = 0; i < 2; i++)
 			{
 				///得到物品信息索引
-				var currentExchangeId = index * 2 + i;
+				var infoIndex = index * 2 + i;
 
-				if (currentExchangeId >= propItemInfos.Count)
+				if (infoIndex >= propItemInfos.Count)
 				{
 					item.transform.Find("Item" + (i + 1)).gameObject.SetActive(false);
 					continue;
 				}
 								
-				if (propItemInfos[currentExchangeId].VipLimit > 5 && UserComponent.Instance.User.VIP < propItemInfos[currentExchangeId].VipLimit)
+				if (propItemInfos[infoIndex].VipLimit > 5 && UserComponent.Instance.User.VIP < propItemInfos[infoIndex].VipLimit)
 				{
 					item.transform.Find("Item" + (i + 1)).gameObject.SetActive(false);
 					continue;
@@ -716,12 +716,12 @@ namespace ETHotfix
 				Transform trans = item.transform.Find("Item" + (i + 1));
 				trans.gameObject.SetActive(true);
 
-				trans.transform.Find("PriceText").GetComponent<Text>().text = propItemInfos[currentExchangeId].Num > 10000 ? (propItemInfos[currentExchangeId].Num / 10000f) + "万" : propItemInfos[currentExchangeId].Num.ToString();
-				trans.transform.Find("ItemText").GetComponent<Text>().text = propItemInfos[currentExchangeId].ExchangeName;
+				trans.transform.Find("PriceText").GetComponent<Text>().text = propItemInfos[infoIndex].Num > 10000 ? (propItemInfos[infoIndex].Num / 10000f) + "万" : propItemInfos[infoIndex].Num.ToString();
+				trans.transform.Find("ItemText").GetComponent<Text>().text = propItemInfos[infoIndex].ExchangeName;
 				
 				// Entries 101 and 102 are the one-time rewards. They get the "IsNewer" badge and a
 				// lifetime limit instead of a daily one.
-				if (propItemInfos[currentExchangeId].ExchangeId == 101 || propItemInfos[currentExchangeId].ExchangeId == 102)
+				if (propItemInfos[infoIndex].ExchangeId == 101 || propItemInfos[infoIndex].ExchangeId == 102)
 				{
 					trans.transform.Find("IsNewer").gameObject.SetActive(true);
 				}
@@ -730,14 +730,14 @@ namespace ETHotfix
 					trans.transform.Find("IsNewer").gameObject.SetActive(false);
 				}
 				
-				if (propItemInfos[currentExchangeId].VipLimit == 0)
+				if (propItemInfos[infoIndex].VipLimit == 0)
 				{
 					trans.transform.Find("Vip").gameObject.SetActive(false);
 				}
 				else
 				{
 					trans.transform.Find("Vip").gameObject.SetActive(true);
-					trans.transform.Find("Vip/Text").GetComponent<Text>().text = "VIP" + propItemInfos[currentExchangeId].VipLimit;
+					trans.transform.Find("Vip/Text").GetComponent<Text>().text = "VIP" + propItemInfos[infoIndex].VipLimit;
 				}
 
 				// Reset first because a recycled row may still show the badge. It is turned on
@@ -745,21 +745,21 @@ namespace ETHotfix
 				trans.transform.Find("HasGet").gameObject.SetActive(false);
 				
 				// 今日总共获取次数
-				if (propItemInfos[currentExchangeId].Stock > 10)
+				if (propItemInfos[infoIndex].Stock > 10)
 				{
 					trans.transform.Find("TextLimit").GetComponent<Text>().text = "";
 				}
-				else if (propItemInfos[currentExchangeId].ExchangeId == 101 || propItemInfos[currentExchangeId].ExchangeId == 102)
+				else if (propItemInfos[infoIndex].ExchangeId == 101 || propItemInfos[infoIndex].ExchangeId == 102)
 				{
-					trans.transform.Find("TextLimit").GetComponent<Text>().text = "终生可领取" + propItemInfos[currentExchangeId].Stock + "次";
-					trans.transform.Find("HasGet").gameObject.SetActive(propItemInfos[currentExchangeId].Stock == 0);
+					trans.transform.Find("TextLimit").GetComponent<Text>().text = "终生可领取" + propItemInfos[infoIndex].Stock + "次";
+					trans.transform.Find("HasGet").gameObject.SetActive(propItemInfos[infoIndex].Stock == 0);
 				}
 				else
 				{
-					trans.transform.Find("TextLimit").GetComponent<Text>().text = "当日可领取" + propItemInfos[currentExchangeId].Stock + "次";
+					trans.transform.Find("TextLimit").GetComponent<Text>().text = "当日可领取" + propItemInfos[infoIndex].Stock + "次";
 				}
 
-				var imageId = propItemInfos[currentExchangeId].ExchangeId - startItemExchangeId;
+				var imageId = propItemInfos[infoIndex].ExchangeId - startItemExchangeId;
 				// Capped at 7, so any prize id from 107 upward loads "hb07".
 				if (imageId > 7)
 				{
@@ -779,7 +779,7 @@ namespace ETHotfix
 				});
 				
 				//设置是否能够兑换，如果库存大于0并且钻石足够才要设置
-				if (propItemInfos[currentExchangeId].Stock > 0 && UserComponent.Instance.User.RedDiamond >= propItemInfos[currentExchangeId].Num)
+				if (propItemInfos[infoIndex].Stock > 0 && UserComponent.Instance.User.RedDiamond >= propItemInfos[infoIndex].Num)
 				{
 					trans.transform.Find("CanExchange").gameObject.SetActive(true);
 				}
@@ -791,7 +791,7 @@ namespace ETHotfix
 				Button btn = trans.transform.Find("PayButton").GetComponent<Button>();
 				btn.onClick.RemoveAllListeners();
 				
-				ExchangeInfo iteminfo = propItemInfos[currentExchangeId];
+				ExchangeInfo iteminfo = propItemInfos[infoIndex];
 				btn.onClick.AddListener(() =>
 				{
 					// Players without real-name verification are sent to the verification window,
