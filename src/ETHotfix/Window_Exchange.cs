@@ -765,11 +765,11 @@ namespace ETHotfix
 				{
 					imageId = 7;
 				}
-				var iconBovinePath = "hb0" + imageId;
-				var iconBovineAssetPath = "Prefabs/Items/" + iconBovinePath;
+				var iconPath = "hb0" + imageId;
+				var iconAssetPath = "Prefabs/Items/" + iconPath;
 				
 				// 设置图片
-				BResources.AsyncLoad<GameObject>(iconBovineAssetPath, (spr) =>
+				BResources.AsyncLoad<GameObject>(iconAssetPath, (spr) =>
 				{
 					if (spr != null)
 					{
