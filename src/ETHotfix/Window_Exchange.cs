@@ -860,13 +860,13 @@ namespace ETHotfix
 		private void ExchangeFirstRedPacket(UIMessageData msg)
 		{
 			string str = msg.GetData<string>();
-			int cycleTime = 0;
+			int exchangeId = 0;
 			// A string that fails to parse leaves 0, so nothing is sent. The request carries no
 			// Type, unlike the payout-panel path.
-			int.TryParse(str, out cycleTime);
-			if (cycleTime > 0)
+			int.TryParse(str, out exchangeId);
+			if (exchangeId > 0)
 			{
-				SessionComponent.Instance.Session.Send(new Actor_ExchangeItem() { ExchangeId = cycleTime, ExchangeNum = 1});
+				SessionComponent.Instance.Session.Send(new Actor_ExchangeItem() { ExchangeId = exchangeId, ExchangeNum = 1});
 				Load.gameObject.SetActive(true);
 			}
 		}
