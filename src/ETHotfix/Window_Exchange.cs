@@ -496,18 +496,18 @@ namespace ETHotfix
 				// and repeats the moves made on the first call.
 				goldItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == 1);
 				propItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == 4);
-				var tmpHB = propItemInfos.Find((p) => { return p.ExchangeId == 101; });
+				var tmpQuan = propItemInfos.Find((p) => { return p.ExchangeId == 101; });
+				if (tmpQuan != null && tmpQuan.Stock == 0)
+				{
+					propItemInfos.Remove(tmpQuan);
+					propItemInfos.Add(tmpQuan);
+				}
+				
+				var tmpHB = propItemInfos.Find((p) => { return p.ExchangeId == 102; });
 				if (tmpHB != null && tmpHB.Stock == 0)
 				{
 					propItemInfos.Remove(tmpHB);
 					propItemInfos.Add(tmpHB);
-				}
-				
-				var tmpHB2 = propItemInfos.Find((p) => { return p.ExchangeId == 102; });
-				if (tmpHB2 != null && tmpHB2.Stock == 0)
-				{
-					propItemInfos.Remove(tmpHB2);
-					propItemInfos.Add(tmpHB2);
 				}
 				
 				goldLoopListView2.RefreshAllShownItem();
