@@ -292,8 +292,7 @@ namespace ETHotfix
 				// no fixed decimals, unlike the balance text.
 				if (currentExchangeInfo.Num > 10000)
 				{
-					var tmpNum = currentExchangeInfo.Num / 10000f;
-					num = tmpNum + "万";
+					num = currentExchangeInfo.Num / 10000f + "万";
 				}
 				
 				// WeChat needs no binding and goes straight to the confirmation popup. The return
@@ -799,8 +798,7 @@ namespace ETHotfix
 					if (!UserComponent.Instance.User.IsRealName)
 					{
 						FlyingComponent.Instance.ShowTips("根据国家法律法规，请先进行实名认证");
-						var model = ManagerBase<UIManager, UIAttribute>.Inst;
-						model.ShowWindow(WinEnum.Win_RealName, true, UILayer.Center);
+						UIManager.Inst.ShowWindow(WinEnum.Win_RealName, true, UILayer.Center);
 					}
 					else
 					{
