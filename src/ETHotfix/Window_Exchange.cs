@@ -819,9 +819,9 @@ namespace ETHotfix
 		/// </summary>
 		private void OnChangeWindowListener(object o)
 		{
-			var idx = (int)o;
+			var windowId = (int)o;
 			// Both branches close the window. Value 9 closes even when the window is not open.
-			if (idx == 9)
+			if (windowId == 9)
 			{
 				Close();
 			}
