@@ -821,7 +821,7 @@ namespace ETHotfix
 		{
 			var windowId = (int)o;
 			// Both branches close the window. Value 9 closes even when the window is not open.
-			if (windowId == 9)
+			if (windowId == (int)WinEnum.Win_Exchange)
 			{
 				Close();
 			}
