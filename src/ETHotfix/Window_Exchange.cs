@@ -6,6 +6,7 @@ using BDFramework.Mgr;
 using BDFramework.ResourceMgr;
 using BDFramework.UFlux;
 using BDFramework.UI;
+using cfg.common;
 using MeldaVex.UI;
 using SuperScrollView;
 using UnityEngine;
@@ -462,7 +463,7 @@ namespace ETHotfix
 				goldItemInfos.Clear();
 				propItemInfos.Clear();
 				// 对数据进行筛选               
-				goldItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == 1);
+				goldItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == (int)ItemType.Gold);
 				propItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == 4);
 
 				// 抵用券和微信红包的已经领取过的奖励都排至末尾
@@ -493,7 +494,7 @@ namespace ETHotfix
 			{
 				// Rebuilds the lists from the fresh ExchangeInfos, so stock and limits follow the reply,
 				// and repeats the moves made on the first call.
-				goldItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == 1);
+				goldItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == (int)ItemType.Gold);
 				propItemInfos = ExchangeComponent.Instance.ExchangeInfos.ToList().FindAll(o => o.ItemInfo.ItemId == 4);
 				var tmpQuan = propItemInfos.Find((p) => { return p.ExchangeId == 101; });
 				if (tmpQuan != null && tmpQuan.Stock == 0)
