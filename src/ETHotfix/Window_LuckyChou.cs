@@ -2,6 +2,7 @@ using BDFramework.DataListener;
 using BDFramework.ResourceMgr;
 using BDFramework.UFlux;
 using BDFramework.UI;
+using cfg.common;
 using MeldaVex.UI;
 using ETModel;
 using System.Collections;
@@ -298,7 +299,7 @@ namespace ETHotfix
             switch (item.ItemId)
             {
                 //金币
-                case 1:
+                case (int)ItemType.Gold:
                     {
                         transform.Find("ItemImage").gameObject.SetActive(true);
                         transform.Find("Plane1002").gameObject.SetActive(false);
@@ -319,7 +320,7 @@ namespace ETHotfix
                     }
 
                 //红钻
-                case 2:
+                case (int)ItemType.Diamond:
                     {
                         transform.Find("ItemImage").gameObject.SetActive(true);
                         transform.Find("Plane1002").gameObject.SetActive(false);
@@ -338,8 +339,8 @@ namespace ETHotfix
                     }
 
                 //道具
-                case 101:
-                case 102:
+                case ItemIdType.FrenzyCard:
+                case ItemIdType.FreezeCard:
                 case 103:
                     {
                         transform.Find("ItemImage").gameObject.SetActive(true);
@@ -432,7 +433,7 @@ namespace ETHotfix
                     switch (item.ItemId)
                     {
                         //金币
-                        case 1:
+                        case (int)ItemType.Gold:
                             {
                                 ItemList.Find(_index.ToString() + "/Icon").gameObject.SetActive(true);
                                 ItemList.Find(_index.ToString() + "/Plane1002").gameObject.SetActive(false);
@@ -454,7 +455,7 @@ namespace ETHotfix
                             }
 
                         //红钻
-                        case 2:
+                        case (int)ItemType.Diamond:
                             {
                                 ItemList.Find(_index.ToString() + "/Icon").gameObject.SetActive(true);
                                 ItemList.Find(_index.ToString() + "/Plane1002").gameObject.SetActive(false);
@@ -473,8 +474,8 @@ namespace ETHotfix
                             }
 
                         //道具
-                        case 101:
-                        case 102:
+                        case ItemIdType.FrenzyCard:
+                        case ItemIdType.FreezeCard:
                         case 103:
                             {
                                 ItemList.Find(_index.ToString() + "/Icon").gameObject.SetActive(true);
