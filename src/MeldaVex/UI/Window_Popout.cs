@@ -261,10 +261,10 @@ namespace MeldaVex.UI
 			switch (itemiInt)
 			{
 				//狂暴卡
-				case 101:
+				case ItemIdType.FrenzyCard:
 					message = $"狂暴卡\n使用后极大得提升攻击速度，快速击杀怪物\n<color=#C92E14>击杀BOSS</color>和<color=#C92E14>参与游戏活动</color>可获得";
 					break;
-				case 102:
+				case ItemIdType.FreezeCard:
 					message = $"冰冻卡\n使用后延缓某些怪物逃跑的时间\n<color=#C92E14>击杀BOSS</color>和<color=#C92E14>参与游戏活动</color>可获得";
 					break;					
 				//齐射卡
