@@ -582,8 +582,8 @@ namespace MeldaVex.UI
                 {
                     // Displayed reward is bet per hand times the whole multiple, e.g. bet 500 and
                     // total 3 gives 1500; the server amounts in obj are what is actually granted.
-                    int num = mBetNum * totalCount;
-                    string reward = num + (mBetType == 1 ? "金币" : "红钻");
+                    int rewardNum = mBetNum * totalCount;
+                    string reward = rewardNum + (mBetType == 1 ? "金币" : "红钻");
                     // Equal to the hand count means the payout matches the stake, e.g. 10 hands at
                     // 10x total; above or below picks the win or loss message.
                     if (totalCount == mHandCount)
@@ -848,8 +848,8 @@ namespace MeldaVex.UI
 
             for (int i = 0; i < mRichGameData.RedDiamondBets.Count; i++)
             {
-                var num = mRichGameData.RedDiamondBets[i] < 10000 ? mRichGameData.RedDiamondBets[i].ToString() : mRichGameData.RedDiamondBets[i] / 10000 + "万";
-                RedDiamondBetButtonTrans.Find($"{i + 1}/Text").GetComponent<Text>().text = num + "";
+                var numRedDiamond = mRichGameData.RedDiamondBets[i] < 10000 ? mRichGameData.RedDiamondBets[i].ToString() : mRichGameData.RedDiamondBets[i] / 10000 + "万";
+                RedDiamondBetButtonTrans.Find($"{i + 1}/Text").GetComponent<Text>().text = numRedDiamond + "";
                 RedDiamondBetButtonTrans.Find((i + 1).ToString()).GetComponent<Button>().onClick.RemoveAllListeners();
                 int index = i;
                 RedDiamondBetButtonTrans.Find((i + 1).ToString()).GetComponent<Button>().onClick.AddListener(() =>
@@ -959,7 +959,7 @@ namespace MeldaVex.UI
             while (startSpaceX > -126f)
             {
                 startSpaceX -= 5.8f;
-                ((HorizontalOrVerticalLayoutGroup) SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>()).spacing =
+                SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>().spacing =
                     startSpaceX;
                 yield return new WaitForSeconds(0.001f);
             }
@@ -969,13 +969,13 @@ namespace MeldaVex.UI
                 startSpaceX = -126.0f;
             }
 
-            ((HorizontalOrVerticalLayoutGroup) SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>()).spacing =
+            SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>().spacing =
                 startSpaceX;
             yield return new WaitForSeconds(0.05f);
             while (startSpaceX < 10)
             {
                 startSpaceX += 5.8f;
-                ((HorizontalOrVerticalLayoutGroup) SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>()).spacing =
+                SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>().spacing =
                     startSpaceX;
                 yield return new WaitForSeconds(0.001f);
             }
@@ -985,7 +985,7 @@ namespace MeldaVex.UI
                 startSpaceX = 10;
             }
 
-            ((HorizontalOrVerticalLayoutGroup)SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>()).spacing =
+            SelfCardPanelTrans.GetComponent<HorizontalLayoutGroup>().spacing =
                 startSpaceX;
 
             // If the start reply has not arrived yet, the shuffle runs again after 0.1 s until it
