@@ -22,7 +22,7 @@ namespace ETHotfix
         /// </summary>
         public void ShowEffect(string name, Vector3 pos, string animation = "animation", float duration = 1f)
         {
-            var effects = ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>();
+            var effects = ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>();
             GameObject effect = effects.GetEffect(name);
             effect.SetActive(true);
             effect.transform.position = pos;

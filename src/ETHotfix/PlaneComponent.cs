@@ -1009,7 +1009,7 @@ namespace ETHotfix
         /// </summary>
         public void ShowGoldNum(Vector3 pos, long value, bool isMy)
         {
-            ETModel.EffectComponent Effects = ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>();
+            ETModel.EffectComponent Effects = ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>();
             GameObject effectObj = Effects.GetEffect("shuzi");
             effectObj.gameObject.SetActive(true);
             effectObj.transform.position = pos;
@@ -1057,7 +1057,7 @@ namespace ETHotfix
         /// </summary>
         public void ShowXiaoBossJinbiGold(Vector3 pos, long value, bool isMy)
         {
-            ETModel.EffectComponent effectComponent = ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>();
+            ETModel.EffectComponent effectComponent = ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>();
             GameObject effectObj = effectComponent.GetEffect("xiaobossjinbi");
             effectObj.gameObject.SetActive(true);
             effectObj.transform.position = pos;
@@ -1085,7 +1085,7 @@ namespace ETHotfix
         /// </summary>
         public void ShowJinbiGold(string name, Vector3 pos, string value, float delay, bool isMy)
         {
-            ETModel.EffectComponent effectComponent = ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>();
+            ETModel.EffectComponent effectComponent = ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>();
             GameObject effectObj = effectComponent.GetEffect(name);
             effectObj.gameObject.SetActive(true);
             effectObj.transform.position = pos;
@@ -1118,14 +1118,14 @@ namespace ETHotfix
         {
             yield return new WaitForSeconds(time);
             if (ob != null)
-                ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>().Recycle(info, ob);
+                ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>().Recycle(info, ob);
         }
 
         private IEnumerator EffectRecycle(string info, GameObject ob, float time)
         {
             yield return new WaitForSeconds(time);
             if (ob != null)
-                ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>().Recycle(info, ob);
+                ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>().Recycle(info, ob);
         }
         /// <summary>
         /// Helper special payout. Ids 503, 504 and 505 map to levels 1, 2 and 3, which choose the

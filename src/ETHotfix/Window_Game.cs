@@ -228,7 +228,7 @@ namespace ETHotfix
             GoldChangeSet();
             DataListenerTools.AddListener<Actor_GetLoginReward>(DataListenerComponent.Instance.ProtoDataListenerServer, Msg.LoginReward, p =>
             {
-                if (p.Error == (int)ErrorCode.ERR_Success)
+                if (p.Error == ErrorCode.ERR_Success)
                 {
                     PaoTaiUnLockBtn.transform.Find("ZhiShengButton").gameObject.SetActive(false);
                 }
@@ -408,7 +408,7 @@ namespace ETHotfix
 
             DataListenerTools.AddListener<Actor_UseItem>(DataListenerComponent.Instance.ProtoDataListenerServer, Msg.UseItem, data =>
             {
-                if (data.Error == (int)ErrorCode.ERR_Success)
+                if (data.Error == ErrorCode.ERR_Success)
                 {
                     FlyingComponent.Instance.ShowTips(data.Message);
                     if (data.ItemId == 101)
@@ -1166,7 +1166,7 @@ namespace ETHotfix
 
         private void OnBossHelpBtnClickResponse(Actor_GameBossHelp obj)
         {
-            if (obj.Error != (int)ErrorCode.ERR_Success)
+            if (obj.Error != ErrorCode.ERR_Success)
             {
                 FlyingComponent.Instance.ShowTips(obj.Message);
             }
@@ -1687,7 +1687,7 @@ namespace ETHotfix
                 {
                     return;
                 }
-                if (o.Error == (int)ErrorCode.ERR_Success)
+                if (o.Error == ErrorCode.ERR_Success)
                 {
                     if (o.Gold > 0)
                     {
@@ -1729,7 +1729,7 @@ namespace ETHotfix
         private void onEquipCannonMultiple(object obj)
         {
             var data = obj as Actor_CannonMultipleEquip;
-            if (data.Error == (int)ErrorCode.ERR_Success)
+            if (data.Error == ErrorCode.ERR_Success)
             {
                 foreach (var info in MapHelper.CannonMultipleInfos)
                 {
@@ -1757,7 +1757,7 @@ namespace ETHotfix
         private void onUnLockCannonMultipe(object obj)
         {
             var data = obj as Actor_CannonMultipleUnLock;
-            if (data.Error == (int)ErrorCode.ERR_Success)//解锁成功
+            if (data.Error == ErrorCode.ERR_Success)//解锁成功
             {
                 foreach (var item in MapHelper.CannonMultipleInfos)
                 {
