@@ -400,9 +400,9 @@ namespace ETHotfix
                  Debug.Log("收到背包消息");
                  // Counts are mapped by id: 101 KuangBao, 102 BingDong, 104 SuoDing, 103 QiShe.
                  // This mapping must match the button handlers below.
-                 KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(101).ToString();
-                 BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(102).ToString();
-                 SuoDingItemCountText.text = BagComponent.Instance.GetItemNumByItemId(104).ToString();
+                 KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard).ToString();
+                 BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard).ToString();
+                 SuoDingItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.LockCard).ToString();
                  QiSheItemCountText.text = BagComponent.Instance.GetItemNumByItemId(103).ToString();
              }); ;
 
@@ -411,7 +411,7 @@ namespace ETHotfix
                 if (data.Error == ErrorCode.ERR_Success)
                 {
                     FlyingComponent.Instance.ShowTips(data.Message);
-                    if (data.ItemId == 101)
+                    if (data.ItemId == ItemIdType.FrenzyCard)
                     {
                         Game.Scene.GetComponent<LeanTouchComponent>().StartKuangBao((int)data.Value);
                         IEnumeratorTool.StartCoroutine(OnCoolDownCtrl(KuangBaoCoolDownTimeImage, KuangBaoCoolDownTimeText, 20));
@@ -420,7 +420,7 @@ namespace ETHotfix
                         // AutoAttackChange key.
                         DataListenerTools.SetData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.AutoAttackChange, true);
                     }
-                    if (data.ItemId == 102)
+                    if (data.ItemId == ItemIdType.FreezeCard)
                     {
                         Game.Scene.GetComponent<PlaneComponent>().StartBingDong((int)data.Value);
                         IEnumeratorTool.StartCoroutine(OnCoolDownCtrl(BingDongCoolDownTimeImage, BingDongCoolDownTimeText, 20));
@@ -442,7 +442,7 @@ namespace ETHotfix
                         IEnumeratorTool.StartCoroutine(OnCoolDownCtrl(QiSheCoolDownTimeImage, QiSheCoolDownTimeText, 20));
 
                     }
-                    if (data.ItemId == 104)
+                    if (data.ItemId == ItemIdType.LockCard)
                     {
                         IEnumeratorTool.StartCoroutine(OnCoolDownCtrl(SuoDingCoolDownTimeImage, SuoDingCoolDownTimeText, 20));
                     }
@@ -1550,11 +1550,11 @@ namespace ETHotfix
 
         private void OnSuoDingBtnClick()
         {
-            var count = BagComponent.Instance.GetItemNumByItemId(104);
+            var count = BagComponent.Instance.GetItemNumByItemId(ItemIdType.LockCard);
             if (count > 0)
             {
                 Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = 104;
+                acr.ItemId = ItemIdType.LockCard;
                 acr.Num = 1;
                 SessionComponent.Instance.Session.Send(acr);
             }
@@ -1569,11 +1569,11 @@ namespace ETHotfix
 
         private void OnBingDongBtnClick()
         {
-            var count = BagComponent.Instance.GetItemNumByItemId(102);
+            var count = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard);
             if (count > 0)
             {
                 Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = 102;
+                acr.ItemId = ItemIdType.FreezeCard;
                 acr.Num = 1;
                 SessionComponent.Instance.Session.Send(acr);
             }
@@ -1588,11 +1588,11 @@ namespace ETHotfix
 
         private void OnKuangBaoBtnClick()
         {
-            var count = BagComponent.Instance.GetItemNumByItemId(101);
+            var count = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard);
             if (count > 0)
             {
                 Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = 101;
+                acr.ItemId = ItemIdType.FrenzyCard;
                 acr.Num = 1;
                 SessionComponent.Instance.Session.Send(acr);
             }
@@ -1842,9 +1842,9 @@ namespace ETHotfix
             // The red-pocket bar is shown only on map 2.
             btnRedPocket.transform.gameObject.SetActive(MapHelper.CurrentMapId == 2);
 
-            KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(101).ToString();
-            BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(102).ToString();
-            SuoDingItemCountText.text = BagComponent.Instance.GetItemNumByItemId(104).ToString();
+            KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard).ToString();
+            BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard).ToString();
+            SuoDingItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.LockCard).ToString();
             QiSheItemCountText.text = BagComponent.Instance.GetItemNumByItemId(103).ToString();
 
             BingDongImage.gameObject.SetActive(false);
