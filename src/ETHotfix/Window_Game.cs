@@ -8,6 +8,7 @@ using BDFramework.ResourceMgr;
 using BDFramework.ScreenView;
 using BDFramework.UFlux;
 using BDFramework.UI;
+using cfg.common;
 using Common;
 using DG.Tweening;
 using ETModel;
@@ -536,7 +537,7 @@ namespace ETHotfix
                     }
                     if (totalGold > 0)
                     {
-                        ItemGetComponent.Instance.ShowItemGet(1, totalGold, false, false);
+                        ItemGetComponent.Instance.ShowItemGet((int)ItemType.Gold, totalGold, false, false);
                     }
 
                     IEnumeratorTool.StopCoroutine(CurrentAudioId);
@@ -1204,7 +1205,7 @@ namespace ETHotfix
             SoundComponent.Instance.PlayClip("Prefabs/Audio/bossboom", 0.1f);
             Game.Scene.GetComponent<PlaneComponent>().ClearAllPlane(999999);
             yield return new WaitForSeconds(1);
-            ItemGetComponent.Instance.ShowItemGet(1, v, false, false);
+            ItemGetComponent.Instance.ShowItemGet((int)ItemType.Gold, v, false, false);
         }
 
         private IEnumerator OnCloseBossHelp(Transform dataInfo)
