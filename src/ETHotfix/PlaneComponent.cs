@@ -708,7 +708,7 @@ namespace ETHotfix
             }
 
             Plane PlaneET = PlaneETDic[obj.PlaneObjectId];
-            if (obj.Error == 0)
+            if (obj.Error == ErrorCode.ERR_Success)
             {
                 if (obj.IsOneKill)
                 {
