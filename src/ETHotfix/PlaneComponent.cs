@@ -320,14 +320,14 @@ namespace ETHotfix
                 // removal.
                 if (PlaneETDic.ContainsKey(item))
                 {
-                    Plane PlaneET = PlaneETDic[item];
-                    EffectFactory.Inst.ShowEffect("baozha", PlaneET.Go.transform.position);
+                    Plane plane = PlaneETDic[item];
+                    EffectFactory.Inst.ShowEffect("baozha", plane.Go.transform.position);
 
                     // The plane is removed from the dictionary before Dispose and despawn, so a
                     // collision callback firing during teardown finds no entry and returns.
                     PlaneETDic.Remove(item);
-                    PlaneET.Dispose();
-                    DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                    plane.Dispose();
+                    DeSpawnPlaneFromPool(plane.Path, plane.Go);
                 }
             }
         }
@@ -707,7 +707,7 @@ namespace ETHotfix
                 return;
             }
 
-            Plane PlaneET = PlaneETDic[obj.PlaneObjectId];
+            Plane plane = PlaneETDic[obj.PlaneObjectId];
             if (obj.Error == ErrorCode.ERR_Success)
             {
                 if (obj.IsOneKill)
@@ -715,16 +715,16 @@ namespace ETHotfix
                     // A kill on a world boss does not remove it. When there are drops it plays a
                     // hit animation, updates HP and broadcasts the drop, then returns and the boss
                     // stays.
-                    if (PlaneET.PlaneId >= 1000 && PlaneET.PlaneId <= 1002)
+                    if (plane.PlaneId >= 1000 && plane.PlaneId <= 1002)
                     {
                         if (obj.DropItems.Count > 0)
                         {
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "hit_1", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "hit_1", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
+                                plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
                             };
-                            EffectFactory.Inst.ShowEffect("bossbaozha", PlaneET.Go.transform.position);
+                            EffectFactory.Inst.ShowEffect("bossbaozha", plane.Go.transform.position);
                             SoundComponent.Instance.PlayClip("Prefabs/Audio/bossboom", 0.1f);
                             WorldBossComponent.Instance.CurrentHp = (int)obj.MonsterVariationHp;
                             DataListenerTools.AddData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.BossDrop);
@@ -735,14 +735,14 @@ namespace ETHotfix
                     }
 
                     // Ids 503..505 are helper specials with their own screen-clearing payout.
-                    if (PlaneET.PlaneId >= 503 && PlaneET.PlaneId <= 505)
+                    if (plane.PlaneId >= 503 && plane.PlaneId <= 505)
                     {
-                        SpecialPlaneControl(PlaneET, obj.Gold);
+                        SpecialPlaneControl(plane, obj.Gold);
                         return;
                     }
 
-                    PlaneET.Go.gameObject.SetActive(false);
-                    PlaneET.PlaneCore.IsOnMove = false;
+                    plane.Go.gameObject.SetActive(false);
+                    plane.PlaneCore.IsOnMove = false;
 
 
                     // Coin burst size: Level / 5 + 1, capped at 10. For example level 12 gives 3
@@ -752,13 +752,13 @@ namespace ETHotfix
                     // Only the player's own kills fly coins to the player's counter.
                     if (obj.UserId == UserComponent.Instance.User.UserId)
                     {
-                        FlyingComponent.Instance.ShowCoins(PlaneET.Go.transform.position, boomCount);
+                        FlyingComponent.Instance.ShowCoins(plane.Go.transform.position, boomCount);
                     }
                     //大金币
-                    if (PlaneET.PlaneId == 2001)
+                    if (plane.PlaneId == 2001)
                     {
-                        PlaneET.Go.gameObject.SetActive(false);
-                        PlaneET.PlaneCore.IsOnMove = false;
+                        plane.Go.gameObject.SetActive(false);
+                        plane.PlaneCore.IsOnMove = false;
                         SoundComponent.Instance.PlayClip("Prefabs/Audio/biggold");
 
                         ManagerBase<UIManager, UIAttribute>.Inst.ShowWindow(BDFramework.UI.WinEnum.Win_SpecialGet);
@@ -771,33 +771,33 @@ namespace ETHotfix
                     // small coins and a number, below 80 gets the mid-boss coin effect, and higher
                     // levels get the skinned boss coin effect. Special ids 2000 and above rely on
                     // their own handling.
-                    if (obj.Level <= 10 && PlaneET.PlaneId < 2000)
+                    if (obj.Level <= 10 && plane.PlaneId < 2000)
                     {
-                        EffectFactory.Inst.ShowEffect("baozha", PlaneET.Go.transform.position);
-                        EffectFactory.Inst.ShowEffect("jinbibaozha", PlaneET.Go.transform.position, "animation", 1.1f);
+                        EffectFactory.Inst.ShowEffect("baozha", plane.Go.transform.position);
+                        EffectFactory.Inst.ShowEffect("jinbibaozha", plane.Go.transform.position, "animation", 1.1f);
                         //sound
-                        ShowGoldNum(PlaneET.Go.transform.position, obj.Gold, obj.UserId == UserComponent.Instance.User.UserId);
+                        ShowGoldNum(plane.Go.transform.position, obj.Gold, obj.UserId == UserComponent.Instance.User.UserId);
                         SoundComponent.Instance.PlayClip("Prefabs/Audio/gold", 0.4f);
                     }
-                    else if (obj.Level < 80 && PlaneET.PlaneId < 2000)
+                    else if (obj.Level < 80 && plane.PlaneId < 2000)
                     {
-                        EffectFactory.Inst.ShowEffect("baozha", PlaneET.Go.transform.position);
-                        ShowXiaoBossJinbiGold(PlaneET.Go.transform.position, obj.Gold, obj.UserId == UserComponent.Instance.User.UserId);
+                        EffectFactory.Inst.ShowEffect("baozha", plane.Go.transform.position);
+                        ShowXiaoBossJinbiGold(plane.Go.transform.position, obj.Gold, obj.UserId == UserComponent.Instance.User.UserId);
                         SoundComponent.Instance.PlayClip("Prefabs/Audio/midgold");
                     }
-                    else if (PlaneET.PlaneId < 2000)
+                    else if (plane.PlaneId < 2000)
                     {
-                        EffectFactory.Inst.ShowEffect("baozha", PlaneET.Go.transform.position);
+                        EffectFactory.Inst.ShowEffect("baozha", plane.Go.transform.position);
                         string SkinId = Game.Scene.GetComponent<PlayerComponent>().SkinId;
 
                         switch (SkinId)
                         {
                             case "1001":
-                                ShowJinbiGold("bossjinbi1001", PlaneET.Go.transform.position, obj.Gold.ToString(), 2.0f,
+                                ShowJinbiGold("bossjinbi1001", plane.Go.transform.position, obj.Gold.ToString(), 2.0f,
                                (obj.UserId == UserComponent.Instance.User.UserId));
                                 break;
                             default:
-                                ShowJinbiGold("bossjinbi", PlaneET.Go.transform.position, obj.Gold.ToString(), 2.0f,
+                                ShowJinbiGold("bossjinbi", plane.Go.transform.position, obj.Gold.ToString(), 2.0f,
                                 (obj.UserId == UserComponent.Instance.User.UserId));
                                 break;
                         }
@@ -807,10 +807,10 @@ namespace ETHotfix
 
                     // Moved off screen before despawning so a pooled instance never shows at its
                     // death position on reuse.
-                    PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                    plane.Go.transform.position = new Vector3(10000, 100000, 0);
                     PlaneETDic.Remove(obj.PlaneObjectId);
-                    PlaneET.Dispose();
-                    DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                    plane.Dispose();
+                    DeSpawnPlaneFromPool(plane.Path, plane.Go);
                 }
                 else
                 {
@@ -818,15 +818,15 @@ namespace ETHotfix
                     // and the name fades out as BossActionPercent rises, and the model grows from
                     // 2x toward 1x. On the final hit the screen is cleared and the boss stage
                     // begins.
-                    if (PlaneET.PlaneId >= 500 && PlaneET.PlaneId <= 502)
+                    if (plane.PlaneId >= 500 && plane.PlaneId <= 502)
                     {
                         if (!obj.IsDead)
                         {
-                            PlaneET.Go.transform.Find("Open/Boss").GetComponent<SkeletonAnimation>().skeleton.A = (float)(obj.BossActionPercent);
-                            PlaneET.Go.transform.Find("Open/Name").GetComponent<TextMeshPro>().alpha = (float)(1 - obj.BossActionPercent);
+                            plane.Go.transform.Find("Open/Boss").GetComponent<SkeletonAnimation>().skeleton.A = (float)(obj.BossActionPercent);
+                            plane.Go.transform.Find("Open/Name").GetComponent<TextMeshPro>().alpha = (float)(1 - obj.BossActionPercent);
                             // Scale is 2 - percent; for example a percent of 0.25 gives 1.75 on
                             // every axis.
-                            PlaneET.Go.transform.localScale = new Vector3((float)(2 - obj.BossActionPercent), (float)(2 - obj.BossActionPercent),
+                            plane.Go.transform.localScale = new Vector3((float)(2 - obj.BossActionPercent), (float)(2 - obj.BossActionPercent),
                                 (float)(2 - obj.BossActionPercent));
                         }
                         else
@@ -834,14 +834,14 @@ namespace ETHotfix
                             ClearGroup();
                             Game.Scene.GetComponent<LeanTouchComponent>().CanFire = false;
                             Game.Scene.GetComponent<FireComponent>().ClearAllBullet();
-                            PlaneET.Go.transform.Find("Open/Boss").gameObject.SetActive(false);
-                            PlaneET.Go.transform.Find("Open/Name").gameObject.SetActive(false);
+                            plane.Go.transform.Find("Open/Boss").gameObject.SetActive(false);
+                            plane.Go.transform.Find("Open/Name").gameObject.SetActive(false);
                             List<string> lists = new List<string>();
                             foreach (var item in PlaneETDic)
                             {
                                 // The dying boss itself is excluded so its exit animation can
                                 // finish; planes that are not moving are also left alone.
-                                if (item.Value.PlaneCore.IsOnMove && item.Value.ObjectId != PlaneET.ObjectId)
+                                if (item.Value.PlaneCore.IsOnMove && item.Value.ObjectId != plane.ObjectId)
                                 {
                                     lists.Add(item.Key);
                                 }
@@ -868,13 +868,13 @@ namespace ETHotfix
                             SoundComponent.Instance.PlayClip("Prefabs/Audio/bossenter");
                             // The boss is removed only after its exit animation completes, so it
                             // stays in PlaneETDic until then.
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "ddaiii", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "ddaiii", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                                plane.Go.transform.position = new Vector3(10000, 100000, 0);
                                 PlaneETDic.Remove(obj.PlaneObjectId);
-                                PlaneET.Dispose();
-                                DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                                plane.Dispose();
+                                DeSpawnPlaneFromPool(plane.Path, plane.Go);
                             };
                             IEnumeratorTool.StartCoroutine(OnEnterBoss());
                         }
@@ -883,59 +883,59 @@ namespace ETHotfix
                     // Random reaction on world-boss hits: 1..2 plays walk, 3..4 plays attack, 5..6
                     // plays stun (about 2 percent each), and anything higher changes nothing. Each
                     // returns to the idle loop afterwards.
-                    if (PlaneET.PlaneId >= 1000 && PlaneET.PlaneId <= 1002)
+                    if (plane.PlaneId >= 1000 && plane.PlaneId <= 1002)
                     {
                         int i = ETModel.RandomHelper.RandomNumber(1, 100);
                         if (i <= 2)
                         {
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "walk", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "walk", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
+                                plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
                             };
                         }
                         else if (i <= 4)
                         {
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "attack", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "attack", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
+                                plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
                             };
                         }
                         else if (i <= 6)
                         {
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "stun", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "stun", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
+                                plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
                             };
                         }
                     }
 
                     // Ids 2000, 2002 and 2003 are removed on any non-kill result. Id 2001 is
                     // removed only by the kill branch, which also shows its big gold window.
-                    if (PlaneET.PlaneId == 2000)
+                    if (plane.PlaneId == 2000)
                     {
-                        PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                        plane.Go.transform.position = new Vector3(10000, 100000, 0);
                         PlaneETDic.Remove(obj.PlaneObjectId);
-                        PlaneET.Dispose();
-                        DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                        plane.Dispose();
+                        DeSpawnPlaneFromPool(plane.Path, plane.Go);
                     }
 
-                    if (PlaneET.PlaneId == 2002)
+                    if (plane.PlaneId == 2002)
                     {
-                        PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                        plane.Go.transform.position = new Vector3(10000, 100000, 0);
                         PlaneETDic.Remove(obj.PlaneObjectId);
-                        PlaneET.Dispose();
-                        DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                        plane.Dispose();
+                        DeSpawnPlaneFromPool(plane.Path, plane.Go);
                     }
 
-                    if (PlaneET.PlaneId == 2003)
+                    if (plane.PlaneId == 2003)
                     {
-                        PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                        plane.Go.transform.position = new Vector3(10000, 100000, 0);
                         PlaneETDic.Remove(obj.PlaneObjectId);
-                        PlaneET.Dispose();
-                        DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                        plane.Dispose();
+                        DeSpawnPlaneFromPool(plane.Path, plane.Go);
                     }
                 }
             }
@@ -1133,9 +1133,9 @@ namespace ETHotfix
         /// wait 2.23 s. The plane is removed at once; the payout and screen clear follow after the
         /// delay.
         /// </summary>
-        private void SpecialPlaneControl(Plane PlaneET, long gold)
+        private void SpecialPlaneControl(Plane plane, long gold)
         {
-            int level = PlaneET.PlaneId - 502;
+            int level = plane.PlaneId - 502;
             string animation="skill1";
             if (level == 3)
                 animation = "skill2";
@@ -1150,10 +1150,10 @@ namespace ETHotfix
 
             IEnumeratorTool.StartCoroutine(OnShowSpecialPlaneGetGold(delay, (int)gold));
 
-            PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
-            PlaneETDic.Remove(PlaneET.ObjectId);
-            PlaneET.Dispose();
-            DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+            plane.Go.transform.position = new Vector3(10000, 100000, 0);
+            PlaneETDic.Remove(plane.ObjectId);
+            plane.Dispose();
+            DeSpawnPlaneFromPool(plane.Path, plane.Go);
         }
 
         IEnumerator OnShowSpecialPlaneGetGold(float time, int gold)
