@@ -584,10 +584,10 @@ namespace ETHotfix
                     return;
                 }
 
-                Plane PlaneET1 = PlaneETDic[plane.ObjectId];
+                Plane finishedPlane = PlaneETDic[plane.ObjectId];
                 PlaneETDic.Remove(plane.ObjectId);
-                PlaneET1.Dispose();
-                DeSpawnPlaneFromPool(PlaneET1.Path, PlaneET1.Go);
+                finishedPlane.Dispose();
+                DeSpawnPlaneFromPool(finishedPlane.Path, finishedPlane.Go);
             };
             pc.OnCollisionAction = OnCollider2DEnter;
             plane.PlaneCore = pc;
@@ -625,10 +625,10 @@ namespace ETHotfix
                 return;
             }
 
-            Plane PlaneET1 = PlaneETDic[p.ObjectId];
+            Plane plane = PlaneETDic[p.ObjectId];
             PlaneETDic.Remove(p.ObjectId);
-            PlaneET1.Dispose();
-            DeSpawnPlaneFromPool(PlaneET1.Path, PlaneET1.Go);
+            plane.Dispose();
+            DeSpawnPlaneFromPool(plane.Path, plane.Go);
             GameBackgroundComponent.Instance.ChangeBg(false);
             DataListenerTools.AddData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.ChangeBossRound);
             DataListenerTools.SetData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.ChangeBossRound, false, true);
