@@ -851,11 +851,11 @@ namespace ETHotfix
                             {
                                 if (PlaneETDic.ContainsKey(item))
                                 {
-                                    Plane bossPlane = PlaneETDic[item];
+                                    Plane otherPlane = PlaneETDic[item];
                                     PlaneETDic.Remove(item);
-                                    bossPlane.Go.transform.position = new Vector3(10000, 100000, 0);
-                                    bossPlane.Dispose();
-                                    DeSpawnPlaneFromPool(bossPlane.Path, bossPlane.Go);
+                                    otherPlane.Go.transform.position = new Vector3(10000, 100000, 0);
+                                    otherPlane.Dispose();
+                                    DeSpawnPlaneFromPool(otherPlane.Path, otherPlane.Go);
                                 }
                             }
 
