@@ -305,16 +305,16 @@ namespace ETHotfix
         {
             // Keys are collected first because removing from PlaneETDic while enumerating it would
             // throw.
-            List<string> lists = new List<string>();
+            List<string> keys = new List<string>();
             foreach (var item in PlaneETDic)
             {
                 if (item.Value.PlaneInfo.Level <= level)
                 {
-                    lists.Add(item.Key);
+                    keys.Add(item.Key);
                 }
             }
 
-            foreach (var item in lists)
+            foreach (var item in keys)
             {
                 // The check stays in case a key has already been removed between collection and
                 // removal.
@@ -836,18 +836,18 @@ namespace ETHotfix
                             Game.Scene.GetComponent<FireComponent>().ClearAllBullet();
                             plane.Go.transform.Find("Open/Boss").gameObject.SetActive(false);
                             plane.Go.transform.Find("Open/Name").gameObject.SetActive(false);
-                            List<string> lists = new List<string>();
+                            List<string> keys = new List<string>();
                             foreach (var item in PlaneETDic)
                             {
                                 // The dying boss itself is excluded so its exit animation can
                                 // finish; planes that are not moving are also left alone.
                                 if (item.Value.PlaneCore.IsOnMove && item.Value.ObjectId != plane.ObjectId)
                                 {
-                                    lists.Add(item.Key);
+                                    keys.Add(item.Key);
                                 }
                             }
 
-                            foreach (var item in lists)
+                            foreach (var item in keys)
                             {
                                 if (PlaneETDic.ContainsKey(item))
                                 {
