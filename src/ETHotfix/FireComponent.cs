@@ -269,12 +269,12 @@ namespace ETHotfix
 
         public void ClearAllBullet()
         {
-            List<string> topick = new List<string>();
+            List<string> keys = new List<string>();
             foreach (var item in BulletGameObject)
             {
-                topick.Add(item.Key);
+                keys.Add(item.Key);
             }
-            foreach (var item in topick)
+            foreach (var item in keys)
             {
                 if (BulletGameObject.ContainsKey(item))
                 {
