@@ -1091,10 +1091,10 @@ namespace ETHotfix
             effectObj.transform.position = pos;
             effectObj.transform.Find("Text").GetComponent<TextMeshPro>().text = "+" + value;
 
-            string t = "animation";
-            if (name == "bossjinbi") t = "bao";
+            string animationName = "animation";
+            if (name == "bossjinbi") animationName = "bao";
 
-            effectObj.transform.Find("Spine").GetComponent<SkeletonAnimation>().state.SetAnimation(0, t, false);
+            effectObj.transform.Find("Spine").GetComponent<SkeletonAnimation>().state.SetAnimation(0, animationName, false);
             IEnumeratorTool.StartCoroutine(Recycle(name, effectObj, delay));
 
             if (isMy)
