@@ -563,7 +563,7 @@ namespace ETHotfix
             go.transform.SetParent(GameObject.transform);
             // Time step derived from speed: 0.05 / (Speed / 100). For example Speed 100 gives 0.05
             // and Speed 200 gives 0.025. A Speed of 0 divides by zero and yields infinity.
-            double per = 0.05f / (p.Speed / 100d);
+            double step = 0.05f / (p.Speed / 100d);
 
             // A pooled instance can still carry the PlaneCore from its previous life. The old one
             // is destroyed so its callbacks do not fire for the new plane.
@@ -574,7 +574,7 @@ namespace ETHotfix
 
             PlaneCore pc = go.transform.Find("Image").gameObject.AddComponent<PlaneCore>();
             // The last flag tells PlaneCore whether a route was loaded.
-            pc.Init(points, p.ObjectId, per, point != null);
+            pc.Init(points, p.ObjectId, step, point != null);
             // Called when the route ends. It does nothing if the plane was already removed by a
             // kill or a clear, which stops a double despawn.
             pc.EndAction = () =>
