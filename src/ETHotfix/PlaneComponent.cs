@@ -453,7 +453,7 @@ namespace ETHotfix
             // its route start is set.
             go.transform.position = new Vector3(10000, 100000, 0);
             go.gameObject.SetActive(false);
-            List<PathData> point = null;
+            List<PathData> linePath = null;
             List<PlaneLocation> points = null;
             //不加载路线说明不用行动，线路就直接原地创建10秒消失
             if (p.RouteId > 0)
@@ -468,11 +468,11 @@ namespace ETHotfix
                     return;
                 }
 
-                point = PathConfigs.Find(s => s.id == p.RouteId).points;
+                linePath = PathConfigs.Find(s => s.id == p.RouteId).points;
                 // A JSON round trip gives an independent PlaneLocation list, so scaling the points
                 // below does not touch the shared route config.
-                points = JsonMapper.ToObject<List<PlaneLocation>>(JsonMapper.ToJson(point));
-                if (point != null && points != null)
+                points = JsonMapper.ToObject<List<PlaneLocation>>(JsonMapper.ToJson(linePath));
+                if (linePath != null && points != null)
                 {
                     for (int i = 0; i < points.Count; i++)
                     {
@@ -557,7 +557,7 @@ namespace ETHotfix
 
             plane.Path = p.PlanePrefab;
             plane.Index = 0;
-            plane.LinePath = point;
+            plane.LinePath = linePath;
             go.name = p.ObjectId;
             plane.ObjectId = p.ObjectId;
             go.transform.SetParent(GameObject.transform);
@@ -574,7 +574,7 @@ namespace ETHotfix
 
             PlaneCore pc = go.transform.Find("Image").gameObject.AddComponent<PlaneCore>();
             // The last flag tells PlaneCore whether a route was loaded.
-            pc.Init(points, p.ObjectId, step, point != null);
+            pc.Init(points, p.ObjectId, step, linePath != null);
             // Called when the route ends. It does nothing if the plane was already removed by a
             // kill or a clear, which stops a double despawn.
             pc.EndAction = () =>
