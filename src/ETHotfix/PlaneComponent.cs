@@ -1114,18 +1114,18 @@ namespace ETHotfix
         /// <summary>
         /// The null check covers an effect object destroyed before the wait ends.
         /// </summary>
-        private IEnumerator Recycle(string info, GameObject ob, float time)
+        private IEnumerator Recycle(string effectName, GameObject effectObj, float time)
         {
             yield return new WaitForSeconds(time);
-            if (ob != null)
-                ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>().Recycle(info, ob);
+            if (effectObj != null)
+                ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>().Recycle(effectName, effectObj);
         }
 
-        private IEnumerator EffectRecycle(string info, GameObject ob, float time)
+        private IEnumerator EffectRecycle(string effectName, GameObject effectObj, float time)
         {
             yield return new WaitForSeconds(time);
-            if (ob != null)
-                ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>().Recycle(info, ob);
+            if (effectObj != null)
+                ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>().Recycle(effectName, effectObj);
         }
         /// <summary>
         /// Helper special payout. Ids 503, 504 and 505 map to levels 1, 2 and 3, which choose the
