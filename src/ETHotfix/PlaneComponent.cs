@@ -1251,8 +1251,7 @@ namespace ETHotfix
             }
 
             // The bullet's own trigger reaction runs for every bullet, owned or not.
-            var sa = obj.transform.parent.GetComponent<Bullet>().TriggerAction;
-            sa?.Invoke(obj.transform);
+            obj.transform.parent.GetComponent<Bullet>().TriggerAction?.Invoke(obj.transform);
         }
 
         public void UpdateNewUserActivityExp()
