@@ -55,13 +55,13 @@ namespace ETHotfix
             if (UserComponent.Instance.User.Gold < cannonMultipleInfo.Level)
             {
                 FlyingComponent.Instance.ShowTips("金币不足");
-                CannonMultipleInfo cannonMultipleInfo2 = MapHelper.GetEquipedCannonMultipleInfo();
+                CannonMultipleInfo equippedInfo = MapHelper.GetEquipedCannonMultipleInfo();
                 CannonMultipleInfo lowInfo = null;
-                foreach (var info2 in MapHelper.CannonMultipleInfos)
+                foreach (var info in MapHelper.CannonMultipleInfos)
                 {
-                    if (info2.CannonMultipleId == cannonMultipleInfo2.CannonMultipleId - 1)
+                    if (info.CannonMultipleId == equippedInfo.CannonMultipleId - 1)
                     {
-                        lowInfo = info2;
+                        lowInfo = info;
                         break;
                     }
                 }
