@@ -296,15 +296,15 @@ namespace ETHotfix
             // is why Name is switched back on after the loop.
             for (int i = this.PlayerObj2.transform.childCount - 1; i >= 0; --i)
             {
-                var obj = this.PlayerObj2.transform.GetChild(i).gameObject;
-                if (obj.name != "Spine" + lastskin)
+                var child = this.PlayerObj2.transform.GetChild(i).gameObject;
+                if (child.name != "Spine" + lastskin)
                 {
-                    obj.gameObject.SetActive(false);
+                    child.gameObject.SetActive(false);
                 }
                 else
                 {
-                    obj.gameObject.SetActive(true);
-                    playerSkeletonAnimation = obj.GetComponent<SkeletonAnimation>();
+                    child.gameObject.SetActive(true);
+                    playerSkeletonAnimation = child.GetComponent<SkeletonAnimation>();
                     this.PlayerSkeletonAnimation2 = playerSkeletonAnimation;
 
                 }
@@ -339,15 +339,15 @@ namespace ETHotfix
             SkeletonAnimation playerSkeletonAnimation = null;
             for (int i = this.PlayerObj.transform.childCount - 1; i >= 0; --i)
             {
-                var obj = this.PlayerObj.transform.GetChild(i).gameObject;
-                if (obj.name != "Spine" + this.SkinId)
+                var child = this.PlayerObj.transform.GetChild(i).gameObject;
+                if (child.name != "Spine" + this.SkinId)
                 {
-                    obj.gameObject.SetActive(false);
+                    child.gameObject.SetActive(false);
                 }
                 else
                 {
-                    obj.gameObject.SetActive(true);
-                    playerSkeletonAnimation = obj.GetComponent<SkeletonAnimation>();
+                    child.gameObject.SetActive(true);
+                    playerSkeletonAnimation = child.GetComponent<SkeletonAnimation>();
                     this.PlayerSkeletonAnimation = playerSkeletonAnimation;
 
                 }
