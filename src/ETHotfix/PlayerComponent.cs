@@ -291,13 +291,12 @@ namespace ETHotfix
 
             SkeletonAnimation playerSkeletonAnimation = null;
 
-            var lastskin = skin;
             // Every child except the matching Spine child is deactivated, including "Name", which
             // is why Name is switched back on after the loop.
             for (int i = this.PlayerObj2.transform.childCount - 1; i >= 0; --i)
             {
                 var child = this.PlayerObj2.transform.GetChild(i).gameObject;
-                if (child.name != "Spine" + lastskin)
+                if (child.name != "Spine" + skin)
                 {
                     child.gameObject.SetActive(false);
                 }
@@ -309,7 +308,7 @@ namespace ETHotfix
 
                 }
             }
-            switch (lastskin)
+            switch (skin)
             {
                 case "1001":
                 case "1002":
