@@ -161,8 +161,7 @@ namespace ETHotfix
                     {
                         if(this.IsFinger)
                         {
-                            var userId = UserComponent.Instance.User.UserId;
-                            Game.Scene.GetComponent<FireComponent>().Fire(userId, Game.Scene.GetComponent<PlayerComponent>().PlayerObj.transform, this.IsQiShe);
+                            Game.Scene.GetComponent<FireComponent>().Fire(UserComponent.Instance.User.UserId, Game.Scene.GetComponent<PlayerComponent>().PlayerObj.transform, this.IsQiShe);
                             yield return new WaitForSeconds(this.AttackTime);
                         }
                         else
@@ -172,8 +171,7 @@ namespace ETHotfix
                     }
                     else
                     {
-                        var userId = UserComponent.Instance.User.UserId;
-                        Game.Scene.GetComponent<FireComponent>().Fire(userId, Game.Scene.GetComponent<PlayerComponent>().PlayerObj.transform, this.IsQiShe);
+                        Game.Scene.GetComponent<FireComponent>().Fire(UserComponent.Instance.User.UserId, Game.Scene.GetComponent<PlayerComponent>().PlayerObj.transform, this.IsQiShe);
                         yield return new WaitForSeconds(this.AttackTime);
                     }
                 }
