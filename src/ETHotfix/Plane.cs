@@ -42,8 +42,7 @@ namespace ETHotfix
             this.LevelGo = this.Go.transform.Find("Image/Level");
             if (this.LevelGo != null)
             {
-                var text = this.LevelGo.transform.Find("Value").GetComponent<TextMeshPro>();
-                text.text = "Lv" + this.PlaneInfo.Level;
+                this.LevelGo.transform.Find("Value").GetComponent<TextMeshPro>().text = "Lv" + this.PlaneInfo.Level;
                 this.LevelGo.gameObject.SetActive(false);
                 return;
             }
