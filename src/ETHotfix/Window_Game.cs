@@ -829,21 +829,21 @@ namespace ETHotfix
             {
                 RedPacketComponent.Instance.TotalFireCount = p.TotalFireCount;
                 var count = RedPacketComponent.Instance.TotalFireCount;
-                var text = btnRedPocket.transform.Find("State/Text").GetComponent<Text>();
-                var text2 = btnRedPocket.transform.Find("Text/Image/Text").GetComponent<Text>();
+                var stateText = btnRedPocket.transform.Find("State/Text").GetComponent<Text>();
+                var progressText = btnRedPocket.transform.Find("Text/Image/Text").GetComponent<Text>();
                 // Below 200 shots, the bar fill is count/200: 50 shots gives 0.25 and "还差150炮".
                 if (count < 200)
                 {
                     btnRedPocket.transform.Find("State").gameObject.SetActive(false);
                     RedPocketProgress.fillAmount = count / 200.0f;
-                    text2.text = "还差" + (200 - count).ToString() + "炮";
+                    progressText.text = "还差" + (200 - count).ToString() + "炮";
                 }
                 else
                 {
                     btnRedPocket.transform.Find("State").gameObject.SetActive(true);
-                    text.text = "<color=#ffffff>奖励</color>\n    达成";
+                    stateText.text = "<color=#ffffff>奖励</color>\n    达成";
                     RedPocketProgress.fillAmount = 1;
-                    text2.text = "可领取红钻";
+                    progressText.text = "可领取红钻";
                     // Reaching the goal also triggers novice step 8. That step is bound to the
                     // red-pocket bar in Init.
                     NoviceComponent.Instance.ShowNoviceStep(8);
@@ -1642,13 +1642,13 @@ namespace ETHotfix
             var count = RedPacketComponent.Instance.TotalFireCount;
             // The 200-shot goal is repeated in the RedPocketProgressEx listener in Init, so both
             // places must change together.
-            var text = btnRedPocket.transform.Find("State/Text").GetComponent<Text>();
-            var text2 = btnRedPocket.transform.Find("Text/Image/Text").GetComponent<Text>();
+            var stateText = btnRedPocket.transform.Find("State/Text").GetComponent<Text>();
+            var progressText = btnRedPocket.transform.Find("Text/Image/Text").GetComponent<Text>();
             if (count < 200)
             {
                 btnRedPocket.transform.Find("State").gameObject.SetActive(false);
                 RedPocketProgress.fillAmount = count / 200.0f;
-                text2.text = "还差" + (200 - count).ToString() + "炮";
+                progressText.text = "还差" + (200 - count).ToString() + "炮";
             }
             else if (count == 200)
             {
@@ -1660,9 +1660,9 @@ namespace ETHotfix
             else
             {
                 btnRedPocket.transform.Find("State").gameObject.SetActive(true);
-                text.text = "<color=#ffffff>奖励</color>\n    达成";
+                stateText.text = "<color=#ffffff>奖励</color>\n    达成";
                 RedPocketProgress.fillAmount = 1;
-                text2.text = "可领取红钻";
+                progressText.text = "可领取红钻";
             }
         }
 
