@@ -307,52 +307,52 @@ namespace ETHotfix
 
             btnAddPaoBei.onClick.AddListener(() =>
             {
-                CannonMultipleInfo price = null;
+                CannonMultipleInfo targetInfo = null;
                 var info = MapHelper.GetEquipedCannonMultipleInfo();
-                foreach (var ib in MapHelper.CannonMultipleInfos)
+                foreach (var candidate in MapHelper.CannonMultipleInfos)
                 {
                     // The add and reduce buttons only step to the id one above or below the
                     // equipped one. At either end of the list, no next id is found and the click
                     // does nothing.
-                    if (ib.CannonMultipleId == info.CannonMultipleId + 1)
+                    if (candidate.CannonMultipleId == info.CannonMultipleId + 1)
                     {
-                        price = ib;
+                        targetInfo = candidate;
                         break;
                     }
                 }
-                if (price != null)
+                if (targetInfo != null)
                 {
-                    if (!price.IsUnLock)
+                    if (!targetInfo.IsUnLock)
                     {
                         FlyingComponent.Instance.ShowTips("下个等级炮台尚未解锁，无法切换");
                         return;
                     }
-                    Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = price.CannonMultipleId };
+                    Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = targetInfo.CannonMultipleId };
                     SessionComponent.Instance.Session.Send(Actor_CannonMultipleEquip);
                 }
             });
             btnReducePaoBei.onClick.AddListener(() =>
             {
-                CannonMultipleInfo price = null;
+                CannonMultipleInfo targetInfo = null;
                 var info = MapHelper.GetEquipedCannonMultipleInfo();
-                foreach (var ib in MapHelper.CannonMultipleInfos)
+                foreach (var candidate in MapHelper.CannonMultipleInfos)
                 {
-                    if (ib.CannonMultipleId == info.CannonMultipleId - 1)
+                    if (candidate.CannonMultipleId == info.CannonMultipleId - 1)
                     {
-                        price = ib;
+                        targetInfo = candidate;
                         break;
                     }
                 }
-                if (price != null)
+                if (targetInfo != null)
                 {
-                    if (!price.IsUnLock)
+                    if (!targetInfo.IsUnLock)
                     {
                         // The reduce path shows the same "next level not unlocked" tip as the add
                         // path.
                         FlyingComponent.Instance.ShowTips("下个等级炮台尚未解锁，无法切换");
                         return;
                     }
-                    Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = price.CannonMultipleId };
+                    Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = targetInfo.CannonMultipleId };
                     SessionComponent.Instance.Session.Send(Actor_CannonMultipleEquip);
                 }
             });
@@ -956,22 +956,22 @@ namespace ETHotfix
             PaoTaiUnLockBtn.transform.Find("LevelUpBtn").GetComponent<Button>().onClick.AddListener(() =>
             {
                 var unlok = MapHelper.CannonMultipleMaxUnloCkInfo();
-                CannonMultipleInfo price = null;
-                foreach (var ib in MapHelper.CannonMultipleInfos)
+                CannonMultipleInfo targetInfo = null;
+                foreach (var candidate in MapHelper.CannonMultipleInfos)
                 {
                     // The unlock request always targets the id right after the highest unlocked
                     // one. When none follows, no request is sent.
-                    if (ib.CannonMultipleId == unlok.CannonMultipleId + 1)
+                    if (candidate.CannonMultipleId == unlok.CannonMultipleId + 1)
                     {
-                        price = ib;
+                        targetInfo = candidate;
                         break;
                     }
                 }
-                if (price != null)
+                if (targetInfo != null)
                 {
                     Actor_CannonMultipleUnLock Actor_CannonMultipleUnLock = new Actor_CannonMultipleUnLock()
                     {
-                        CannonMultipleId = price.CannonMultipleId
+                        CannonMultipleId = targetInfo.CannonMultipleId
                     };
                     SessionComponent.Instance.Session.Send(Actor_CannonMultipleUnLock);
                 }
