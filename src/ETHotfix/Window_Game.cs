@@ -327,8 +327,7 @@ namespace ETHotfix
                         FlyingComponent.Instance.ShowTips("下个等级炮台尚未解锁，无法切换");
                         return;
                     }
-                    Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = targetInfo.CannonMultipleId };
-                    SessionComponent.Instance.Session.Send(Actor_CannonMultipleEquip);
+                    SessionComponent.Instance.Session.Send(new Actor_CannonMultipleEquip() { CannonMultipleId = targetInfo.CannonMultipleId });
                 }
             });
             btnReducePaoBei.onClick.AddListener(() =>
@@ -352,8 +351,7 @@ namespace ETHotfix
                         FlyingComponent.Instance.ShowTips("下个等级炮台尚未解锁，无法切换");
                         return;
                     }
-                    Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = targetInfo.CannonMultipleId };
-                    SessionComponent.Instance.Session.Send(Actor_CannonMultipleEquip);
+                    SessionComponent.Instance.Session.Send(new Actor_CannonMultipleEquip() { CannonMultipleId = targetInfo.CannonMultipleId });
                 }
             });
             DataListenerTools.AddListener(DataListenerComponent.Instance.ProtoDataListenerServer, Msg.EquipCannonMultiple, onEquipCannonMultiple);
@@ -484,8 +482,7 @@ namespace ETHotfix
                     // formula as in Init.
                     BossTrans.transform.localPosition = new Vector3(0, 1265 * (Screen.height / (float)Screen.width) / (1334 / 750f), 0);
                     IsInBoss = true;
-                    Actor_GetRank ar = new Actor_GetRank();
-                    SessionComponent.Instance.Session.Send(ar);
+                    SessionComponent.Instance.Session.Send(new Actor_GetRank());
                     BossTrans.gameObject.SetActive(true);
                     NewUserActivityTrans.gameObject.SetActive(false);
                     Transform.Find("UpRight/Task").gameObject.SetActive(false);
@@ -598,8 +595,7 @@ namespace ETHotfix
                             (int)drop.KillDropItems[0].ItemId,
                             (int)drop.KillDropItems[0].Num, false, true);
                     }
-                    Actor_GetRank ar = new Actor_GetRank();
-                    SessionComponent.Instance.Session.Send(ar);
+                    SessionComponent.Instance.Session.Send(new Actor_GetRank());
                     RefreshBossUI();
                 });
 
@@ -969,11 +965,10 @@ namespace ETHotfix
                 }
                 if (targetInfo != null)
                 {
-                    Actor_CannonMultipleUnLock Actor_CannonMultipleUnLock = new Actor_CannonMultipleUnLock()
+                    SessionComponent.Instance.Session.Send(new Actor_CannonMultipleUnLock()
                     {
                         CannonMultipleId = targetInfo.CannonMultipleId
-                    };
-                    SessionComponent.Instance.Session.Send(Actor_CannonMultipleUnLock);
+                    });
                 }
             });
 
@@ -1029,8 +1024,7 @@ namespace ETHotfix
                         var chufaId = infos[i].CannonMultipleId;
                         item.GetComponent<Button>().onClick.AddListener(() =>
                         {
-                            Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = chufaId };
-                            SessionComponent.Instance.Session.Send(Actor_CannonMultipleEquip);
+                            SessionComponent.Instance.Session.Send(new Actor_CannonMultipleEquip() { CannonMultipleId = chufaId });
                         });
                     }
                     if (curMax < infos[i].Level)
@@ -1654,8 +1648,7 @@ namespace ETHotfix
             {
                 // At exactly 200 shots nothing is drawn locally. The server is asked for progress
                 // instead, and its RedPocketProgressEx reply fills in the "reward reached" state.
-                Actor_GetRedPocketProgressEx ex = new Actor_GetRedPocketProgressEx();
-                SessionComponent.Instance.Session.Send(ex);
+                SessionComponent.Instance.Session.Send(new Actor_GetRedPocketProgressEx());
             }
             else
             {
