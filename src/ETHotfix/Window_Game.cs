@@ -768,11 +768,11 @@ namespace ETHotfix
             {
                 // The exp target is the one for the level after the current one. When no entry
                 // exists, NextExp is 0 and the bar shows as full.
-                var p_level = p.Level + 1;
+                var nextLevel = p.Level + 1;
                 NewUserActivityData info = null;
                 foreach (var d in p.NewUserActivitys)
                 {
-                    if (d.Level == p_level)
+                    if (d.Level == nextLevel)
                     {
                         info = d;
                         break;
