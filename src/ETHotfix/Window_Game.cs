@@ -1021,10 +1021,10 @@ namespace ETHotfix
                         item.Find("Text").GetComponent<Text>().color = Color.white;
                         // The id is copied into a local so each button's closure sends its own
                         // cannon id.
-                        var chufaId = infos[i].CannonMultipleId;
+                        var cannonMultipleId = infos[i].CannonMultipleId;
                         item.GetComponent<Button>().onClick.AddListener(() =>
                         {
-                            SessionComponent.Instance.Session.Send(new Actor_CannonMultipleEquip() { CannonMultipleId = chufaId });
+                            SessionComponent.Instance.Session.Send(new Actor_CannonMultipleEquip() { CannonMultipleId = cannonMultipleId });
                         });
                     }
                     if (curMax < infos[i].Level)
