@@ -1313,7 +1313,7 @@ namespace ETHotfix
             // The "<color=" and "</color>" fragments are removed before widths are summed. All
             // other characters, including the rest of the tag, are still measured.
             message = message.Replace("<color=", "").Replace("</color>", "");
-            int num = 0;
+            int length = 0;
             Font myFont = tex.font;
             // Glyphs must be requested into the font texture before GetCharacterInfo can return
             // their advance.
@@ -1322,9 +1322,9 @@ namespace ETHotfix
             foreach (char c in message.ToCharArray())
             {
                 myFont.GetCharacterInfo(c, out characterInfo, tex.fontSize);
-                num += characterInfo.advance;
+                length += characterInfo.advance;
             }
-            return num;
+            return length;
         }
 
         LoopListViewItem2 OnGetItemByIndex(LoopListView2 listView, int index)
