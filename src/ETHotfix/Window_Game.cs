@@ -1499,8 +1499,7 @@ namespace ETHotfix
             // current. At 0% HP the index is 10 and all ten show as taken.
             var index = (100 - (int)(WorldBossComponent.Instance.CurrentHp * 1f / WorldBossComponent.Instance.MaxHp * 100)) / 10;
             var indexNext = index + 1;
-            var num = indexNext;
-            // num equals indexNext, so the last branch covers every slot after the current one.
+            // The last branch covers every slot after the current one.
             // All ten slots under Reward/List are set on each refresh.
             for (int i = 1; i <= 10; i++)
             {
@@ -1515,7 +1514,7 @@ namespace ETHotfix
                     BossTrans.Find("Reward/List/" + i.ToString() + "/UnGet/Current").gameObject.SetActive(true);
                     BossTrans.Find("Reward/List/" + i.ToString() + "/HasGet").gameObject.SetActive(false);
                 }
-                else if (i > num)
+                else if (i > indexNext)
                 {
                     BossTrans.Find("Reward/List/" + i.ToString() + "/UnGet").gameObject.SetActive(true);
                     BossTrans.Find("Reward/List/" + i.ToString() + "/UnGet/Current").gameObject.SetActive(false);
