@@ -1674,9 +1674,8 @@ namespace ETHotfix
             GoldLog = new List<long>(new long[] { 0, 0, 0, 0, 0 });
             DataListenerTools.AddListener<Actor_AttackMonster>(DataListenerComponent.Instance.ProtoDataListenerServer, Msg.AttackMonster, o =>
             {
-                var p = o;
                 // Kills of monsters 2000, 2002 and 2003 add no line to the gold feed.
-                if (p.MonsterId == 2000 || p.MonsterId == 2002 || p.MonsterId == 2003)
+                if (o.MonsterId == 2000 || o.MonsterId == 2002 || o.MonsterId == 2003)
                 {
                     return;
                 }
