@@ -900,7 +900,7 @@ namespace ETHotfix
 
         }
 
-        IEnumerator OnShowAudio(string v)
+        IEnumerator OnShowAudio(string clipPath)
         {
             // While the boss round is live, the boss voice clip is replayed every 20 s. The loop
             // reads the component's flag, which is also cleared in the non-boss branch, where the
@@ -908,7 +908,7 @@ namespace ETHotfix
             while (WorldBossComponent.Instance.IsInBoss)
             {
                 yield return new WaitForSeconds(20);
-                SoundComponent.Instance.PlayClip(v, 1f);
+                SoundComponent.Instance.PlayClip(clipPath, 1f);
             }
         }
 
