@@ -1193,13 +1193,13 @@ namespace ETHotfix
         /// <summary>
         /// The gold popup waits for the effect, clears all planes, then waits one more second.
         /// </summary>
-        private IEnumerator OnShowGetGold(float time, int v)
+        private IEnumerator OnShowGetGold(float time, int gold)
         {
             yield return new WaitForSeconds(time);
             SoundComponent.Instance.PlayClip("Prefabs/Audio/bossboom", 0.1f);
             Game.Scene.GetComponent<PlaneComponent>().ClearAllPlane(999999);
             yield return new WaitForSeconds(1);
-            ItemGetComponent.Instance.ShowItemGet((int)ItemType.Gold, v, false, false);
+            ItemGetComponent.Instance.ShowItemGet((int)ItemType.Gold, gold, false, false);
         }
 
         private IEnumerator OnCloseBossHelp(Transform dataInfo)
