@@ -1146,16 +1146,16 @@ namespace ETHotfix
             });
         }
 
-        private void OnBossHelpBtnClick(int v)
+        private void OnBossHelpBtnClick(int slot)
         {
-            // Help slot v needs VIP level v or higher, so slot 3 needs VIP 3.
-            if (ChargeComponent.Instance.GetRoleVipLevel() < v)
+            // Help slot n needs VIP level n or higher, so slot 3 needs VIP 3.
+            if (ChargeComponent.Instance.GetRoleVipLevel() < slot)
             {
-                FlyingComponent.Instance.ShowTips("该伙伴需要VIP" + v.ToString() + "才能支援哦！");
+                FlyingComponent.Instance.ShowTips("该伙伴需要VIP" + slot.ToString() + "才能支援哦！");
                 return;
             }
             UIManager.Inst.ShowWindow(WinEnum.Win_Popout, true, UILayer.Top);
-            var sendMessageEx = new UIMessageData(WinMsg.GameBossHelp, v.ToString());
+            var sendMessageEx = new UIMessageData(WinMsg.GameBossHelp, slot.ToString());
             UIManager.Inst.SendMessage(WinEnum.Win_Popout, sendMessageEx);
         }
 
