@@ -1528,10 +1528,10 @@ namespace ETHotfix
             var count = BagComponent.Instance.GetItemNumByItemId(103);
             if (count > 0)
             {
-                Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = 103;
-                acr.Num = 1;
-                SessionComponent.Instance.Session.Send(acr);
+                Actor_UseItem useItem = new Actor_UseItem();
+                useItem.ItemId = 103;
+                useItem.Num = 1;
+                SessionComponent.Instance.Session.Send(useItem);
             }
             else
             {
@@ -1547,10 +1547,10 @@ namespace ETHotfix
             var count = BagComponent.Instance.GetItemNumByItemId(ItemIdType.LockCard);
             if (count > 0)
             {
-                Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = ItemIdType.LockCard;
-                acr.Num = 1;
-                SessionComponent.Instance.Session.Send(acr);
+                Actor_UseItem useItem = new Actor_UseItem();
+                useItem.ItemId = ItemIdType.LockCard;
+                useItem.Num = 1;
+                SessionComponent.Instance.Session.Send(useItem);
             }
             else
             {
@@ -1566,10 +1566,10 @@ namespace ETHotfix
             var count = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard);
             if (count > 0)
             {
-                Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = ItemIdType.FreezeCard;
-                acr.Num = 1;
-                SessionComponent.Instance.Session.Send(acr);
+                Actor_UseItem useItem = new Actor_UseItem();
+                useItem.ItemId = ItemIdType.FreezeCard;
+                useItem.Num = 1;
+                SessionComponent.Instance.Session.Send(useItem);
             }
             else
             {
@@ -1585,10 +1585,10 @@ namespace ETHotfix
             var count = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard);
             if (count > 0)
             {
-                Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = ItemIdType.FrenzyCard;
-                acr.Num = 1;
-                SessionComponent.Instance.Session.Send(acr);
+                Actor_UseItem useItem = new Actor_UseItem();
+                useItem.ItemId = ItemIdType.FrenzyCard;
+                useItem.Num = 1;
+                SessionComponent.Instance.Session.Send(useItem);
             }
             else
             {
