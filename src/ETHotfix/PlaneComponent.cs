@@ -987,8 +987,8 @@ namespace ETHotfix
                     return;
                 }
 
-                Plane boss = PlaneETDic[obj.PlaneObjectId];
-                if (boss.PlaneId >= 1000 && boss.PlaneId <= 1002)
+                Plane hitPlane = PlaneETDic[obj.PlaneObjectId];
+                if (hitPlane.PlaneId >= 1000 && hitPlane.PlaneId <= 1002)
                 {
                     GameBackgroundComponent.Instance.ChangeBg(false);
                     DataListenerTools.AddData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.ChangeBossRound);
@@ -996,9 +996,9 @@ namespace ETHotfix
                 }
 
                 PlaneETDic.Remove(obj.PlaneObjectId);
-                boss.Go.transform.position = new Vector3(10000, 100000, 0);
-                boss.Dispose();
-                DeSpawnPlaneFromPool(boss.Path, boss.Go);
+                hitPlane.Go.transform.position = new Vector3(10000, 100000, 0);
+                hitPlane.Dispose();
+                DeSpawnPlaneFromPool(hitPlane.Path, hitPlane.Go);
             }
         }
 
