@@ -55,13 +55,13 @@ namespace ETHotfix
             if (UserComponent.Instance.User.Gold < cannonMultipleInfo.Level)
             {
                 FlyingComponent.Instance.ShowTips("金币不足");
-                CannonMultipleInfo cannonMultipleInfo2 = MapHelper.GetEquipedCannonMultipleInfo();
+                CannonMultipleInfo equippedInfo = MapHelper.GetEquipedCannonMultipleInfo();
                 CannonMultipleInfo lowInfo = null;
-                foreach (var info2 in MapHelper.CannonMultipleInfos)
+                foreach (var info in MapHelper.CannonMultipleInfos)
                 {
-                    if (info2.CannonMultipleId == cannonMultipleInfo2.CannonMultipleId - 1)
+                    if (info.CannonMultipleId == equippedInfo.CannonMultipleId - 1)
                     {
-                        lowInfo = info2;
+                        lowInfo = info;
                         break;
                     }
                 }
@@ -269,12 +269,12 @@ namespace ETHotfix
 
         public void ClearAllBullet()
         {
-            List<string> topick = new List<string>();
+            List<string> keys = new List<string>();
             foreach (var item in BulletGameObject)
             {
-                topick.Add(item.Key);
+                keys.Add(item.Key);
             }
-            foreach (var item in topick)
+            foreach (var item in keys)
             {
                 if (BulletGameObject.ContainsKey(item))
                 {

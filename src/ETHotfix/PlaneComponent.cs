@@ -305,29 +305,29 @@ namespace ETHotfix
         {
             // Keys are collected first because removing from PlaneETDic while enumerating it would
             // throw.
-            List<string> lists = new List<string>();
+            List<string> keys = new List<string>();
             foreach (var item in PlaneETDic)
             {
                 if (item.Value.PlaneInfo.Level <= level)
                 {
-                    lists.Add(item.Key);
+                    keys.Add(item.Key);
                 }
             }
 
-            foreach (var item in lists)
+            foreach (var item in keys)
             {
                 // The check stays in case a key has already been removed between collection and
                 // removal.
                 if (PlaneETDic.ContainsKey(item))
                 {
-                    Plane PlaneET = PlaneETDic[item];
-                    EffectFactory.Inst.ShowEffect("baozha", PlaneET.Go.transform.position);
+                    Plane plane = PlaneETDic[item];
+                    EffectFactory.Inst.ShowEffect("baozha", plane.Go.transform.position);
 
                     // The plane is removed from the dictionary before Dispose and despawn, so a
                     // collision callback firing during teardown finds no entry and returns.
                     PlaneETDic.Remove(item);
-                    PlaneET.Dispose();
-                    DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                    plane.Dispose();
+                    DeSpawnPlaneFromPool(plane.Path, plane.Go);
                 }
             }
         }
@@ -453,7 +453,7 @@ namespace ETHotfix
             // its route start is set.
             go.transform.position = new Vector3(10000, 100000, 0);
             go.gameObject.SetActive(false);
-            List<PathData> point = null;
+            List<PathData> linePath = null;
             List<PlaneLocation> points = null;
             //不加载路线说明不用行动，线路就直接原地创建10秒消失
             if (p.RouteId > 0)
@@ -468,11 +468,11 @@ namespace ETHotfix
                     return;
                 }
 
-                point = PathConfigs.Find(s => s.id == p.RouteId).points;
+                linePath = PathConfigs.Find(s => s.id == p.RouteId).points;
                 // A JSON round trip gives an independent PlaneLocation list, so scaling the points
                 // below does not touch the shared route config.
-                points = JsonMapper.ToObject<List<PlaneLocation>>(JsonMapper.ToJson(point));
-                if (point != null && points != null)
+                points = JsonMapper.ToObject<List<PlaneLocation>>(JsonMapper.ToJson(linePath));
+                if (linePath != null && points != null)
                 {
                     for (int i = 0; i < points.Count; i++)
                     {
@@ -557,13 +557,13 @@ namespace ETHotfix
 
             plane.Path = p.PlanePrefab;
             plane.Index = 0;
-            plane.LinePath = point;
+            plane.LinePath = linePath;
             go.name = p.ObjectId;
             plane.ObjectId = p.ObjectId;
             go.transform.SetParent(GameObject.transform);
             // Time step derived from speed: 0.05 / (Speed / 100). For example Speed 100 gives 0.05
             // and Speed 200 gives 0.025. A Speed of 0 divides by zero and yields infinity.
-            double per = 0.05f / (p.Speed / 100d);
+            double step = 0.05f / (p.Speed / 100d);
 
             // A pooled instance can still carry the PlaneCore from its previous life. The old one
             // is destroyed so its callbacks do not fire for the new plane.
@@ -574,7 +574,7 @@ namespace ETHotfix
 
             PlaneCore pc = go.transform.Find("Image").gameObject.AddComponent<PlaneCore>();
             // The last flag tells PlaneCore whether a route was loaded.
-            pc.Init(points, p.ObjectId, per, point != null);
+            pc.Init(points, p.ObjectId, step, linePath != null);
             // Called when the route ends. It does nothing if the plane was already removed by a
             // kill or a clear, which stops a double despawn.
             pc.EndAction = () =>
@@ -584,10 +584,10 @@ namespace ETHotfix
                     return;
                 }
 
-                Plane PlaneET1 = PlaneETDic[plane.ObjectId];
+                Plane finishedPlane = PlaneETDic[plane.ObjectId];
                 PlaneETDic.Remove(plane.ObjectId);
-                PlaneET1.Dispose();
-                DeSpawnPlaneFromPool(PlaneET1.Path, PlaneET1.Go);
+                finishedPlane.Dispose();
+                DeSpawnPlaneFromPool(finishedPlane.Path, finishedPlane.Go);
             };
             pc.OnCollisionAction = OnCollider2DEnter;
             plane.PlaneCore = pc;
@@ -625,10 +625,10 @@ namespace ETHotfix
                 return;
             }
 
-            Plane PlaneET1 = PlaneETDic[p.ObjectId];
+            Plane plane = PlaneETDic[p.ObjectId];
             PlaneETDic.Remove(p.ObjectId);
-            PlaneET1.Dispose();
-            DeSpawnPlaneFromPool(PlaneET1.Path, PlaneET1.Go);
+            plane.Dispose();
+            DeSpawnPlaneFromPool(plane.Path, plane.Go);
             GameBackgroundComponent.Instance.ChangeBg(false);
             DataListenerTools.AddData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.ChangeBossRound);
             DataListenerTools.SetData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.ChangeBossRound, false, true);
@@ -707,24 +707,24 @@ namespace ETHotfix
                 return;
             }
 
-            Plane PlaneET = PlaneETDic[obj.PlaneObjectId];
-            if (obj.Error == 0)
+            Plane plane = PlaneETDic[obj.PlaneObjectId];
+            if (obj.Error == ErrorCode.ERR_Success)
             {
                 if (obj.IsOneKill)
                 {
                     // A kill on a world boss does not remove it. When there are drops it plays a
                     // hit animation, updates HP and broadcasts the drop, then returns and the boss
                     // stays.
-                    if (PlaneET.PlaneId >= 1000 && PlaneET.PlaneId <= 1002)
+                    if (plane.PlaneId >= 1000 && plane.PlaneId <= 1002)
                     {
                         if (obj.DropItems.Count > 0)
                         {
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "hit_1", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "hit_1", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
+                                plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
                             };
-                            EffectFactory.Inst.ShowEffect("bossbaozha", PlaneET.Go.transform.position);
+                            EffectFactory.Inst.ShowEffect("bossbaozha", plane.Go.transform.position);
                             SoundComponent.Instance.PlayClip("Prefabs/Audio/bossboom", 0.1f);
                             WorldBossComponent.Instance.CurrentHp = (int)obj.MonsterVariationHp;
                             DataListenerTools.AddData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.BossDrop);
@@ -735,14 +735,14 @@ namespace ETHotfix
                     }
 
                     // Ids 503..505 are helper specials with their own screen-clearing payout.
-                    if (PlaneET.PlaneId >= 503 && PlaneET.PlaneId <= 505)
+                    if (plane.PlaneId >= 503 && plane.PlaneId <= 505)
                     {
-                        SpecialPlaneControl(PlaneET, obj.Gold);
+                        SpecialPlaneControl(plane, obj.Gold);
                         return;
                     }
 
-                    PlaneET.Go.gameObject.SetActive(false);
-                    PlaneET.PlaneCore.IsOnMove = false;
+                    plane.Go.gameObject.SetActive(false);
+                    plane.PlaneCore.IsOnMove = false;
 
 
                     // Coin burst size: Level / 5 + 1, capped at 10. For example level 12 gives 3
@@ -752,13 +752,13 @@ namespace ETHotfix
                     // Only the player's own kills fly coins to the player's counter.
                     if (obj.UserId == UserComponent.Instance.User.UserId)
                     {
-                        FlyingComponent.Instance.ShowCoins(PlaneET.Go.transform.position, boomCount);
+                        FlyingComponent.Instance.ShowCoins(plane.Go.transform.position, boomCount);
                     }
                     //大金币
-                    if (PlaneET.PlaneId == 2001)
+                    if (plane.PlaneId == 2001)
                     {
-                        PlaneET.Go.gameObject.SetActive(false);
-                        PlaneET.PlaneCore.IsOnMove = false;
+                        plane.Go.gameObject.SetActive(false);
+                        plane.PlaneCore.IsOnMove = false;
                         SoundComponent.Instance.PlayClip("Prefabs/Audio/biggold");
 
                         ManagerBase<UIManager, UIAttribute>.Inst.ShowWindow(BDFramework.UI.WinEnum.Win_SpecialGet);
@@ -771,33 +771,33 @@ namespace ETHotfix
                     // small coins and a number, below 80 gets the mid-boss coin effect, and higher
                     // levels get the skinned boss coin effect. Special ids 2000 and above rely on
                     // their own handling.
-                    if (obj.Level <= 10 && PlaneET.PlaneId < 2000)
+                    if (obj.Level <= 10 && plane.PlaneId < 2000)
                     {
-                        EffectFactory.Inst.ShowEffect("baozha", PlaneET.Go.transform.position);
-                        EffectFactory.Inst.ShowEffect("jinbibaozha", PlaneET.Go.transform.position, "animation", 1.1f);
+                        EffectFactory.Inst.ShowEffect("baozha", plane.Go.transform.position);
+                        EffectFactory.Inst.ShowEffect("jinbibaozha", plane.Go.transform.position, "animation", 1.1f);
                         //sound
-                        ShowGoldNum(PlaneET.Go.transform.position, obj.Gold, obj.UserId == UserComponent.Instance.User.UserId);
+                        ShowGoldNum(plane.Go.transform.position, obj.Gold, obj.UserId == UserComponent.Instance.User.UserId);
                         SoundComponent.Instance.PlayClip("Prefabs/Audio/gold", 0.4f);
                     }
-                    else if (obj.Level < 80 && PlaneET.PlaneId < 2000)
+                    else if (obj.Level < 80 && plane.PlaneId < 2000)
                     {
-                        EffectFactory.Inst.ShowEffect("baozha", PlaneET.Go.transform.position);
-                        ShowXiaoBossJinbiGold(PlaneET.Go.transform.position, obj.Gold, obj.UserId == UserComponent.Instance.User.UserId);
+                        EffectFactory.Inst.ShowEffect("baozha", plane.Go.transform.position);
+                        ShowXiaoBossJinbiGold(plane.Go.transform.position, obj.Gold, obj.UserId == UserComponent.Instance.User.UserId);
                         SoundComponent.Instance.PlayClip("Prefabs/Audio/midgold");
                     }
-                    else if (PlaneET.PlaneId < 2000)
+                    else if (plane.PlaneId < 2000)
                     {
-                        EffectFactory.Inst.ShowEffect("baozha", PlaneET.Go.transform.position);
+                        EffectFactory.Inst.ShowEffect("baozha", plane.Go.transform.position);
                         string SkinId = Game.Scene.GetComponent<PlayerComponent>().SkinId;
 
                         switch (SkinId)
                         {
                             case "1001":
-                                ShowJinbiGold("bossjinbi1001", PlaneET.Go.transform.position, obj.Gold.ToString(), 2.0f,
+                                ShowJinbiGold("bossjinbi1001", plane.Go.transform.position, obj.Gold.ToString(), 2.0f,
                                (obj.UserId == UserComponent.Instance.User.UserId));
                                 break;
                             default:
-                                ShowJinbiGold("bossjinbi", PlaneET.Go.transform.position, obj.Gold.ToString(), 2.0f,
+                                ShowJinbiGold("bossjinbi", plane.Go.transform.position, obj.Gold.ToString(), 2.0f,
                                 (obj.UserId == UserComponent.Instance.User.UserId));
                                 break;
                         }
@@ -807,10 +807,10 @@ namespace ETHotfix
 
                     // Moved off screen before despawning so a pooled instance never shows at its
                     // death position on reuse.
-                    PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                    plane.Go.transform.position = new Vector3(10000, 100000, 0);
                     PlaneETDic.Remove(obj.PlaneObjectId);
-                    PlaneET.Dispose();
-                    DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                    plane.Dispose();
+                    DeSpawnPlaneFromPool(plane.Path, plane.Go);
                 }
                 else
                 {
@@ -818,15 +818,15 @@ namespace ETHotfix
                     // and the name fades out as BossActionPercent rises, and the model grows from
                     // 2x toward 1x. On the final hit the screen is cleared and the boss stage
                     // begins.
-                    if (PlaneET.PlaneId >= 500 && PlaneET.PlaneId <= 502)
+                    if (plane.PlaneId >= 500 && plane.PlaneId <= 502)
                     {
                         if (!obj.IsDead)
                         {
-                            PlaneET.Go.transform.Find("Open/Boss").GetComponent<SkeletonAnimation>().skeleton.A = (float)(obj.BossActionPercent);
-                            PlaneET.Go.transform.Find("Open/Name").GetComponent<TextMeshPro>().alpha = (float)(1 - obj.BossActionPercent);
+                            plane.Go.transform.Find("Open/Boss").GetComponent<SkeletonAnimation>().skeleton.A = (float)(obj.BossActionPercent);
+                            plane.Go.transform.Find("Open/Name").GetComponent<TextMeshPro>().alpha = (float)(1 - obj.BossActionPercent);
                             // Scale is 2 - percent; for example a percent of 0.25 gives 1.75 on
                             // every axis.
-                            PlaneET.Go.transform.localScale = new Vector3((float)(2 - obj.BossActionPercent), (float)(2 - obj.BossActionPercent),
+                            plane.Go.transform.localScale = new Vector3((float)(2 - obj.BossActionPercent), (float)(2 - obj.BossActionPercent),
                                 (float)(2 - obj.BossActionPercent));
                         }
                         else
@@ -834,28 +834,28 @@ namespace ETHotfix
                             ClearGroup();
                             Game.Scene.GetComponent<LeanTouchComponent>().CanFire = false;
                             Game.Scene.GetComponent<FireComponent>().ClearAllBullet();
-                            PlaneET.Go.transform.Find("Open/Boss").gameObject.SetActive(false);
-                            PlaneET.Go.transform.Find("Open/Name").gameObject.SetActive(false);
-                            List<string> lists = new List<string>();
+                            plane.Go.transform.Find("Open/Boss").gameObject.SetActive(false);
+                            plane.Go.transform.Find("Open/Name").gameObject.SetActive(false);
+                            List<string> keys = new List<string>();
                             foreach (var item in PlaneETDic)
                             {
                                 // The dying boss itself is excluded so its exit animation can
                                 // finish; planes that are not moving are also left alone.
-                                if (item.Value.PlaneCore.IsOnMove && item.Value.ObjectId != PlaneET.ObjectId)
+                                if (item.Value.PlaneCore.IsOnMove && item.Value.ObjectId != plane.ObjectId)
                                 {
-                                    lists.Add(item.Key);
+                                    keys.Add(item.Key);
                                 }
                             }
 
-                            foreach (var item in lists)
+                            foreach (var item in keys)
                             {
                                 if (PlaneETDic.ContainsKey(item))
                                 {
-                                    Plane bossPlane = PlaneETDic[item];
+                                    Plane otherPlane = PlaneETDic[item];
                                     PlaneETDic.Remove(item);
-                                    bossPlane.Go.transform.position = new Vector3(10000, 100000, 0);
-                                    bossPlane.Dispose();
-                                    DeSpawnPlaneFromPool(bossPlane.Path, bossPlane.Go);
+                                    otherPlane.Go.transform.position = new Vector3(10000, 100000, 0);
+                                    otherPlane.Dispose();
+                                    DeSpawnPlaneFromPool(otherPlane.Path, otherPlane.Go);
                                 }
                             }
 
@@ -868,13 +868,13 @@ namespace ETHotfix
                             SoundComponent.Instance.PlayClip("Prefabs/Audio/bossenter");
                             // The boss is removed only after its exit animation completes, so it
                             // stays in PlaneETDic until then.
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "ddaiii", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "ddaiii", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                                plane.Go.transform.position = new Vector3(10000, 100000, 0);
                                 PlaneETDic.Remove(obj.PlaneObjectId);
-                                PlaneET.Dispose();
-                                DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                                plane.Dispose();
+                                DeSpawnPlaneFromPool(plane.Path, plane.Go);
                             };
                             IEnumeratorTool.StartCoroutine(OnEnterBoss());
                         }
@@ -883,59 +883,59 @@ namespace ETHotfix
                     // Random reaction on world-boss hits: 1..2 plays walk, 3..4 plays attack, 5..6
                     // plays stun (about 2 percent each), and anything higher changes nothing. Each
                     // returns to the idle loop afterwards.
-                    if (PlaneET.PlaneId >= 1000 && PlaneET.PlaneId <= 1002)
+                    if (plane.PlaneId >= 1000 && plane.PlaneId <= 1002)
                     {
                         int i = ETModel.RandomHelper.RandomNumber(1, 100);
                         if (i <= 2)
                         {
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "walk", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "walk", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
+                                plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
                             };
                         }
                         else if (i <= 4)
                         {
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "attack", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "attack", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
+                                plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
                             };
                         }
                         else if (i <= 6)
                         {
-                            PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "stun", false)
+                            plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "stun", false)
                                 .Complete += p =>
                             {
-                                PlaneET.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
+                                plane.Go.transform.Find("Image").GetComponent<SkeletonAnimation>().AnimationState.SetAnimation(0, "idle", true);
                             };
                         }
                     }
 
                     // Ids 2000, 2002 and 2003 are removed on any non-kill result. Id 2001 is
                     // removed only by the kill branch, which also shows its big gold window.
-                    if (PlaneET.PlaneId == 2000)
+                    if (plane.PlaneId == 2000)
                     {
-                        PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                        plane.Go.transform.position = new Vector3(10000, 100000, 0);
                         PlaneETDic.Remove(obj.PlaneObjectId);
-                        PlaneET.Dispose();
-                        DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                        plane.Dispose();
+                        DeSpawnPlaneFromPool(plane.Path, plane.Go);
                     }
 
-                    if (PlaneET.PlaneId == 2002)
+                    if (plane.PlaneId == 2002)
                     {
-                        PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                        plane.Go.transform.position = new Vector3(10000, 100000, 0);
                         PlaneETDic.Remove(obj.PlaneObjectId);
-                        PlaneET.Dispose();
-                        DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                        plane.Dispose();
+                        DeSpawnPlaneFromPool(plane.Path, plane.Go);
                     }
 
-                    if (PlaneET.PlaneId == 2003)
+                    if (plane.PlaneId == 2003)
                     {
-                        PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
+                        plane.Go.transform.position = new Vector3(10000, 100000, 0);
                         PlaneETDic.Remove(obj.PlaneObjectId);
-                        PlaneET.Dispose();
-                        DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+                        plane.Dispose();
+                        DeSpawnPlaneFromPool(plane.Path, plane.Go);
                     }
                 }
             }
@@ -987,8 +987,8 @@ namespace ETHotfix
                     return;
                 }
 
-                Plane boss = PlaneETDic[obj.PlaneObjectId];
-                if (boss.PlaneId >= 1000 && boss.PlaneId <= 1002)
+                Plane hitPlane = PlaneETDic[obj.PlaneObjectId];
+                if (hitPlane.PlaneId >= 1000 && hitPlane.PlaneId <= 1002)
                 {
                     GameBackgroundComponent.Instance.ChangeBg(false);
                     DataListenerTools.AddData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.ChangeBossRound);
@@ -996,9 +996,9 @@ namespace ETHotfix
                 }
 
                 PlaneETDic.Remove(obj.PlaneObjectId);
-                boss.Go.transform.position = new Vector3(10000, 100000, 0);
-                boss.Dispose();
-                DeSpawnPlaneFromPool(boss.Path, boss.Go);
+                hitPlane.Go.transform.position = new Vector3(10000, 100000, 0);
+                hitPlane.Dispose();
+                DeSpawnPlaneFromPool(hitPlane.Path, hitPlane.Go);
             }
         }
 
@@ -1009,7 +1009,7 @@ namespace ETHotfix
         /// </summary>
         public void ShowGoldNum(Vector3 pos, long value, bool isMy)
         {
-            ETModel.EffectComponent Effects = ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>();
+            ETModel.EffectComponent Effects = ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>();
             GameObject effectObj = Effects.GetEffect("shuzi");
             effectObj.gameObject.SetActive(true);
             effectObj.transform.position = pos;
@@ -1057,7 +1057,7 @@ namespace ETHotfix
         /// </summary>
         public void ShowXiaoBossJinbiGold(Vector3 pos, long value, bool isMy)
         {
-            ETModel.EffectComponent effectComponent = ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>();
+            ETModel.EffectComponent effectComponent = ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>();
             GameObject effectObj = effectComponent.GetEffect("xiaobossjinbi");
             effectObj.gameObject.SetActive(true);
             effectObj.transform.position = pos;
@@ -1085,16 +1085,16 @@ namespace ETHotfix
         /// </summary>
         public void ShowJinbiGold(string name, Vector3 pos, string value, float delay, bool isMy)
         {
-            ETModel.EffectComponent effectComponent = ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>();
+            ETModel.EffectComponent effectComponent = ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>();
             GameObject effectObj = effectComponent.GetEffect(name);
             effectObj.gameObject.SetActive(true);
             effectObj.transform.position = pos;
             effectObj.transform.Find("Text").GetComponent<TextMeshPro>().text = "+" + value;
 
-            string t = "animation";
-            if (name == "bossjinbi") t = "bao";
+            string animationName = "animation";
+            if (name == "bossjinbi") animationName = "bao";
 
-            effectObj.transform.Find("Spine").GetComponent<SkeletonAnimation>().state.SetAnimation(0, t, false);
+            effectObj.transform.Find("Spine").GetComponent<SkeletonAnimation>().state.SetAnimation(0, animationName, false);
             IEnumeratorTool.StartCoroutine(Recycle(name, effectObj, delay));
 
             if (isMy)
@@ -1114,18 +1114,18 @@ namespace ETHotfix
         /// <summary>
         /// The null check covers an effect object destroyed before the wait ends.
         /// </summary>
-        private IEnumerator Recycle(string info, GameObject ob, float time)
+        private IEnumerator Recycle(string effectName, GameObject effectObj, float time)
         {
             yield return new WaitForSeconds(time);
-            if (ob != null)
-                ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>().Recycle(info, ob);
+            if (effectObj != null)
+                ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>().Recycle(effectName, effectObj);
         }
 
-        private IEnumerator EffectRecycle(string info, GameObject ob, float time)
+        private IEnumerator EffectRecycle(string effectName, GameObject effectObj, float time)
         {
             yield return new WaitForSeconds(time);
-            if (ob != null)
-                ((ETModel.Entity)ETModel.Game.Scene).GetComponent<ETModel.EffectComponent>().Recycle(info, ob);
+            if (effectObj != null)
+                ETModel.Game.Scene.GetComponent<ETModel.EffectComponent>().Recycle(effectName, effectObj);
         }
         /// <summary>
         /// Helper special payout. Ids 503, 504 and 505 map to levels 1, 2 and 3, which choose the
@@ -1133,9 +1133,9 @@ namespace ETHotfix
         /// wait 2.23 s. The plane is removed at once; the payout and screen clear follow after the
         /// delay.
         /// </summary>
-        private void SpecialPlaneControl(Plane PlaneET, long gold)
+        private void SpecialPlaneControl(Plane plane, long gold)
         {
-            int level = PlaneET.PlaneId - 502;
+            int level = plane.PlaneId - 502;
             string animation="skill1";
             if (level == 3)
                 animation = "skill2";
@@ -1150,10 +1150,10 @@ namespace ETHotfix
 
             IEnumeratorTool.StartCoroutine(OnShowSpecialPlaneGetGold(delay, (int)gold));
 
-            PlaneET.Go.transform.position = new Vector3(10000, 100000, 0);
-            PlaneETDic.Remove(PlaneET.ObjectId);
-            PlaneET.Dispose();
-            DeSpawnPlaneFromPool(PlaneET.Path, PlaneET.Go);
+            plane.Go.transform.position = new Vector3(10000, 100000, 0);
+            PlaneETDic.Remove(plane.ObjectId);
+            plane.Dispose();
+            DeSpawnPlaneFromPool(plane.Path, plane.Go);
         }
 
         IEnumerator OnShowSpecialPlaneGetGold(float time, int gold)
@@ -1251,8 +1251,7 @@ namespace ETHotfix
             }
 
             // The bullet's own trigger reaction runs for every bullet, owned or not.
-            var sa = obj.transform.parent.GetComponent<Bullet>().TriggerAction;
-            sa?.Invoke(obj.transform);
+            obj.transform.parent.GetComponent<Bullet>().TriggerAction?.Invoke(obj.transform);
         }
 
         public void UpdateNewUserActivityExp()

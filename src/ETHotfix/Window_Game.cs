@@ -8,6 +8,7 @@ using BDFramework.ResourceMgr;
 using BDFramework.ScreenView;
 using BDFramework.UFlux;
 using BDFramework.UI;
+using cfg.common;
 using Common;
 using DG.Tweening;
 using ETModel;
@@ -228,7 +229,7 @@ namespace ETHotfix
             GoldChangeSet();
             DataListenerTools.AddListener<Actor_GetLoginReward>(DataListenerComponent.Instance.ProtoDataListenerServer, Msg.LoginReward, p =>
             {
-                if (p.Error == (int)ErrorCode.ERR_Success)
+                if (p.Error == ErrorCode.ERR_Success)
                 {
                     PaoTaiUnLockBtn.transform.Find("ZhiShengButton").gameObject.SetActive(false);
                 }
@@ -306,53 +307,51 @@ namespace ETHotfix
 
             btnAddPaoBei.onClick.AddListener(() =>
             {
-                CannonMultipleInfo price = null;
+                CannonMultipleInfo targetInfo = null;
                 var info = MapHelper.GetEquipedCannonMultipleInfo();
-                foreach (var ib in MapHelper.CannonMultipleInfos)
+                foreach (var candidate in MapHelper.CannonMultipleInfos)
                 {
                     // The add and reduce buttons only step to the id one above or below the
                     // equipped one. At either end of the list, no next id is found and the click
                     // does nothing.
-                    if (ib.CannonMultipleId == info.CannonMultipleId + 1)
+                    if (candidate.CannonMultipleId == info.CannonMultipleId + 1)
                     {
-                        price = ib;
+                        targetInfo = candidate;
                         break;
                     }
                 }
-                if (price != null)
+                if (targetInfo != null)
                 {
-                    if (!price.IsUnLock)
+                    if (!targetInfo.IsUnLock)
                     {
                         FlyingComponent.Instance.ShowTips("下个等级炮台尚未解锁，无法切换");
                         return;
                     }
-                    Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = price.CannonMultipleId };
-                    SessionComponent.Instance.Session.Send(Actor_CannonMultipleEquip);
+                    SessionComponent.Instance.Session.Send(new Actor_CannonMultipleEquip() { CannonMultipleId = targetInfo.CannonMultipleId });
                 }
             });
             btnReducePaoBei.onClick.AddListener(() =>
             {
-                CannonMultipleInfo price = null;
+                CannonMultipleInfo targetInfo = null;
                 var info = MapHelper.GetEquipedCannonMultipleInfo();
-                foreach (var ib in MapHelper.CannonMultipleInfos)
+                foreach (var candidate in MapHelper.CannonMultipleInfos)
                 {
-                    if (ib.CannonMultipleId == info.CannonMultipleId - 1)
+                    if (candidate.CannonMultipleId == info.CannonMultipleId - 1)
                     {
-                        price = ib;
+                        targetInfo = candidate;
                         break;
                     }
                 }
-                if (price != null)
+                if (targetInfo != null)
                 {
-                    if (!price.IsUnLock)
+                    if (!targetInfo.IsUnLock)
                     {
                         // The reduce path shows the same "next level not unlocked" tip as the add
                         // path.
                         FlyingComponent.Instance.ShowTips("下个等级炮台尚未解锁，无法切换");
                         return;
                     }
-                    Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = price.CannonMultipleId };
-                    SessionComponent.Instance.Session.Send(Actor_CannonMultipleEquip);
+                    SessionComponent.Instance.Session.Send(new Actor_CannonMultipleEquip() { CannonMultipleId = targetInfo.CannonMultipleId });
                 }
             });
             DataListenerTools.AddListener(DataListenerComponent.Instance.ProtoDataListenerServer, Msg.EquipCannonMultiple, onEquipCannonMultiple);
@@ -400,18 +399,18 @@ namespace ETHotfix
                  Debug.Log("收到背包消息");
                  // Counts are mapped by id: 101 KuangBao, 102 BingDong, 104 SuoDing, 103 QiShe.
                  // This mapping must match the button handlers below.
-                 KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(101).ToString();
-                 BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(102).ToString();
-                 SuoDingItemCountText.text = BagComponent.Instance.GetItemNumByItemId(104).ToString();
+                 KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard).ToString();
+                 BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard).ToString();
+                 SuoDingItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.LockCard).ToString();
                  QiSheItemCountText.text = BagComponent.Instance.GetItemNumByItemId(103).ToString();
              }); ;
 
             DataListenerTools.AddListener<Actor_UseItem>(DataListenerComponent.Instance.ProtoDataListenerServer, Msg.UseItem, data =>
             {
-                if (data.Error == (int)ErrorCode.ERR_Success)
+                if (data.Error == ErrorCode.ERR_Success)
                 {
                     FlyingComponent.Instance.ShowTips(data.Message);
-                    if (data.ItemId == 101)
+                    if (data.ItemId == ItemIdType.FrenzyCard)
                     {
                         Game.Scene.GetComponent<LeanTouchComponent>().StartKuangBao((int)data.Value);
                         IEnumeratorTool.StartCoroutine(OnCoolDownCtrl(KuangBaoCoolDownTimeImage, KuangBaoCoolDownTimeText, 20));
@@ -420,7 +419,7 @@ namespace ETHotfix
                         // AutoAttackChange key.
                         DataListenerTools.SetData(DataListenerComponent.Instance.CustomDataListenerServer, Msg.AutoAttackChange, true);
                     }
-                    if (data.ItemId == 102)
+                    if (data.ItemId == ItemIdType.FreezeCard)
                     {
                         Game.Scene.GetComponent<PlaneComponent>().StartBingDong((int)data.Value);
                         IEnumeratorTool.StartCoroutine(OnCoolDownCtrl(BingDongCoolDownTimeImage, BingDongCoolDownTimeText, 20));
@@ -442,7 +441,7 @@ namespace ETHotfix
                         IEnumeratorTool.StartCoroutine(OnCoolDownCtrl(QiSheCoolDownTimeImage, QiSheCoolDownTimeText, 20));
 
                     }
-                    if (data.ItemId == 104)
+                    if (data.ItemId == ItemIdType.LockCard)
                     {
                         IEnumeratorTool.StartCoroutine(OnCoolDownCtrl(SuoDingCoolDownTimeImage, SuoDingCoolDownTimeText, 20));
                     }
@@ -483,8 +482,7 @@ namespace ETHotfix
                     // formula as in Init.
                     BossTrans.transform.localPosition = new Vector3(0, 1265 * (Screen.height / (float)Screen.width) / (1334 / 750f), 0);
                     IsInBoss = true;
-                    Actor_GetRank ar = new Actor_GetRank();
-                    SessionComponent.Instance.Session.Send(ar);
+                    SessionComponent.Instance.Session.Send(new Actor_GetRank());
                     BossTrans.gameObject.SetActive(true);
                     NewUserActivityTrans.gameObject.SetActive(false);
                     Transform.Find("UpRight/Task").gameObject.SetActive(false);
@@ -536,7 +534,7 @@ namespace ETHotfix
                     }
                     if (totalGold > 0)
                     {
-                        ItemGetComponent.Instance.ShowItemGet(1, totalGold, false, false);
+                        ItemGetComponent.Instance.ShowItemGet((int)ItemType.Gold, totalGold, false, false);
                     }
 
                     IEnumeratorTool.StopCoroutine(CurrentAudioId);
@@ -597,8 +595,7 @@ namespace ETHotfix
                             (int)drop.KillDropItems[0].ItemId,
                             (int)drop.KillDropItems[0].Num, false, true);
                     }
-                    Actor_GetRank ar = new Actor_GetRank();
-                    SessionComponent.Instance.Session.Send(ar);
+                    SessionComponent.Instance.Session.Send(new Actor_GetRank());
                     RefreshBossUI();
                 });
 
@@ -771,11 +768,11 @@ namespace ETHotfix
             {
                 // The exp target is the one for the level after the current one. When no entry
                 // exists, NextExp is 0 and the bar shows as full.
-                var p_level = p.Level + 1;
+                var nextLevel = p.Level + 1;
                 NewUserActivityData info = null;
                 foreach (var d in p.NewUserActivitys)
                 {
-                    if (d.Level == p_level)
+                    if (d.Level == nextLevel)
                     {
                         info = d;
                         break;
@@ -828,21 +825,21 @@ namespace ETHotfix
             {
                 RedPacketComponent.Instance.TotalFireCount = p.TotalFireCount;
                 var count = RedPacketComponent.Instance.TotalFireCount;
-                var text = btnRedPocket.transform.Find("State/Text").GetComponent<Text>();
-                var text2 = btnRedPocket.transform.Find("Text/Image/Text").GetComponent<Text>();
+                var stateText = btnRedPocket.transform.Find("State/Text").GetComponent<Text>();
+                var progressText = btnRedPocket.transform.Find("Text/Image/Text").GetComponent<Text>();
                 // Below 200 shots, the bar fill is count/200: 50 shots gives 0.25 and "还差150炮".
                 if (count < 200)
                 {
                     btnRedPocket.transform.Find("State").gameObject.SetActive(false);
                     RedPocketProgress.fillAmount = count / 200.0f;
-                    text2.text = "还差" + (200 - count).ToString() + "炮";
+                    progressText.text = "还差" + (200 - count).ToString() + "炮";
                 }
                 else
                 {
                     btnRedPocket.transform.Find("State").gameObject.SetActive(true);
-                    text.text = "<color=#ffffff>奖励</color>\n    达成";
+                    stateText.text = "<color=#ffffff>奖励</color>\n    达成";
                     RedPocketProgress.fillAmount = 1;
-                    text2.text = "可领取红钻";
+                    progressText.text = "可领取红钻";
                     // Reaching the goal also triggers novice step 8. That step is bound to the
                     // red-pocket bar in Init.
                     NoviceComponent.Instance.ShowNoviceStep(8);
@@ -903,7 +900,7 @@ namespace ETHotfix
 
         }
 
-        IEnumerator OnShowAudio(string v)
+        IEnumerator OnShowAudio(string clipPath)
         {
             // While the boss round is live, the boss voice clip is replayed every 20 s. The loop
             // reads the component's flag, which is also cleared in the non-boss branch, where the
@@ -911,7 +908,7 @@ namespace ETHotfix
             while (WorldBossComponent.Instance.IsInBoss)
             {
                 yield return new WaitForSeconds(20);
-                SoundComponent.Instance.PlayClip(v, 1f);
+                SoundComponent.Instance.PlayClip(clipPath, 1f);
             }
         }
 
@@ -955,24 +952,23 @@ namespace ETHotfix
             PaoTaiUnLockBtn.transform.Find("LevelUpBtn").GetComponent<Button>().onClick.AddListener(() =>
             {
                 var unlok = MapHelper.CannonMultipleMaxUnloCkInfo();
-                CannonMultipleInfo price = null;
-                foreach (var ib in MapHelper.CannonMultipleInfos)
+                CannonMultipleInfo targetInfo = null;
+                foreach (var candidate in MapHelper.CannonMultipleInfos)
                 {
                     // The unlock request always targets the id right after the highest unlocked
                     // one. When none follows, no request is sent.
-                    if (ib.CannonMultipleId == unlok.CannonMultipleId + 1)
+                    if (candidate.CannonMultipleId == unlok.CannonMultipleId + 1)
                     {
-                        price = ib;
+                        targetInfo = candidate;
                         break;
                     }
                 }
-                if (price != null)
+                if (targetInfo != null)
                 {
-                    Actor_CannonMultipleUnLock Actor_CannonMultipleUnLock = new Actor_CannonMultipleUnLock()
+                    SessionComponent.Instance.Session.Send(new Actor_CannonMultipleUnLock()
                     {
-                        CannonMultipleId = price.CannonMultipleId
-                    };
-                    SessionComponent.Instance.Session.Send(Actor_CannonMultipleUnLock);
+                        CannonMultipleId = targetInfo.CannonMultipleId
+                    });
                 }
             });
 
@@ -1025,11 +1021,10 @@ namespace ETHotfix
                         item.Find("Text").GetComponent<Text>().color = Color.white;
                         // The id is copied into a local so each button's closure sends its own
                         // cannon id.
-                        var chufaId = infos[i].CannonMultipleId;
+                        var cannonMultipleId = infos[i].CannonMultipleId;
                         item.GetComponent<Button>().onClick.AddListener(() =>
                         {
-                            Actor_CannonMultipleEquip Actor_CannonMultipleEquip = new Actor_CannonMultipleEquip() { CannonMultipleId = chufaId };
-                            SessionComponent.Instance.Session.Send(Actor_CannonMultipleEquip);
+                            SessionComponent.Instance.Session.Send(new Actor_CannonMultipleEquip() { CannonMultipleId = cannonMultipleId });
                         });
                     }
                     if (curMax < infos[i].Level)
@@ -1151,22 +1146,22 @@ namespace ETHotfix
             });
         }
 
-        private void OnBossHelpBtnClick(int v)
+        private void OnBossHelpBtnClick(int slot)
         {
-            // Help slot v needs VIP level v or higher, so slot 3 needs VIP 3.
-            if (ChargeComponent.Instance.GetRoleVipLevel() < v)
+            // Help slot n needs VIP level n or higher, so slot 3 needs VIP 3.
+            if (ChargeComponent.Instance.GetRoleVipLevel() < slot)
             {
-                FlyingComponent.Instance.ShowTips("该伙伴需要VIP" + v.ToString() + "才能支援哦！");
+                FlyingComponent.Instance.ShowTips("该伙伴需要VIP" + slot.ToString() + "才能支援哦！");
                 return;
             }
             UIManager.Inst.ShowWindow(WinEnum.Win_Popout, true, UILayer.Top);
-            var sendMessageEx = new UIMessageData(WinMsg.GameBossHelp, v.ToString());
+            var sendMessageEx = new UIMessageData(WinMsg.GameBossHelp, slot.ToString());
             UIManager.Inst.SendMessage(WinEnum.Win_Popout, sendMessageEx);
         }
 
         private void OnBossHelpBtnClickResponse(Actor_GameBossHelp obj)
         {
-            if (obj.Error != (int)ErrorCode.ERR_Success)
+            if (obj.Error != ErrorCode.ERR_Success)
             {
                 FlyingComponent.Instance.ShowTips(obj.Message);
             }
@@ -1198,13 +1193,13 @@ namespace ETHotfix
         /// <summary>
         /// The gold popup waits for the effect, clears all planes, then waits one more second.
         /// </summary>
-        private IEnumerator OnShowGetGold(float time, int v)
+        private IEnumerator OnShowGetGold(float time, int gold)
         {
             yield return new WaitForSeconds(time);
             SoundComponent.Instance.PlayClip("Prefabs/Audio/bossboom", 0.1f);
             Game.Scene.GetComponent<PlaneComponent>().ClearAllPlane(999999);
             yield return new WaitForSeconds(1);
-            ItemGetComponent.Instance.ShowItemGet(1, v, false, false);
+            ItemGetComponent.Instance.ShowItemGet((int)ItemType.Gold, gold, false, false);
         }
 
         private IEnumerator OnCloseBossHelp(Transform dataInfo)
@@ -1318,7 +1313,7 @@ namespace ETHotfix
             // The "<color=" and "</color>" fragments are removed before widths are summed. All
             // other characters, including the rest of the tag, are still measured.
             message = message.Replace("<color=", "").Replace("</color>", "");
-            int num = 0;
+            int length = 0;
             Font myFont = tex.font;
             // Glyphs must be requested into the font texture before GetCharacterInfo can return
             // their advance.
@@ -1327,9 +1322,9 @@ namespace ETHotfix
             foreach (char c in message.ToCharArray())
             {
                 myFont.GetCharacterInfo(c, out characterInfo, tex.fontSize);
-                num += characterInfo.advance;
+                length += characterInfo.advance;
             }
-            return num;
+            return length;
         }
 
         LoopListViewItem2 OnGetItemByIndex(LoopListView2 listView, int index)
@@ -1504,8 +1499,7 @@ namespace ETHotfix
             // current. At 0% HP the index is 10 and all ten show as taken.
             var index = (100 - (int)(WorldBossComponent.Instance.CurrentHp * 1f / WorldBossComponent.Instance.MaxHp * 100)) / 10;
             var indexNext = index + 1;
-            var num = indexNext;
-            // num equals indexNext, so the last branch covers every slot after the current one.
+            // The last branch covers every slot after the current one.
             // All ten slots under Reward/List are set on each refresh.
             for (int i = 1; i <= 10; i++)
             {
@@ -1520,7 +1514,7 @@ namespace ETHotfix
                     BossTrans.Find("Reward/List/" + i.ToString() + "/UnGet/Current").gameObject.SetActive(true);
                     BossTrans.Find("Reward/List/" + i.ToString() + "/HasGet").gameObject.SetActive(false);
                 }
-                else if (i > num)
+                else if (i > indexNext)
                 {
                     BossTrans.Find("Reward/List/" + i.ToString() + "/UnGet").gameObject.SetActive(true);
                     BossTrans.Find("Reward/List/" + i.ToString() + "/UnGet/Current").gameObject.SetActive(false);
@@ -1534,10 +1528,10 @@ namespace ETHotfix
             var count = BagComponent.Instance.GetItemNumByItemId(103);
             if (count > 0)
             {
-                Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = 103;
-                acr.Num = 1;
-                SessionComponent.Instance.Session.Send(acr);
+                Actor_UseItem useItem = new Actor_UseItem();
+                useItem.ItemId = 103;
+                useItem.Num = 1;
+                SessionComponent.Instance.Session.Send(useItem);
             }
             else
             {
@@ -1550,13 +1544,13 @@ namespace ETHotfix
 
         private void OnSuoDingBtnClick()
         {
-            var count = BagComponent.Instance.GetItemNumByItemId(104);
+            var count = BagComponent.Instance.GetItemNumByItemId(ItemIdType.LockCard);
             if (count > 0)
             {
-                Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = 104;
-                acr.Num = 1;
-                SessionComponent.Instance.Session.Send(acr);
+                Actor_UseItem useItem = new Actor_UseItem();
+                useItem.ItemId = ItemIdType.LockCard;
+                useItem.Num = 1;
+                SessionComponent.Instance.Session.Send(useItem);
             }
             else
             {
@@ -1569,13 +1563,13 @@ namespace ETHotfix
 
         private void OnBingDongBtnClick()
         {
-            var count = BagComponent.Instance.GetItemNumByItemId(102);
+            var count = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard);
             if (count > 0)
             {
-                Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = 102;
-                acr.Num = 1;
-                SessionComponent.Instance.Session.Send(acr);
+                Actor_UseItem useItem = new Actor_UseItem();
+                useItem.ItemId = ItemIdType.FreezeCard;
+                useItem.Num = 1;
+                SessionComponent.Instance.Session.Send(useItem);
             }
             else
             {
@@ -1588,13 +1582,13 @@ namespace ETHotfix
 
         private void OnKuangBaoBtnClick()
         {
-            var count = BagComponent.Instance.GetItemNumByItemId(101);
+            var count = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard);
             if (count > 0)
             {
-                Actor_UseItem acr = new Actor_UseItem();
-                acr.ItemId = 101;
-                acr.Num = 1;
-                SessionComponent.Instance.Session.Send(acr);
+                Actor_UseItem useItem = new Actor_UseItem();
+                useItem.ItemId = ItemIdType.FrenzyCard;
+                useItem.Num = 1;
+                SessionComponent.Instance.Session.Send(useItem);
             }
             else
             {
@@ -1641,27 +1635,26 @@ namespace ETHotfix
             var count = RedPacketComponent.Instance.TotalFireCount;
             // The 200-shot goal is repeated in the RedPocketProgressEx listener in Init, so both
             // places must change together.
-            var text = btnRedPocket.transform.Find("State/Text").GetComponent<Text>();
-            var text2 = btnRedPocket.transform.Find("Text/Image/Text").GetComponent<Text>();
+            var stateText = btnRedPocket.transform.Find("State/Text").GetComponent<Text>();
+            var progressText = btnRedPocket.transform.Find("Text/Image/Text").GetComponent<Text>();
             if (count < 200)
             {
                 btnRedPocket.transform.Find("State").gameObject.SetActive(false);
                 RedPocketProgress.fillAmount = count / 200.0f;
-                text2.text = "还差" + (200 - count).ToString() + "炮";
+                progressText.text = "还差" + (200 - count).ToString() + "炮";
             }
             else if (count == 200)
             {
                 // At exactly 200 shots nothing is drawn locally. The server is asked for progress
                 // instead, and its RedPocketProgressEx reply fills in the "reward reached" state.
-                Actor_GetRedPocketProgressEx ex = new Actor_GetRedPocketProgressEx();
-                SessionComponent.Instance.Session.Send(ex);
+                SessionComponent.Instance.Session.Send(new Actor_GetRedPocketProgressEx());
             }
             else
             {
                 btnRedPocket.transform.Find("State").gameObject.SetActive(true);
-                text.text = "<color=#ffffff>奖励</color>\n    达成";
+                stateText.text = "<color=#ffffff>奖励</color>\n    达成";
                 RedPocketProgress.fillAmount = 1;
-                text2.text = "可领取红钻";
+                progressText.text = "可领取红钻";
             }
         }
 
@@ -1681,13 +1674,12 @@ namespace ETHotfix
             GoldLog = new List<long>(new long[] { 0, 0, 0, 0, 0 });
             DataListenerTools.AddListener<Actor_AttackMonster>(DataListenerComponent.Instance.ProtoDataListenerServer, Msg.AttackMonster, o =>
             {
-                var p = o;
                 // Kills of monsters 2000, 2002 and 2003 add no line to the gold feed.
-                if (p.MonsterId == 2000 || p.MonsterId == 2002 || p.MonsterId == 2003)
+                if (o.MonsterId == 2000 || o.MonsterId == 2002 || o.MonsterId == 2003)
                 {
                     return;
                 }
-                if (o.Error == (int)ErrorCode.ERR_Success)
+                if (o.Error == ErrorCode.ERR_Success)
                 {
                     if (o.Gold > 0)
                     {
@@ -1729,7 +1721,7 @@ namespace ETHotfix
         private void onEquipCannonMultiple(object obj)
         {
             var data = obj as Actor_CannonMultipleEquip;
-            if (data.Error == (int)ErrorCode.ERR_Success)
+            if (data.Error == ErrorCode.ERR_Success)
             {
                 foreach (var info in MapHelper.CannonMultipleInfos)
                 {
@@ -1757,7 +1749,7 @@ namespace ETHotfix
         private void onUnLockCannonMultipe(object obj)
         {
             var data = obj as Actor_CannonMultipleUnLock;
-            if (data.Error == (int)ErrorCode.ERR_Success)//解锁成功
+            if (data.Error == ErrorCode.ERR_Success)//解锁成功
             {
                 foreach (var item in MapHelper.CannonMultipleInfos)
                 {
@@ -1842,9 +1834,9 @@ namespace ETHotfix
             // The red-pocket bar is shown only on map 2.
             btnRedPocket.transform.gameObject.SetActive(MapHelper.CurrentMapId == 2);
 
-            KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(101).ToString();
-            BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(102).ToString();
-            SuoDingItemCountText.text = BagComponent.Instance.GetItemNumByItemId(104).ToString();
+            KuangBaoItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FrenzyCard).ToString();
+            BingDongItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.FreezeCard).ToString();
+            SuoDingItemCountText.text = BagComponent.Instance.GetItemNumByItemId(ItemIdType.LockCard).ToString();
             QiSheItemCountText.text = BagComponent.Instance.GetItemNumByItemId(103).ToString();
 
             BingDongImage.gameObject.SetActive(false);
