@@ -1,8 +1,7 @@
 namespace BDFramework.UI
 {
     /// <summary>
-    /// Window ids. UIManager finds a window by the id in its [UI]/[UIAttribute] tag, so the ids of the windows
-    /// tagged with a number (Window_Exchange 9, Window_Popout 12, ...) must keep that number. Every id is distinct.
+    /// Window ids. UIManager finds a window by the id in its [UI]/[UIAttribute] tag. Every id is distinct.
     /// </summary>
     public enum WinEnum
     {

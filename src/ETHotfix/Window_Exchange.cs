@@ -23,7 +23,7 @@ namespace ETHotfix
 	/// or a bound Alipay account. The id 9 in the attribute is the same value
 	/// OnChangeWindowListener checks.
 	/// </summary>
-	[UIAttribute(9, "Windows/UFlux/Exchange/Window_Exchange")]
+	[UIAttribute((int)WinEnum.Win_Exchange, "Windows/UFlux/Exchange/Window_Exchange")]
 	public class Window_Exchange : AWindow
 	{
 		/// <summary>
@@ -855,7 +855,7 @@ namespace ETHotfix
 		/// 首次红包兑换
 		/// </summary>
 		/// <param name="msg"></param>
-		[UIMessage(24)]
+		[UIMessage((int)WinMsg.ExchangeFirstRedPacket)]
 		private void ExchangeFirstRedPacket(UIMessageData msg)
 		{
 			string str = msg.GetData<string>();

@@ -24,7 +24,7 @@ using System.Linq;
 
 namespace ETHotfix
 {
-    [UI(33, "Windows/UFlux/Game/Window_Game")]
+    [UI((int)WinEnum.Win_Game, "Windows/UFlux/Game/Window_Game")]
     public class Window_Game : AWindow
     {
         #region ClientActor

@@ -21,7 +21,7 @@ namespace ETHotfix
     /// <summary>
     ///大厅左侧
     /// </summary>
-    [UIAttribute(4, "Windows/UFlux/Lobby/Window_LobbyMenu")]
+    [UIAttribute((int)WinEnum.Win_LobbyMenu, "Windows/UFlux/Lobby/Window_LobbyMenu")]
     public class Window_LobbyMenu : AWindow
     {
         [TransformPath("TaskButton")]

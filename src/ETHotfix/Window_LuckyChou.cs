@@ -11,7 +11,7 @@ using UnityEngine.UI;
 
 namespace ETHotfix
 {
-    [UIAttribute(56, "Windows/UFlux/LuckyChou/Window_LuckyChou")]
+    [UIAttribute((int)WinEnum.Win_LuckyChou, "Windows/UFlux/LuckyChou/Window_LuckyChou")]
     public class Window_LuckyChou : AWindow
     {
         [TransformPath("BtnClose")]

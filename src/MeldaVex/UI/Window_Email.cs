@@ -1,6 +1,7 @@
 using BDFramework.DataListener;
 using BDFramework.ResourceMgr;
 using BDFramework.UFlux;
+using BDFramework.UI;
 using cfg.common;
 using ETHotfix;
 using Google.Protobuf.Collections;
@@ -16,7 +17,7 @@ namespace MeldaVex.UI
     /// and sends claim-all and delete-all requests. Data arrives through listeners registered in
     /// Init, not from Open.
     /// </summary>
-    [UIAttribute(14, @"Windows/UFlux/Email/Window_Email")]
+    [UIAttribute((int)WinEnum.Win_Email, @"Windows/UFlux/Email/Window_Email")]
     public class Window_Email : AWindow
     {
         [TransformPath("ScrollView")]

@@ -13,7 +13,7 @@ namespace MeldaVex.UI
     /// Daily top-up rebate window: each row is a tier with a price and rewards. A tier can be
     /// claimed once per day after today's charge reaches its price.
     /// </summary>
-    [UIAttribute(50, @"Windows/UFlux/FanLi/Window_FanLi")]
+    [UIAttribute((int)WinEnum.Win_FanLi, @"Windows/UFlux/FanLi/Window_FanLi")]
     public class Window_FanLi : AWindow
     {
         [TransformPath("ScrollView")]

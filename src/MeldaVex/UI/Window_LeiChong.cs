@@ -14,7 +14,7 @@ namespace MeldaVex.UI
 	/// Tiered recharge-gift panel: three price tabs, each with three gift slots; a slot unlocks
 	/// only after the slot before it was bought today.
 	/// </summary>
-	[UIAttribute(52, @"Windows/UFlux/LeiChong/Window_LeiChong")]
+	[UIAttribute((int)WinEnum.Win_LeiChong, @"Windows/UFlux/LeiChong/Window_LeiChong")]
 	public class Window_LeiChong : AWindow
 	{
 		//--------- UI property ---------//

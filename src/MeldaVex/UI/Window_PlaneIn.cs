@@ -1,4 +1,5 @@
 using BDFramework.UFlux;
+using BDFramework.UI;
 using BDFramework;
 using BDFramework.UFlux.Reducer;
 using ETHotfix;
@@ -12,7 +13,7 @@ namespace MeldaVex.UI
 	/// Shows the arrival art for one plane, picked by the id string sent in message 30, then closes
 	/// itself after 3 seconds.
 	/// </summary>
-	[UIAttribute(38, @"Windows/UFlux/PlaneIn/Window_PlaneIn")]
+	[UIAttribute((int)WinEnum.Win_PlaneIn, @"Windows/UFlux/PlaneIn/Window_PlaneIn")]
 	public class Window_PlaneIn : AWindow
 	{
 		public Window_PlaneIn(string path) : base(path)

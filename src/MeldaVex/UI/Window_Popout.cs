@@ -27,7 +27,7 @@ namespace MeldaVex.UI
 	/// One dialog used for many prompts. "Popout" holds the yes/no layout and "Message" holds the
 	/// single-button notice, and each handler shows exactly one of them.
 	/// </summary>
-	[UIAttribute(12, @"Windows/UFlux/Popout/Window_Popout")]
+	[UIAttribute((int)WinEnum.Win_Popout, @"Windows/UFlux/Popout/Window_Popout")]
 	public class Window_Popout : AWindow
 	{
 		//--------- UI property ---------//

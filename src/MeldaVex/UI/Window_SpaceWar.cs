@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using BDFramework.DataListener;
 using BDFramework.ResourceMgr;
 using BDFramework.UFlux;
+using BDFramework.UI;
 using DG.Tweening;
 using ETHotfix;
 using Google.Protobuf.Collections;
@@ -19,7 +20,7 @@ using UnityEngine.Networking;
 
 namespace MeldaVex.UI
 {
-    [UI(51, "Windows/UFlux/SpaceWar/Window_SpaceWar")]
+    [UI((int)WinEnum.Win_SpaceWar, "Windows/UFlux/SpaceWar/Window_SpaceWar")]
     public class Window_SpaceWar : AWindow
     {
         #region binder blocks
